@@ -1,0 +1,21 @@
+using CFUtilPoolLib;
+using DG.Tweening;
+using LitJson;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace JiangHu
+{
+    public class CardPowerEV15 : CardPowerEV33
+    {
+        protected override eVariType GetVariType()
+        {
+            return eVariType.CardType;
+        }
+
+        protected override int GetCardTypeInfo()
+        {
+            return 23;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using CFUtilPoolLib;
+using DG.Tweening;
+using LitJson;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace JiangHu
+{
+    public class CardPowerEV4 : CardPowerEV
+    {
+        protected override int getCountNum()
+        {
+            if (this.selfActor != null)
+            {
+                return QTool.FloatFloor(this.selfActor.GetHandTypeCardCount(6) * this.curPowerInfo.NowEffectValue);
+            }
+
+            return 0;
+        }
+
+        public override string GetNumAboutDesc()
+        {
+            string desc = "等同于手牌中陷阱牌数量的";
+            desc += this.GetEV100Str();
+            return CardPowerEV.AddKuoHao(desc);
+        }
+
+        public override eCardDescType GetDescType()
+        {
+            return eCardDescType.Detail;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using DG.Tweening;
+using UnityEngine;
+
+
+namespace JiangHu
+{
+    public class Buff12 : Buff
+    {
+        public override float GetNowValue(bool _Calcul)
+        {
+            var _Value = tpl.value1;
+            if (0 < _Value)
+            {
+                if (!_Calcul)
+                    DealBuffUI();
+            }
+            return _Value;
+        }
+        public override string GetIconStr()
+        {
+            var _Str = "12";
+            return _Str;
+        }
+        public override string GetBuffCountInfo()
+        {
+            var _Value = "+" + tpl.value1;
+            return _Value;
+        }
+    }
+
+}

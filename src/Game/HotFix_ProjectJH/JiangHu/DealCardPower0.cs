@@ -1,0 +1,6 @@
+namespace JiangHu {
+    public class DealCardPower0 : DealCardPower {
+
+
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using QGame;
+
+namespace JiangHu
+{
+    public class JsonMailModelBig
+    {
+        public JsonMailModelBig()
+        {
+            
+        }
+
+        public List<JsonMailModel> Mail { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace JiangHu
+{
+    public class TplData
+    {
+        public int id;
+
+        public virtual string GetTplName()
+        {
+            return string.Empty;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace AlnoNor
+{
+    public class LogoSceneCtr : MonoBehaviour
+    {
+        private void Awake()
+        {
+            Debug.Log("enter loading");
+            Invoke("EnterMain", 2);
+        }
+
+        private void EnterMain()
+        {
+            SceneManager.LoadScene("main");
+        }
+    }
+}

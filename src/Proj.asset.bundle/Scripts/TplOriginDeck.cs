@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AlnoNor
+{
+    public class TplOriginDeck : TplData
+    {
+
+        public eHeroFaction faction { get; set; }
+
+        public List<int> deck { get; set; }
+	
+	
+	
+	}
+}

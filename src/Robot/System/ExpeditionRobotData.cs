@@ -1,0 +1,10 @@
+namespace JiangHu
+{
+	public class ExpeditionData : IRobotSysData
+	{
+		public IRobotSys GetSys()
+		{
+			return Singleton<ExpeditionMng>.Instance;
+		}
+	}
+}
