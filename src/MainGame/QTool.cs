@@ -1,4 +1,4 @@
-namespace AlnoNor
+namespace JiangHu
 {
     using DG.Tweening;
     using System;

@@ -1,4 +1,4 @@
-namespace AlnoNor
+namespace JiangHu
 {
     public class TplRobotEquipUpgrade : TplData
     {

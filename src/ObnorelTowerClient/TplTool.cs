@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using Newtonsoft.Json;
-namespace AlnoNor
+namespace JiangHu
 {
     public class TplTool : MonoSingleton<TplTool>
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 地图事件选择数据,所有的地图选择最终数据

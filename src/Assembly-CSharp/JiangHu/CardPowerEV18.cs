@@ -1,7 +1,5 @@
 using System;
-using CFUtilPoolLib;
 using DG.Tweening;
-using LitJson;
 using Newtonsoft.Json;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
-using CFUtilPoolLib;
 using DG.Tweening;
-using LitJson;
 using Newtonsoft.Json;
 using UnityEngine;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 阵容UI控制器

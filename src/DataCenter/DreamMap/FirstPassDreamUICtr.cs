@@ -1,11 +1,9 @@
 using DG.Tweening;
-using SuperScrollView;
 using System;
 using UnityEngine;
-using UnityEngine.Sprites;
 using UnityEngine.UI;
 
-namespace AlnoNor
+namespace JiangHu
 {
 	public class FirstPassDreamUICtr : QUIPanel
 	{

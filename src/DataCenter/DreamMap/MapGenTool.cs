@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
 	public class MapGenTool
 	{
@@ -646,7 +646,7 @@ namespace AlnoNor
 				num2 *= 2;
 				num2 = QTool.FloatCelling((float)num2 * (1f + Singleton<GamePlayerMng>.Instance.bossAddExpNum));
 			}
-			num = AlnoNor.MapGenTool.ExtraGoldDeal(num);
+			num = JiangHu.MapGenTool.ExtraGoldDeal(num);
 			mapBattteInfo.SetLevel(_Level).SetNpc(_Id).SetExp(num2).SetDropGold(num).SetEventType(_Type);
 			return mapBattteInfo;
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class LogoSceneCtr : MonoBehaviour
     {

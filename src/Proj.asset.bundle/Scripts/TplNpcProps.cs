@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class TplNpcProps : TplData
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class JsonEnemyModel
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 地图食物管理器

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Random = System.Random;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 地图事件生成管理器

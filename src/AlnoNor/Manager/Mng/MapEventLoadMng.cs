@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 地图事件读取管理器

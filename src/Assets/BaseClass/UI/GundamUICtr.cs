@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Protocol;
 using Spine.Unity;
 using System;
 using System.Linq;

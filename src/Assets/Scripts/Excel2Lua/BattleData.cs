@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Excel2Lua;
-using SimpleJson;
 
 namespace JiangHu
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using DG.Tweening.Core;
 using Random = UnityEngine.Random;
 using XLua;
 using Newtonsoft.Json;

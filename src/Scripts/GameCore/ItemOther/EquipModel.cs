@@ -1,4 +1,3 @@
-using GameCore.NewPlayerCard;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

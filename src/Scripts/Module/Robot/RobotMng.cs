@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class RobotMng : MonoSingleton<RobotMng>, ISceneCtr
     {

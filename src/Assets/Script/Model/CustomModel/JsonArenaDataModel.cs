@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 竞技场玩家数据

@@ -1,4 +1,3 @@
-using Priberix.Enum;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityEngine;

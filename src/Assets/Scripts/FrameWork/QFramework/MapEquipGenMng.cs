@@ -1,4 +1,3 @@
-using Dxx.Util;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,7 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class LoadAssetBundleHelp : UnityEngine.MonoBehaviour
     {

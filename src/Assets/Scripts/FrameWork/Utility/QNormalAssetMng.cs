@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class NormalLoadedAssetBundle
     {

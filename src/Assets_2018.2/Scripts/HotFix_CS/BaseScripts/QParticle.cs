@@ -1,7 +1,7 @@
 using DG.Tweening;
 using System;
 using UnityEngine;
-namespace AlnoNor
+namespace JiangHu
 {
     public class QParticle : MonoBehaviour
     {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     public class QUISingleton : MonoSingleton<QUISingleton>
     {

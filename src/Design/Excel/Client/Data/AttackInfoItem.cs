@@ -2,7 +2,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace AlnoNor
+namespace JiangHu
 {
 	public class AttackInfoItem : QUIBase
 	{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace AlnoNor
+namespace JiangHu
 {
 	public class BattleFindCardUICtr : QUIPanel
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
 	public class TopCardInfoUICtr : QUIBase
 	{

@@ -5,8 +5,6 @@ using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using DreamBattle;
-using QAsset;
 namespace JiangHu
 {
     /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 总征战获奖记录

@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-namespace AlnoNor
+namespace JiangHu
 {
     public class ExpeditionUICtr : QUIPanel
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
-namespace AlnoNor
+namespace JiangHu
 {
     public class RobotWinUICtr:QUIPanel
     {

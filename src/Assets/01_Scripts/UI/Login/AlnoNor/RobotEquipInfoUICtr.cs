@@ -4,7 +4,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 机战装备信息界面

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 机战背包界面

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using XLua;
 
-namespace AlnoNor
+namespace JiangHu
 {
     [Hotfix]
     public class QNetInfo

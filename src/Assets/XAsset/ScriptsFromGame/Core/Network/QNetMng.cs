@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using XLua;
 
-namespace AlnoNor
+namespace JiangHu
 {
 	/// <summary>
 	///     用于通过网络获取Json信息组件,需要时，单例调用

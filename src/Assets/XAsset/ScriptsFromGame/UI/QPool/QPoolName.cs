@@ -1,6 +1,6 @@
 using XLua;
 
-namespace AlnoNor
+namespace JiangHu
 {
     [Hotfix]
     /// <summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Debug = UnityEngine.Debug;
 using Newtonsoft.Json.Linq;
-namespace AlnoNor
+namespace JiangHu
 {
 	public class GameMng : MonoSingleton<GameMng>,ISceneCtr
 	{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SimpleJson2;
 using UnityEngine;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SimpleJson2;
 
 namespace JiangHu
 {

@@ -1,4 +1,3 @@
-using Snx.Data;
 using System;
 using System.Collections.Generic;
 

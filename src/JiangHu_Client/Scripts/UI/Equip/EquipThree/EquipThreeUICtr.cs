@@ -1,4 +1,3 @@
-using Snet;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

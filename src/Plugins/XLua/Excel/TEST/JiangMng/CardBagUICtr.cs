@@ -1,4 +1,3 @@
-using JiangHuCard;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

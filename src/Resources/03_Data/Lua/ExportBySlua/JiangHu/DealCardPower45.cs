@@ -1,6 +1,5 @@
 namespace JiangHu
 {
-    using QCCommonSDK3393;
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;

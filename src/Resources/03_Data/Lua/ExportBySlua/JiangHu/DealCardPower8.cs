@@ -1,6 +1,5 @@
 namespace JiangHu
 {
-    using QCCommonSDK3393;
     using System.Runtime.InteropServices;
     using UnityEngine;
     using XLua;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using QCSV;
 using DG.Tweening;
 
 namespace JiangHu

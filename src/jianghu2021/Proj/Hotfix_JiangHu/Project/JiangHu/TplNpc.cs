@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LitJson;
-using QTexpression;
 using XLua;
 
 namespace JiangHu

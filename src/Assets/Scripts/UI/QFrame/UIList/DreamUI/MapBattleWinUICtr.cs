@@ -4,13 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Qarth;
-using StoryConfig;
-using DarkTonic.MasterAudio;
-using HedgehogTeam.EasyTouch;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
-using cfg;
 
 namespace JiangHu
 {

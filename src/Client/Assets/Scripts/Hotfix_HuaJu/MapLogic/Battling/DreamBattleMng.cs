@@ -1,4 +1,4 @@
-namespace AlnoNor
+namespace JiangHu
 {
     using System;
     using System.Collections.Generic;

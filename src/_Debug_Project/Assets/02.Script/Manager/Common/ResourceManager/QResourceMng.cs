@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using SG;
 using UnityEngine;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// 资源管理器

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
-namespace AlnoNor
+namespace JiangHu
 {
     /// <summary>
     /// UI父类

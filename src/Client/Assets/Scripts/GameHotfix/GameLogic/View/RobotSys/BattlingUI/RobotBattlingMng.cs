@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using SimpleJson;
 using DG.Tweening;
-using SimpleJson2;
 
 namespace JiangHu
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using SimpleJSON;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;

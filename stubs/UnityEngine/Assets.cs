@@ -1,0 +1,302 @@
+// Stand-in for the Unity engine: assets, Resources, AssetBundle (a bundle file is one JSON object keyed by asset name), WWW.
+// An asset that is not held anywhere loads as a blank placeholder named after it (no art exists here).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly string content;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { content = text ?? ""; }
+        public string text { get { return content; } }
+        public byte[] bytes { get { return Encoding.UTF8.GetBytes(content); } }
+        public override string ToString() { return content; }
+    }
+    public class Texture : Object
+    {
+        public int width { get; set; } = 2;
+        public int height { get; set; } = 2;
+        public FilterMode filterMode { get; set; }
+        public TextureWrapMode wrapMode { get; set; }
+    }
+    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum TextureWrapMode { Repeat, Clamp }
+    public enum TextureFormat { ARGB32 = 5, RGBA32 = 4, RGB24 = 3 }
+    public class Texture2D : Texture
+    {
+        public Texture2D() { }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+        public bool LoadImage(byte[] data) { return data != null; }
+        public void Apply() { }
+        public void SetPixel(int x, int y, Color c) { }
+        public Color GetPixel(int x, int y) { return Color.white; }
+    }
+    public class RenderTexture : Texture { public RenderTexture(int w, int h, int depth) { width = w; height = h; } }
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; set; } = new Texture2D();
+        public Rect rect { get { return new Rect(0, 0, texture.width, texture.height); } }
+        public Rect textureRect { get { return rect; } }
+        public Vector2 pivot { get; set; }
+        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(texture.width, texture.height)); } }
+        public Vector4 border { get; set; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, pivot = pivot }; }
+    }
+    public class Font : Object { }
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+        public static int PropertyToID(string name) { return name.GetHashCode(); }
+    }
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> props = new Dictionary<string, object>();
+        public Material() { }
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; color = source.color; }
+        public Shader shader { get; set; }
+        public Color color { get; set; } = Color.white;
+        public Texture mainTexture { get; set; }
+        public void SetFloat(string name, float value) { props[name] = value; }
+        public float GetFloat(string name) { return props.TryGetValue(name, out object v) ? (float)v : 0f; }
+        public void SetColor(string name, Color value) { props[name] = value; }
+        public Color GetColor(string name) { return props.TryGetValue(name, out object v) ? (Color)v : Color.white; }
+        public void SetTexture(string name, Texture value) { props[name] = value; }
+        public void SetVector(string name, Vector4 value) { props[name] = value; }
+        public void SetInt(string name, int value) { props[name] = value; }
+        public bool HasProperty(string name) { return true; }
+        public void EnableKeyword(string k) { }
+        public void DisableKeyword(string k) { }
+    }
+    public class AudioClip : Object
+    {
+        public float length { get; set; } = 1f;
+    }
+    public class RuntimeAnimatorController : Object { }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; } = true;
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public bool allowSceneActivation { get; set; } = true;
+        public int priority { get; set; }
+    }
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+    public class AssetBundleCreateRequest : AsyncOperation
+    {
+        public AssetBundle assetBundle { get; internal set; }
+    }
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+        public Object[] allAssets { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static Object Load(string path, Type type)
+        {
+            string root = Path.Combine(Application.dataPath, "Resources", path);
+            foreach (string ext in new[] { ".txt", ".json", ".bytes" })
+                if (File.Exists(root + ext) && type.IsAssignableFrom(typeof(TextAsset)))
+                    return new TextAsset(File.ReadAllText(root + ext)) { name = Path.GetFileName(path) };
+            return Placeholders.Make(path, Path.GetFileName(path), type);
+        }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return new ResourceRequest { asset = Load(path, typeof(T)) }; }
+        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+        public static void UnloadUnusedAssets() { }
+        public static void UnloadAsset(Object asset) { }
+    }
+
+    /// <summary>Blank stand-ins for art that does not exist here, one per asset path.</summary>
+    public static class Placeholders
+    {
+        static readonly Dictionary<string, Object> made = new Dictionary<string, Object>();
+        static readonly Dictionary<string, Type> behaviours = new Dictionary<string, Type>();
+
+        public static Object Make(string key, string name, Type type)
+        {
+            if (type == typeof(TextAsset) || type == typeof(AssetBundleManifest) || type == typeof(Object)) return null;
+            key = type.FullName + ":" + key;
+            if (made.TryGetValue(key, out Object o) && o) return o;
+            if (type == typeof(GameObject)) o = Prefab(name);
+            else if (typeof(Component).IsAssignableFrom(type)) o = Prefab(name).GetComponent(type);
+            else if (!type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null) o = (Object)Activator.CreateInstance(type);
+            if (o == null) return null;
+            o.name = name;
+            made[key] = o;
+            return o;
+        }
+
+        /// <summary>A blank prefab carrying the MonoBehaviour whose class has the prefab's name, if the project has one.</summary>
+        public static GameObject Prefab(string name)
+        {
+            GameObject go = new GameObject(name, true) { placeholder = true };
+            Type t = BehaviourNamed(name);
+            if (t != null) go.AddComponent(t);
+            return go;
+        }
+        static Type BehaviourNamed(string name)
+        {
+            lock (behaviours)
+            {
+                if (behaviours.TryGetValue(name, out Type t)) return t;
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type[] types;
+                    try { types = asm.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
+                    t = types.FirstOrDefault(x => x.Name == name && typeof(MonoBehaviour).IsAssignableFrom(x) && !x.IsAbstract && !x.IsGenericType);
+                    if (t != null) break;
+                }
+                behaviours[name] = t;
+                return t;
+            }
+        }
+    }
+
+    public class AssetBundleManifest : Object
+    {
+        internal Dictionary<string, string[]> deps = new Dictionary<string, string[]>();
+        public string[] GetAllDependencies(string assetBundleName)
+        {
+            var res = new List<string>();
+            var todo = new Queue<string>(new[] { assetBundleName });
+            while (todo.Count > 0)
+                if (deps.TryGetValue(todo.Dequeue(), out string[] d))
+                    foreach (string s in d) if (!res.Contains(s)) { res.Add(s); todo.Enqueue(s); }
+            return res.ToArray();
+        }
+        public string[] GetDirectDependencies(string assetBundleName) { return deps.TryGetValue(assetBundleName, out string[] d) ? d : new string[0]; }
+        public string[] GetAllAssetBundles() { return deps.Keys.ToArray(); }
+    }
+
+    public class AssetBundle : Object
+    {
+        static readonly Dictionary<string, AssetBundle> loaded = new Dictionary<string, AssetBundle>();
+        readonly Dictionary<string, string> assets = new Dictionary<string, string>();
+        readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        string path;
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            string full = Path.GetFullPath(path);
+            if (loaded.TryGetValue(full, out AssetBundle b) && b)
+            {
+                Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded.");
+                return null;
+            }
+            if (!File.Exists(full)) { Debug.LogError("Unable to open archive file: " + path); return null; }
+            b = new AssetBundle { path = full, name = Path.GetFileName(path) };
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(full)))
+                foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+                    b.assets[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
+            loaded[full] = b;
+            return b;
+        }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return null; }
+
+        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+        public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
+        public Object LoadAsset(string name, Type type)
+        {
+            if (cache.TryGetValue(type.FullName + ":" + name, out Object o) && o) return o;
+            if (assets.TryGetValue(name, out string text))
+            {
+                if (type == typeof(AssetBundleManifest) || (type == typeof(Object) && name == "AssetBundleManifest"))
+                {
+                    var m = new AssetBundleManifest { name = name };
+                    using (JsonDocument doc = JsonDocument.Parse(text))
+                        foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+                            m.deps[p.Name] = p.Value.EnumerateArray().Select(e => e.GetString()).ToArray();
+                    o = m;
+                }
+                else if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(text) { name = name };
+            }
+            if (o == null) o = Placeholders.Make(path + "/" + name, name, type);
+            if (o != null) cache[type.FullName + ":" + name] = o;
+            return o;
+        }
+        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type) }; }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
+        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
+        public T[] LoadAllAssets<T>() where T : Object { return LoadAllAssets(typeof(T)).Cast<T>().ToArray(); }
+        public Object[] LoadAllAssets(Type type)
+        {
+            var res = new List<Object>();
+            if (type.IsAssignableFrom(typeof(TextAsset)))
+                foreach (string n in assets.Keys) res.Add(LoadAsset(n, typeof(TextAsset)));
+            return res.ToArray();
+        }
+        public string[] GetAllAssetNames() { return assets.Keys.ToArray(); }
+        public bool Contains(string name) { return assets.ContainsKey(name); }
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            loaded.Remove(path);
+            destroyed = true;
+        }
+        public static void UnloadAllAssetBundles(bool unloadAllObjects)
+        {
+            foreach (AssetBundle b in loaded.Values.ToArray()) b.Unload(unloadAllObjects);
+        }
+    }
+
+    /// <summary>Legacy WWW: http(s) through HttpClient, file:// from disk.</summary>
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        volatile bool done;
+        byte[] data;
+        string err;
+
+        public WWW(string url)
+        {
+            this.url = url;
+            if (url.StartsWith("file://") || !url.Contains("://"))
+            {
+                string p = url.StartsWith("file://") ? url.Substring(7) : url;
+                try { data = File.ReadAllBytes(p); }
+                catch (Exception e) { err = e.Message; }
+                done = true;
+                return;
+            }
+            http.GetAsync(url).ContinueWith(t =>
+            {
+                try
+                {
+                    var resp = t.Result;
+                    data = resp.Content.ReadAsByteArrayAsync().Result;
+                    if (!resp.IsSuccessStatusCode) err = (int)resp.StatusCode + " " + resp.ReasonPhrase;
+                }
+                catch (Exception e) { err = (e.InnerException ?? e).Message; }
+                done = true;
+            });
+        }
+        public string url { get; }
+        public bool isDone { get { return done; } }
+        public float progress { get { return done ? 1f : 0f; } }
+        public string error { get { return done ? err : null; } }
+        public byte[] bytes { get { return data ?? new byte[0]; } }
+        public string text { get { return data == null ? "" : Encoding.UTF8.GetString(data); } }
+        public int bytesDownloaded { get { return data == null ? 0 : data.Length; } }
+        public AssetBundle assetBundle { get { return null; } }
+        public Texture2D texture { get { return new Texture2D(); } }
+        public override bool keepWaiting { get { return !done; } }
+        public void Dispose() { }
+        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+    }
+}

@@ -1,0 +1,126 @@
+// Stand-in only (no Unity counterpart): the entry the host and the tests use to step frames and act as the player.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class Driver
+    {
+        public const float FrameTime = 1f / 60f;
+
+        /// <summary>Steps n frames; each frame lets other threads (the network) run for a moment of real time.</summary>
+        public static void Step(int n = 1)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Engine.Step(FrameTime);
+                System.Threading.Thread.Sleep(0);
+            }
+        }
+
+        /// <summary>Steps frames until the screen has stayed the same for two seconds of game time and nothing is pending.</summary>
+        public static void Idle(int maxFrames = 30000)
+        {
+            string last = null;
+            int same = 0;
+            for (int i = 0; i < maxFrames; i++)
+            {
+                Step();
+                if (i % 4 == 0) System.Threading.Thread.Sleep(1);
+                string now = Screen();
+                same = now == last ? same + 1 : 0;
+                last = now;
+                if (same >= 120 && (!Engine.HasPendingWork() || same >= 600)) return;
+            }
+        }
+
+        /// <summary>Steps frames until the condition holds; false if it never did.</summary>
+        public static bool Until(Func<bool> condition, int maxFrames = 30000)
+        {
+            for (int i = 0; i < maxFrames; i++)
+            {
+                if (condition()) return true;
+                Step();
+                if (i % 4 == 0) System.Threading.Thread.Sleep(1);
+            }
+            return condition();
+        }
+
+        /// <summary>Destroys every object, so that a new start begins from an empty scene.</summary>
+        public static void Reset()
+        {
+            Engine.Reset();
+            Debug.errors.Clear();
+        }
+
+        static IEnumerable<GameObject> Active()
+        {
+            return Engine.AllSceneObjects().Where(g => g.activeInHierarchy);
+        }
+
+        /// <summary>Clicks the last active, interactable object of that name that takes clicks (a Button first).</summary>
+        public static bool Click(string name)
+        {
+            GameObject target = Active().Where(g => g.name == name && g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).LastOrDefault()
+                ?? Active().Where(g => g.name == name && g.FindComponent(typeof(IPointerClickHandler)) != null).LastOrDefault();
+            if (target == null) return false;
+            ExecuteEvents.Click(target);
+            return true;
+        }
+
+        /// <summary>Types into the last active InputField of that name, then ends the edit.</summary>
+        public static bool Type(string name, string text)
+        {
+            GameObject target = Active().Where(g => g.name == name && g.FindComponent(typeof(InputField)) != null).LastOrDefault();
+            if (target == null) return false;
+            InputField f = (InputField)target.FindComponent(typeof(InputField));
+            f.text = text;
+            f.onEndEdit.Invoke(f.text);
+            return true;
+        }
+
+        public static void Key(KeyCode key) { Input.Press(key); }
+
+        /// <summary>The texts shown in the active window of that name (name: text).</summary>
+        public static Dictionary<string, string> Texts(string window)
+        {
+            var res = new Dictionary<string, string>();
+            foreach (GameObject w in Windows().Where(w => w.name.StartsWith(window)))
+                foreach (Text t in w.GetComponentsInChildren<Text>())
+                    if (t.enabled && !res.ContainsKey(t.name)) res[t.name] = t.text;
+            return res;
+        }
+
+        /// <summary>The active windows: children of uiParent and GuideCanvas.</summary>
+        public static IEnumerable<GameObject> Windows()
+        {
+            foreach (string tag in new[] { "uiParent", "GuideCanvas" })
+            {
+                GameObject root = GameObject.FindGameObjectWithTag(tag);
+                if (root == null) continue;
+                foreach (Transform c in root.transform)
+                    if (c.gameObject.activeInHierarchy) yield return c.gameObject;
+            }
+        }
+
+        /// <summary>The screen as text: each active window with its active texts and buttons.</summary>
+        public static string Screen()
+        {
+            var sb = new StringBuilder();
+            foreach (GameObject w in Windows())
+            {
+                sb.Append("== ").Append(w.name.Replace("(Clone)", "")).Append('\n');
+                foreach (Text t in w.GetComponentsInChildren<Text>())
+                    if (t.enabled && t.text.Length > 0) sb.Append("  ").Append(t.name).Append(": ").Append(t.text.Replace("\n", " / ")).Append('\n');
+                var buttons = w.GetComponentsInChildren<Button>().Where(b => b.enabled).Select(b => "[" + b.name + "]").Distinct();
+                string line = string.Join(" ", buttons);
+                if (line.Length > 0) sb.Append("  ").Append(line).Append('\n');
+            }
+            return sb.ToString();
+        }
+    }
+}
