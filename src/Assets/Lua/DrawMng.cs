@@ -18,7 +18,7 @@ namespace JiangHu
                 Singleton<LoadingMng>.Instance.UpdtaeProgress(0.5f + _Progress * 0.5f);
             }, () => {
                 MonoSingleton<QUISingleton>.Instance.OpenWindow(eABType.DrawPrefab, QUIName_Draw.DrawUICtr.ToString());
-                MonoSingleton<QApp>.Instance.CheckHaveNet();
+                MonoSingleton<QApp>.Instance.CheckHaveNet(2);
             });
         }
 

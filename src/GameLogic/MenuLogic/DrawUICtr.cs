@@ -476,7 +476,7 @@ namespace JiangHu
         {
             if (isPeolple)
             {
-                MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game);
+                MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game, null);
             }
             else if (!isAnim)
             {

@@ -164,7 +164,7 @@ namespace JiangHu {
 		/// <param name="_Id">Identifier.</param>
 		private void ShowNormalGuide(int _Id) {
 			TplTutorial tpl;
-			bool network = MonoSingleton<QApp>.Instance.CheckHaveNet ();
+			bool network = MonoSingleton<QApp>.Instance.CheckHaveNet (0);
 			if (!network) {
 				return;
 			}

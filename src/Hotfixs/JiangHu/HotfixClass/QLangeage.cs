@@ -277,7 +277,7 @@ namespace JiangHu{
                     break;
 
                 case eMapEventEffectType.AddFood:
-                    FoodTplModel food = Singleton<MapFoodGenMng>.Instance.GetFood(_Data.EffectIdOrPower);
+                    Food food = Singleton<MapFoodGenMng>.Instance.GetFood(_Data.EffectIdOrPower);
                     if (food != null)
                         temp = "食物: " + food.GetName();
                     break;

@@ -164,24 +164,24 @@ namespace JiangHu
 		public eEquipPos RangeSlot(System.Random _Random = null)
 		{
 			int num = 0;
-			eEquipPos eEquipPos = eEquipPos.None;
+			eEquipPos pos = eEquipPos.None;
 			while (num == 0)
 			{
-				eEquipPos = (eEquipPos)(QTool.RangeInt(5, _Random) + 1);
-				num = this.TranSlot(eEquipPos);
+				pos = (eEquipPos)(QTool.RangeInt(5, _Random) + 1);
+				num = this.TranSlot(pos);
 			}
-			return eEquipPos;
+			return pos;
 		}
 
 		public eEquipPos GetSlot(int _Id)
 		{
 			for (int i = 1; i < 6; i++)
 			{
-				eEquipPos eEquipPos = (eEquipPos)i;
-				int num = this.TranSlot(eEquipPos);
+				eEquipPos pos = (eEquipPos)i;
+				int num = this.TranSlot(pos);
 				if (num == _Id)
 				{
-					return eEquipPos;
+					return pos;
 				}
 			}
 			return eEquipPos.None;

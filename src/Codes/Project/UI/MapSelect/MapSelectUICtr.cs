@@ -468,7 +468,7 @@ namespace JiangHu
         public void BtnBackClick()
         {
             Singleton<DreamPlayerMng>.Instance.SaveDreamlandPlayerJson();
-            MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game);
+            MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game, null);
         }
 
         void BtnEquipClick()

@@ -89,7 +89,7 @@ namespace JiangHu
 
         void BtnBackClick()
         {
-            MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game);
+            MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game, null);
         }
 
         void BtnGundamClick()
@@ -133,7 +133,7 @@ namespace JiangHu
             if (cor != null)
                 StopCoroutine(cor);
 
-            DateTime time = _Model.LastTime.TranTime();
+            DateTime time = QTool.TranTime(_Model.LastTime);
             TimeSpan span = QApp.GetNowTime() - time;
             int longTime = _Model.RecoveryTime * 60 - (int)span.TotalSeconds;
             if (gameObject.activeSelf && 0 < longTime && _Model.GetCanAdd())

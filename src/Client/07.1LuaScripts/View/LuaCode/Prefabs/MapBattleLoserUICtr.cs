@@ -77,7 +77,7 @@ namespace JiangHu
 
         private void BtnOneClick()
         {
-            MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game);
+            MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Game, null);
         }
         //随机获取战斗失败的文字描述
         private string GetDesc()

@@ -131,7 +131,7 @@ namespace JiangHu {
             for (int i = 0; i < length; i++) {
                 int num = wangNum * curFormula.GetMaterialNum(i);
                 JsonItemModel good = listGood[i];
-                GameItem playerGood = Singleton<GamePlayerMng>.Instance.GetGood(good.Tid);
+                JsonItemModel playerGood = Singleton<GamePlayerMng>.Instance.GetGood(good.Tid);
                 int playerNum = playerGood == null ? 0 : playerGood.Num;
 
                 good.SetNumStr((playerNum) + "/" + num);

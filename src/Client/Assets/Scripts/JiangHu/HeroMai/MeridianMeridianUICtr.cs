@@ -88,7 +88,7 @@ namespace JiangHu {
             for (int i = 0; i < otherConsume.Length; i++) {
                 int[] info = otherConsume[i];
                 int goodTid = info[0];
-                GameItem player = Singleton<GamePlayerMng>.Instance.GetGood(goodTid);
+                JsonItemModel player = Singleton<GamePlayerMng>.Instance.GetGood(goodTid);
                 JsonItemModel good = new JsonItemModel(goodTid, info[1]);
 
                 int playerNum = player == null ? 0 : player.Num;

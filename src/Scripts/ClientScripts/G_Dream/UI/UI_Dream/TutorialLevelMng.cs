@@ -104,7 +104,7 @@ namespace JiangHu
 
         private void LoadMapFinsh()//场景地图加载成功
         {
-            Singleton<LoadingMng>.Instance.StartLoading();
+            Singleton<LoadingMng>.Instance.StartLoading(false);
 
             leftsCtr.Clear();
 

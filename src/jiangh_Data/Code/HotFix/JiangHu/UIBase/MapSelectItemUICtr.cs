@@ -109,7 +109,7 @@ namespace JiangHu
 
                         var _Suit = _Equip.GetSuit();
                         int _Count = Singleton<DreamPlayerMng>.Instance.HaveSuitCount(_Suit.id);
-                        _Str += QExtend.ChangeStrColor(_Equip.GetGoodName(), QExtend.ColorQuality(_Equip.GetQua()));
+                        _Str += QLangeage.AddQuaColor(_Equip.GetGoodName(), _Equip.GetGoodQuality());
                         _Str += $"\r\n{_Suit.GetName()}({_Count}/{_Suit.GetEffectCount()})";
                     }
                 }

@@ -184,7 +184,7 @@ namespace JiangHu
             LoadTurnAnim();
             LoadNextAnim();
 
-            Singleton<LoadingMng>.Instance.StartLoading();
+            Singleton<LoadingMng>.Instance.StartLoading(true);
             TplDreamland tpl = MonoSingleton<TplTool>.Instance.GetTplData(eTplType.Dreamland, _MapId) as TplDreamland;
             List<string> abs = new List<string>();
             List<int> heroIdes = new List<int>();
@@ -271,7 +271,7 @@ namespace JiangHu
                     }
                     else
                     {
-                        Singleton<LoadingMng>.Instance.StartLoading();
+                        Singleton<LoadingMng>.Instance.StartLoading(false);
                         FirstEnterMap(data);
                     }
                 });
@@ -1119,7 +1119,7 @@ namespace JiangHu
             string dreamInfo = _Token["DreamInfo"].ToString();
             if (showNext)
             {
-                MonoSingleton<BlackMng>.Instance.Show();
+                MonoSingleton<BlackMng>.Instance.Show(true);
             }
 
             Singleton<GamePlayerMng>.Instance.SetDreamlandMap(dreamInfo);

@@ -164,7 +164,7 @@ namespace JiangHu
         void BtnSureAccountClick()
         {
             //先检测网络，没网不转菊花
-            bool haveNet = MonoSingleton<QApp>.Instance.CheckHaveNet(NetworkReachability.ReachableViaCarrierDataNetwork);
+            bool haveNet = MonoSingleton<QApp>.Instance.CheckHaveNet((int)NetworkReachability.ReachableViaCarrierDataNetwork);
             if (false == haveNet)
                 return;
             strUserName = inputUsername.text;

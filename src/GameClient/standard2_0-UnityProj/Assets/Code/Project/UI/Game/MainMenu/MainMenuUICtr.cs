@@ -191,8 +191,8 @@ namespace JiangHu
 			Dictionary<int, GameHeroModel> tpls = TplHero.GetTpls();
 			AllHeroUICtr.ShowInfoOne(tpls, _Model =>
 			{
-				GameHeroInfoUICtr.ShowHero(_Model);
-			});
+				GameHeroInfoUICtr.ShowHero(_Model, true);
+			}, true, true, false);
 		}
 
 		private void BtnArmyClick()

@@ -47,7 +47,7 @@ namespace JiangHu
             string reName = input.text;
             if (0 < reName.Length)
             {
-                bool isok = reName.NameIsSuitable();
+                bool isok = QTool.NameIsSuitable(reName);
                 if (isok)
                 {
                     hy<string> msg = new hy<string>(reName);

@@ -1,0 +1,72 @@
+// The short example that plays Unity's part: it builds the start scene's tagged objects and the QApp object with the
+// inspector values of a release scene, then steps frames and takes the player's commands on stdin:
+//   click NAME | type NAME TEXT | key NAME | wait SECONDS | show | quit
+// After each command it steps frames until the game is idle and prints the screen.
+using System;
+using System.IO;
+using JiangHu;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static int Main(string[] _Args)
+    {
+        Application.persistentDataPath = _Args.Length > 0 ? _Args[0] : Path.Combine(Path.GetTempPath(), "JiangHu");
+        Directory.CreateDirectory(Application.persistentDataPath);
+        Debug.sink = (_Type, _Msg) => { if (_Type != LogType.Log) Console.Error.WriteLine(_Type + ": " + _Msg); };
+        StartScene();
+        Driver.Idle();
+        Show();
+        string line;
+        while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] parts = line.Trim().Split(new[] { ' ' }, 3);
+            switch (parts[0])
+            {
+                case "click": if (!Driver.Click(parts[1])) Console.WriteLine("no button " + parts[1]); break;
+                case "type": if (!Driver.Type(parts[1], parts.Length > 2 ? parts[2] : "")) Console.WriteLine("no input " + parts[1]); break;
+                case "key": Driver.Key((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true)); break;
+                case "wait": Driver.Step((int)(float.Parse(parts[1]) / Driver.FrameTime)); break;
+                case "show": case "": break;
+                case "quit": return 0;
+                default: Console.WriteLine("commands: click NAME | type NAME TEXT | key NAME | wait SECONDS | show | quit"); break;
+            }
+            Driver.Idle();
+            Show();
+        }
+        return 0;
+    }
+
+    static void Show()
+    {
+        Console.Write(Driver.Screen());
+        Console.WriteLine("----");
+    }
+
+    /// <summary>The start scene: the objects the code finds by tag, and the QApp object with its release inspector values.</summary>
+    public static QApp StartScene()
+    {
+        GameObject canvas = new GameObject("uiCanvas") { tag = "uiCanvas" };
+        canvas.AddComponent<Canvas>();
+        canvas.AddComponent<CanvasScaler>();
+        new GameObject("uiParent") { tag = "uiParent" }.transform.SetParent(canvas.transform, false);
+        GameObject guide = new GameObject("GuideCanvas") { tag = "GuideCanvas" };
+        guide.AddComponent<Canvas>();
+        guide.AddComponent<CanvasScaler>();
+        GameObject black = new GameObject("imgBlack");
+        black.AddComponent<Image>();
+        black.transform.SetParent(guide.transform, false);
+        black.SetActive(false);
+        new GameObject("maskCanvas") { tag = "maskCanvas" }.AddComponent<Canvas>();
+        new GameObject("uiCamera") { tag = "uiCamera" }.AddComponent<Camera>();
+        new GameObject("maskCamera") { tag = "maskCamera" }.AddComponent<Camera>();
+        GameObject app = new GameObject("QApp");
+        app.SetActive(false);
+        QApp qapp = app.AddComponent<QApp>();
+        qapp.isSimple = false;
+        qapp.GameType = eGameType.Release;
+        app.SetActive(true);
+        return qapp;
+    }
+}
