@@ -1,0 +1,160 @@
+// Stands in for the JiangHu game server: one handler per request name, each applying its plain change to the player and replying.
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+
+namespace JiangHuServer
+{
+    public partial class GameServer
+    {
+        /// <summary>Stele a player may study at once (the client's own default, ShiBeiStudyUICtr.Enter).</summary>
+        public const int MaxSteleNum = 9;
+
+        Dictionary<string, Action<JToken>> handlers;
+
+        /// <summary>Replies of the request being handled; sent once its handler returns.</summary>
+        List<JProperty> replies;
+
+        void InitHandlers()
+        {
+            handlers = new Dictionary<string, Action<JToken>>
+            {
+                ["LoginReq"] = LoginReq,
+                ["CreatePlayerReq"] = CreatePlayerReq,
+                ["GetServerTimeReq"] = GetServerTimeReq,
+                ["GetAchieveReq"] = GetAchieveReq,
+                ["GetVipInfoReq"] = GetVipInfoReq,
+                ["GetTaskReq"] = GetTaskReq,
+                ["GetSteleReq"] = GetSteleReq
+            };
+        }
+
+        void Handle(string _Name, JToken _Body)
+        {
+            Action<JToken> handler;
+            if (handlers.TryGetValue(_Name, out handler))
+            {
+                handler(_Body);
+            }
+            else
+            {
+                Log("unknown request: " + _Name);
+                Warning("未知请求: " + _Name);
+            }
+        }
+
+        void Reply(string _Name, JToken _Body)
+        {
+            replies.Add(new JProperty(_Name, _Body));
+        }
+
+        void Warning(string _Msg)
+        {
+            Reply("WarningRes", new JObject { ["Msg"] = _Msg });
+        }
+
+        /// <summary>A field of a request body, by name, ignoring case (as Newtonsoft maps the client's classes).</summary>
+        static JToken Field(JToken _Body, string _Name)
+        {
+            JObject body = _Body as JObject;
+            return body == null ? null : body.GetValue(_Name, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>Gives back the action points recovered since Ap.LastTime (one per RecoveryTime minutes).</summary>
+        void RecoverAp()
+        {
+            JObject ap = (JObject)Player["Ap"];
+            int num = (int)ap["Num"];
+            int max = (int)ap["MaxNum"];
+            long step = (long)ap["RecoveryTime"] * 60;
+            long now = Now();
+            if (max <= num || step <= 0)
+            {
+                ap["LastTime"] = now;
+                return;
+            }
+            long last = (long)ap["LastTime"];
+            long count = (now - last) / step;
+            if (0 < count)
+            {
+                num = (int)Math.Min(max, num + count);
+                ap["Num"] = num;
+                ap["LastTime"] = num < max ? last + count * step : now;
+            }
+        }
+
+        /// <summary>LoginReq {User, Pwd}: LoginRes {Player}. A player with no name yet makes the client show its create form.</summary>
+        void LoginReq(JToken _Body)
+        {
+            string user = (string)Field(_Body, "User");
+            if (string.IsNullOrEmpty((string)Player["Account"]))
+            {
+                Player["Account"] = user;
+            }
+            Player["LoginTime"] = Now();
+            RecoverAp();
+            Reply("LoginRes", new JObject { ["Player"] = Player.DeepClone() });
+        }
+
+        /// <summary>
+        /// CreatePlayerReq {Name, FullLevel, Pwd}: names the player and answers LoginRes again (the client has no CreatePlayerRes).
+        /// FullLevel 2 is the client's "high" test account (LoginUICtr.GetFullLevel), whose guide is "high" (QGuideManager.Init skips the tutorial).
+        /// </summary>
+        void CreatePlayerReq(JToken _Body)
+        {
+            string name = (string)Field(_Body, "Name");
+            if (string.IsNullOrWhiteSpace(name))
+            {
+                Warning("请输入角色名");
+                return;
+            }
+            Player["Name"] = name.Trim();
+            Player["CreateTime"] = Now();
+            JToken fullLevel = Field(_Body, "FullLevel");
+            if (fullLevel != null && (int)fullLevel == 2)
+            {
+                Player["Guide"] = "high";
+            }
+            Reply("LoginRes", new JObject { ["Player"] = Player.DeepClone() });
+        }
+
+        /// <summary>GetServerTimeReq: GetServerTimeRes {ServerTime} in unix seconds.</summary>
+        void GetServerTimeReq(JToken _Body)
+        {
+            Reply("GetServerTimeRes", new JObject { ["ServerTime"] = Now() });
+        }
+
+        /// <summary>GetAchieveReq: GetAchieveRes {Achievement, DreamlandAchieve, AchievePoint} (the client's AchieveInfo).</summary>
+        void GetAchieveReq(JToken _Body)
+        {
+            Reply("GetAchieveRes", new JObject
+            {
+                ["Achievement"] = Player["Achievement"].DeepClone(),
+                ["DreamlandAchieve"] = Player["DreamlandAchieve"].DeepClone(),
+                ["AchievePoint"] = Player["AchievePoint"].DeepClone()
+            });
+        }
+
+        /// <summary>GetVipInfoReq: GetVipInfoRes {Vip}.</summary>
+        void GetVipInfoReq(JToken _Body)
+        {
+            Reply("GetVipInfoRes", new JObject { ["Vip"] = Player["Vip"].DeepClone() });
+        }
+
+        /// <summary>GetTaskReq: GetTaskRes {TaskModel} (the player's Tasks).</summary>
+        void GetTaskReq(JToken _Body)
+        {
+            Reply("GetTaskRes", new JObject { ["TaskModel"] = Player["Tasks"].DeepClone() });
+        }
+
+        /// <summary>GetSteleReq: GetSteleRes {Stele, MaxSteleNum}.</summary>
+        void GetSteleReq(JToken _Body)
+        {
+            Reply("GetSteleRes", new JObject
+            {
+                ["Stele"] = Player["Stele"].DeepClone(),
+                ["MaxSteleNum"] = MaxSteleNum
+            });
+        }
+    }
+}
