@@ -1,0 +1,17 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// Request body of GundamEquipTakeOffReq and EquipLevelUpgradeReq: the gundam and the position
+    /// </summary>
+    public class it<T1, T2>
+    {
+        public it(T1 _GundamId, T2 _Position)
+        {
+            GundamId = _GundamId;
+            Position = _Position;
+        }
+
+        public T1 GundamId { get; }
+        public T2 Position { get; }
+    }
+}

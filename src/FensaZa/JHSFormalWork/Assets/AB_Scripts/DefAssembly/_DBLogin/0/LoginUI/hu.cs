@@ -1,0 +1,19 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// Request body of CreatePlayerReq: the name, the full-star level (test accounts) and the password
+    /// </summary>
+    public class hu<T1, T2, T3>
+    {
+        public hu(T1 _Name, T2 _FullLevel, T3 _Pwd)
+        {
+            Name = _Name;
+            FullLevel = _FullLevel;
+            Pwd = _Pwd;
+        }
+
+        public T1 Name { get; }
+        public T2 FullLevel { get; }
+        public T3 Pwd { get; }
+    }
+}

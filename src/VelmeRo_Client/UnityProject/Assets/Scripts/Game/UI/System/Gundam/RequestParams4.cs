@@ -1,0 +1,21 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// Request body of SetGundamHeroReq: the gundam, the seat type, the hero type and the hero
+    /// </summary>
+    public class RequestParams<T1, T2, T3, T4>
+    {
+        public RequestParams(T1 _GundamId, T2 _Type, T3 _HeroType, T4 _HeroId)
+        {
+            GundamId = _GundamId;
+            Type = _Type;
+            HeroType = _HeroType;
+            HeroId = _HeroId;
+        }
+
+        public T1 GundamId { get; }
+        public T2 Type { get; }
+        public T3 HeroType { get; }
+        public T4 HeroId { get; }
+    }
+}
