@@ -1,0 +1,9 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// 事件生成方式
+    /// </summary>
+    public enum eMapEventGenType
+    {
+    }
+}

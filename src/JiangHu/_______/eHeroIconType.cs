@@ -1,0 +1,12 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// 武侠头像类型
+    /// </summary>
+    public enum eHeroIconType
+    {
+        Fang,
+        Yuan,
+        BuOu
+    }
+}

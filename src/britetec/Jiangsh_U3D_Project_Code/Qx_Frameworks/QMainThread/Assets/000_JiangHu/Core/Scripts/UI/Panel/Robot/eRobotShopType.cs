@@ -1,0 +1,11 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// 噩梦商店类型
+    /// </summary>
+    public enum eRobotShopType
+    {
+        Expedition,
+        Arena
+    }
+}

@@ -1,0 +1,10 @@
+namespace JiangHu
+{
+    /// <summary>
+    /// npc变身时机(模板表 npc 的 partTiming)
+    /// </summary>
+    public enum eNpcStateChangeTiming
+    {
+        HpLess50 = 1
+    }
+}
