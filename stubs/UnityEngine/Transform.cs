@@ -116,6 +116,12 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
         public void Rotate(Vector3 axis, float angle, Space s) { Rotate(axis * angle); }
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            Vector3 d = Quaternion.Euler(axis * angle) * (position - point);
+            position = point + d;
+            Rotate(axis, angle);
+        }
         public void LookAt(Transform target) { }
         public void LookAt(Vector3 worldPosition) { }
         public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; localRot = r; }

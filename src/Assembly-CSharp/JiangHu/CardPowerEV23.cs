@@ -22,7 +22,7 @@ namespace JiangHu
         {
             string desc = "等同于当前攻击的";
             desc += this.GetEV100Str();
-            return CardPowerEV.AddKuoHao(desc);
+            return this.AddKuoHao(desc);
         }
 
         public override eCardDescType GetDescType()

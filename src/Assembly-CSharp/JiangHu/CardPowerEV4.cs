@@ -20,7 +20,7 @@ namespace JiangHu
         {
             string desc = "等同于手牌中陷阱牌数量的";
             desc += this.GetEV100Str();
-            return CardPowerEV.AddKuoHao(desc);
+            return this.AddKuoHao(desc);
         }
 
         public override eCardDescType GetDescType()

@@ -20,7 +20,7 @@ namespace JiangHu
         {
             string desc = "等同于拥有的召唤兽数量的";
             desc += this.GetEV100Str();
-            return CardPowerEV.AddKuoHao(desc);
+            return this.AddKuoHao(desc);
         }
 
         public override eCardDescType GetDescType()

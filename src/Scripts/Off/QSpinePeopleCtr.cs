@@ -429,7 +429,7 @@ namespace JiangHu
                     {
                         BattleActorCtr ctr = MonoSingleton<DreamBattleMng>.Instance.Left;
                         skill.Use();
-                        MonoSingleton<DreamBattleMng>.Instance.PlaySkillHaveAnim(ctr, skill, false, index);
+                        MonoSingleton<DreamBattleMng>.Instance.PlaySkillHaveAnim(ctr, skill, false, index, true);
                         PlaySprAnim(MonoSingleton<DreamMapMng>.Instance.LoadSkillBtn(), false, 0.02f, 2);
                         MonoSingleton<QAudioSingleton>.Instance.PlayEffectAudioByIndex(QAudioName.dream_btnskilleffect);
                     }

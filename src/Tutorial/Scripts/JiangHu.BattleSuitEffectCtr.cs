@@ -249,7 +249,7 @@ namespace JiangHu
 		{
 			if (timingType == eTimingType.PlayCardEnd)
 			{
-				int playCountByType = GetCur().GetPlayCountByType(ePowerArea.Cur);
+				int playCountByType = GetCur().GetPlayCountByType(ePowerArea.Cur, 0);
 				if (playCountByType == valueInt)
 				{
 					TriggerSuit(13);
@@ -527,7 +527,7 @@ namespace JiangHu
 				if (cardModel != null && cardModel.HaveNumType(34))
 				{
 					TriggerSuit(35);
-					cardModel.PlayCard();
+					cardModel.PlayCard(false);
 				}
 			}
 		}

@@ -202,7 +202,7 @@ namespace JiangHu
         /// <param name="_Type">类型（0 新人专属 1 刀 2 剑 3 枪 4 棍 5 奇门）</param>
         /// <param name="_HightRange">幸运 增加高级卡的概率</param>
         /// <returns>卡牌的id</returns>
-        public int SpawnCardRange(bool _High, System.Random _Range,int _Type,float _HightRange)
+        public int SpawnCardRange(bool _High = false, System.Random _Range = null, int _Type = 0, float _HightRange = 0)
         {
             bool isMpFaction = Singleton<DreamPlayerMng>.Instance.GetIsMpFaction();
             

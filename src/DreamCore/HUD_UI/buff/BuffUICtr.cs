@@ -39,7 +39,7 @@ namespace JiangHu
         {
             for (int i = 0; i < listItem.Count; i++)
             {
-                listItem[i].ShowOrHide(_Value: false);
+                listItem[i].ShowOrHide(_Show: false);
             }
         }
 
@@ -88,7 +88,7 @@ namespace JiangHu
                 BuffItemUICtr buffItemUICtr = _Item as BuffItemUICtr;
                 if (buffItemUICtr != null)
                 {
-                    buffItemUICtr.ShowOrHide(_Value: true);
+                    buffItemUICtr.ShowOrHide(_Show: true);
                     buffItemUICtr.UpdateUI();
                     QParticle.SpawnParticle(par2Name, buffItemUICtr.transform, 1f);
                 }
@@ -120,7 +120,7 @@ namespace JiangHu
             {
                 for (int j = _Count; j < count; j++)
                 {
-                    listItem[j].ShowOrHide(_Value: false);
+                    listItem[j].ShowOrHide(_Show: false);
                 }
             }
         }

@@ -89,7 +89,7 @@ namespace JiangHu
                 string text = string.Empty;
                 if (actor.IsUser())
                 {
-                    text += skill.GetNormalSkillDescHaveCd(_HasFormat2: true);
+                    text += skill.GetNormalSkillDescHaveCd(_HaveColor: true);
                 }
                 else
                 {

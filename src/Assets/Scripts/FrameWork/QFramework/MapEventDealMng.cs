@@ -142,7 +142,7 @@ namespace JiangHu
         public void DealSpecialEventEffect(eMapEventEffectType _Type, Action<string> _DelFinsh, System.Random _Random, int _FirstId = -1)
         {
             //可以翻卡的数量
-            int fc = 3 - (int)MonoSingleton<DreamMapMng>.Instance.GetMapAffixValue(eMapAffixType.CardNumDele);
+            int fc = 3 - (int)MonoSingleton<DreamMapMng>.Instance.GetMapAffixValue((int)eMapAffixType.CardNumDele);
 
             switch (_Type)
             {
@@ -419,7 +419,7 @@ namespace JiangHu
                             TplGeneralCard gCard = TplGeneralCard.GetTpl(selectValue);
                             List<BattleEffectModel> deleEffect0 = gCard.GetBattleEffect(1, false);
                             newStr += "下场战斗开始时:";
-                            newStr += DealCardPowerFactroy.GetDescInfoByPowers(deleEffect0);
+                            newStr += DealCardPowerFactroy.GetDescInfoByPowers(deleEffect0, null);
                             break;
                         case eMapEventEffectType.OtherEvent:
                             newStr = "......";

@@ -148,7 +148,7 @@ namespace JiangHu
         /// </summary>
         /// <returns>The people animation object.</returns>
         /// <param name="_Tpl">Tpl.</param>
-        public QSpinePeopleCtr GetPeopleAnimObj(TplHero _Tpl, bool _HaveAttcked, bool _NeedShader, bool _NeedBuff)
+        public QSpinePeopleCtr GetPeopleAnimObj(TplHero _Tpl, bool _HaveAttcked = false, bool _NeedShader = false, bool _NeedBuff = false)
         {
             var anim = InsOneAnim(_Tpl, _HaveAttcked, _NeedBuff, _NeedBuff);
             return anim;

@@ -43,7 +43,7 @@ namespace JiangHu
         /// </summary>
         /// <param name="_Real"></param>
         /// <returns></returns>
-        public eVariType GetVariType(bool _Real)
+        public eVariType GetVariType(bool _Real = false)
         {
             if (_Real)
             {

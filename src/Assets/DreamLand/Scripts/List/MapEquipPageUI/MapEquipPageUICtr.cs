@@ -73,7 +73,7 @@ namespace JiangHu
             }
             else
             {
-                Singleton<EquipItemUIMng>.Instance.ShowInfo(_Ctr.info);
+                Singleton<EquipItemUIMng>.Instance.ShowInfo(_Ctr.info as JsonItemModel);
             }
         }
 

@@ -383,7 +383,7 @@ namespace JiangHu
         /// <summary>
         /// 拿到具体的效果,会根据是否能升级和星级进行不同程度的拿去
         /// </summary>
-        public List<BattleEffectModel> GetBattleEffect(int _Star, bool _HaveLevel)
+        public List<BattleEffectModel> GetBattleEffect(int _Star, bool _HaveLevel = false)
         {
             if (_Star < 1)
                 _Star = 1;

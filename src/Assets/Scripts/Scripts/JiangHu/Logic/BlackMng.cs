@@ -35,7 +35,7 @@ namespace JiangHu {
 			cor = StartCoroutine(IeAnim());
 		}
 
-		public void Hide (Action _Black, Action _DelFinsh) {
+		public void Hide (Action _Black, Action _DelFinsh = null) {
 			Init();
 			delBlack = _Black;
 			delFinsh = _DelFinsh;

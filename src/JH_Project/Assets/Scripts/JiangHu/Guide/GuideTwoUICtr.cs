@@ -283,7 +283,7 @@ namespace JiangHu
 				if (_Show)
 				{
 					//baby出现动画
-					spine.DoFade(0);
+					spine.DoFade(0, true);
 					tw1 = spine.DoFade(1, false);
 				}
 			}

@@ -72,7 +72,7 @@ namespace JiangHu
                 {
                     var seid = Singleton<DreamPlayerMng>.Instance.GetAutoCard();
                     if(seid <=0)
-                        seid = Singleton<TutorialLevelMng>.Instance.GetAutoCard();
+                        seid = Singleton<TutorialLevelMng>.Instance.GetAutoCard(true);
                     if (0 < seid)
                     {
                         var cg = TplGeneralCard.GetTpl(seid);
@@ -98,7 +98,7 @@ namespace JiangHu
                     skillTemp = Model.skills[i];
                     if (skillTemp != null && skillTemp.AutoDeal(_TimeType, _ActorType, _Info))
                     {
-                        MonoSingleton<DreamBattleMng>.Instance.PlaySkillNoAnim(this, skillTemp, i, _Info);
+                        MonoSingleton<DreamBattleMng>.Instance.PlaySkillNoAnim(this, skillTemp, i, _Info, true);
                         if (model.skills[i] != null)
                             model.skills[i].ClearTimingRecord();
                     }

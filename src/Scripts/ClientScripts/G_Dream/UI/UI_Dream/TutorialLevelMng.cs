@@ -191,7 +191,7 @@ namespace JiangHu
             left.SetMpInfo(0);
             left.SetApInfo(tutor.ap);
             TplNpc.TranNpcAction(tutor.deck, list);
-            left.InitCard(list, 1);
+            left.InitCard(list, 1, 1);
             bid.SetLeftAcotr(left);
 
             //NPC
@@ -210,7 +210,7 @@ namespace JiangHu
 
             list.Clear();
             TplNpc.TranNpcAction(tutor.npcDeck, list);
-            right.InitCard(list, 1);
+            right.InitCard(list, 1, 1);
             right.SetNpc(npc);
             bid.SetRightActor(right);
 

@@ -230,7 +230,7 @@ namespace JiangHu
                 else if (info is CardModel)
                 {
                     var _Model = info as CardModel;
-                    BattleCardInfoUICtr.ShowInfo(_Model);
+                    BattleCardInfoUICtr.ShowInfo(_Model, null);
                 }
                 else if (info is Food)
                 {

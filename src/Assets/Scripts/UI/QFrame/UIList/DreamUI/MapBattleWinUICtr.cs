@@ -68,7 +68,7 @@ namespace JiangHu
             }
 
             ctr = imgAnim.gameObject.AddComponent<QTexsCtr>();
-            ctr.SetTimer();
+            ctr.SetTimer(0.02f);
             ctr.SetSave();
             ctr.SetNoNativeSize(2);
         }
@@ -159,7 +159,7 @@ namespace JiangHu
                     {
                         MonoSingleton<QMoveInfoMng>.Instance.ShowInfo(_Str);
                     }
-                });
+                }, null);
 
                 // 残缺法印扣除卡牌
                 var count = QTool.FloatCelling(MonoSingleton<DreamMapMng>.Instance.GetMapAffixValue(24));
@@ -202,7 +202,7 @@ namespace JiangHu
                     {
                         MonoSingleton<QMoveInfoMng>.Instance.ShowInfo(_Str);
                     }
-                });
+                }, null);
             }
             else
             {
@@ -227,7 +227,7 @@ namespace JiangHu
 
             info.SetInfo(_MapEventData, _Normal);
 
-            MonoSingleton<QAudioSingleton>.Instance.PlayMusicAudio();
+            MonoSingleton<QAudioSingleton>.Instance.PlayMusicAudio(null);
             MonoSingleton<QAudioSingleton>.Instance.PlayEffectAudioByIndex(QAudioName.dream_win, 1f);
 
         }
@@ -252,7 +252,7 @@ namespace JiangHu
             yield return new WaitForSeconds(0.15f);
             var seq = GoAnim(goPeople.transform, 1.5f, 2.2f, 0.05f, true);
             yield return seq.WaitForCompletion();
-            Singleton<SharkMng>.Instance.StartShark();
+            Singleton<SharkMng>.Instance.StartShark(1);
             ctr.PlayAnim(anims, imgAnim);
             yield return new WaitForSeconds(0.3f);
             seq = GoAnim(goItem1.transform, 1.8f, 2f, 0.02f, isNormal);

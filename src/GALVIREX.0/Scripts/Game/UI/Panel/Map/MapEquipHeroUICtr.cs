@@ -85,7 +85,7 @@ namespace JiangHu
         public void DisDressEquip(eEquipPos _Pos)
         {
             EquipModel model = data.DisDressEquip(_Pos);
-            Singleton<DreamPlayerMng>.Instance.AddEquip(model);
+            Singleton<DreamPlayerMng>.Instance.AddEquip(model, false);
             HideEquipInfo(_Pos);
 
             UpdateSuitEffect();

@@ -66,7 +66,7 @@ namespace JiangHu
             var card = tplGeneral.timing;
             if (_TimeType == eTimingType.BattlingStart && _ActorType == eActorType.Self && !haveRun())
             {
-                var id = Singleton<TutorialLevelMng>.Instance.GetAutoCard();
+                var id = Singleton<TutorialLevelMng>.Instance.GetAutoCard(false);
                 if (0 < id)
                 {
                     var temp = TplGeneralCard.GetTpl(id);

@@ -1498,7 +1498,7 @@ namespace JiangHu
             {
                 return;
             }
-            Singleton<DreamPlayerMng>.Instance.AddEquip(_Model);
+            Singleton<DreamPlayerMng>.Instance.AddEquip(_Model, true);
             listItems.Add(_Model);
         }
 
@@ -1522,7 +1522,7 @@ namespace JiangHu
             }
         }
 
-        public bool OpGoldAnim(int _Gold, int _AnimState)
+        public bool OpGoldAnim(int _Gold, int _AnimState = 1)
         {
             bool canAdd = Singleton<DreamPlayerMng>.Instance.OpGold(_Gold);
             if (canAdd && _Gold != 0)
@@ -1542,7 +1542,7 @@ namespace JiangHu
             return canAdd;
         }
 
-        public bool OpFoodAnim(int _Food, int _AnimState)
+        public bool OpFoodAnim(int _Food, int _AnimState = 1)
         {
             bool canAdd = Singleton<DreamPlayerMng>.Instance.OpFood(_Food);
             if (canAdd && _Food != 0)

@@ -1217,7 +1217,7 @@ namespace JiangHu
         public void PlaySkill(SkillModel _Skill, DealPowerResoultModel _ResoultModel, bool _MustPlay = false, object _Info = null)
         {
             //功效-确认攻击什么时机执行
-            if (_Skill.GetTiming() == ePowerTiming.Now || _MustPlay)
+            if ((int)_Skill.GetTiming() == (int)ePowerTiming.Now || _MustPlay)
             {
                 //判断是否走技能的特殊处理逻辑：特殊技能走Model的Deal,否则走常规
                 if (false == _Skill.IsSkillExtraDeal())
