@@ -14,7 +14,8 @@ public static class Program
     {
         Application.persistentDataPath = _Args.Length > 0 ? _Args[0] : Path.Combine(Path.GetTempPath(), "JiangHu");
         Directory.CreateDirectory(Application.persistentDataPath);
-        Debug.sink = (_Type, _Msg) => { if (_Type != LogType.Log) Console.Error.WriteLine(_Type + ": " + _Msg); };
+        bool verbose = Environment.GetEnvironmentVariable("JIANGHU_LOG") != null;
+        Debug.sink = (_Type, _Msg) => { if (verbose || _Type != LogType.Log) Console.Error.WriteLine(_Type + ": " + _Msg); };
         StartScene();
         Driver.Idle();
         Show();

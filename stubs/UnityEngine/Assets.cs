@@ -200,12 +200,20 @@ namespace UnityEngine
                 return null;
             }
             if (!File.Exists(full)) { Debug.LogError("Unable to open archive file: " + path); return null; }
-            b = new AssetBundle { path = full, name = Path.GetFileName(path) };
+            b = new AssetBundle { path = full, name = BundleName(full) };
             using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(full)))
                 foreach (JsonProperty p in doc.RootElement.EnumerateObject())
                     b.assets[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
             loaded[full] = b;
             return b;
+        }
+        /// <summary>The bundle's name: its path below the build folder, the folder that holds a manifest bundle named after itself.</summary>
+        static string BundleName(string full)
+        {
+            for (DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(full)); d != null; d = d.Parent)
+                if (File.Exists(Path.Combine(d.FullName, d.Name)))
+                    return Path.GetRelativePath(d.FullName, full).Replace('\\', '/');
+            return Path.GetFileName(full);
         }
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
         public static AssetBundle LoadFromMemory(byte[] binary) { return null; }

@@ -116,6 +116,8 @@ namespace UnityEngine
                 sb.Append("== ").Append(w.name.Replace("(Clone)", "")).Append('\n');
                 foreach (Text t in w.GetComponentsInChildren<Text>())
                     if (t.enabled && t.text.Length > 0) sb.Append("  ").Append(t.name).Append(": ").Append(t.text.Replace("\n", " / ")).Append('\n');
+                foreach (InputField f in w.GetComponentsInChildren<InputField>())
+                    if (f.enabled) sb.Append("  <").Append(f.name).Append(": ").Append(f.text).Append(">\n");
                 var buttons = w.GetComponentsInChildren<Button>().Where(b => b.enabled).Select(b => "[" + b.name + "]").Distinct();
                 string line = string.Join(" ", buttons);
                 if (line.Length > 0) sb.Append("  ").Append(line).Append('\n');

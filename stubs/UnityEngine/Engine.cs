@@ -410,7 +410,7 @@ namespace UnityEngine
                     if (f.IsInitOnly && !all) continue;
                     bool engineField = IsEngineType(f.DeclaringType);
                     if (!engineField && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                    if (f.IsNotSerialized) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute))) continue;
                     object v = f.GetValue(src);
                     if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
                     if (!engineField && !Serializable(f.FieldType)) continue;
@@ -423,8 +423,8 @@ namespace UnityEngine
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
             if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
-            if (t.IsValueType) return IsEngineType(t) || t.IsSerializable;
-            return t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && !t.IsAbstract;
+            if (t.IsValueType) return IsEngineType(t) || t.IsDefined(typeof(SerializableAttribute));
+            return t.IsDefined(typeof(SerializableAttribute)) && !typeof(Delegate).IsAssignableFrom(t) && !t.IsAbstract;
         }
         static object CopyValue(object v, Dictionary<Object, Object> map)
         {
@@ -444,7 +444,7 @@ namespace UnityEngine
                 foreach (object e in list) res.Add(CopyValue(e, map));
                 return res;
             }
-            if (t.IsSerializable && !(v is Delegate))
+            if (t.IsDefined(typeof(SerializableAttribute)) && !(v is Delegate))
             {
                 object res = Activator.CreateInstance(t, true);
                 CopyFields(v, res, map, false);
