@@ -1,6 +1,7 @@
 // Stands in for the JiangHu game server: one handler per request name, each applying its plain change to the player and replying.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Newtonsoft.Json.Linq;
 
 namespace JiangHuServer
@@ -15,18 +16,18 @@ namespace JiangHuServer
         /// <summary>Replies of the request being handled; sent once its handler returns.</summary>
         List<JProperty> replies;
 
+        /// <summary>Every method `void XxxReq(JToken)` of this class (in any of its files) handles the request of its name.</summary>
         void InitHandlers()
         {
-            handlers = new Dictionary<string, Action<JToken>>
+            handlers = new Dictionary<string, Action<JToken>>();
+            foreach (MethodInfo m in typeof(GameServer).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
             {
-                ["LoginReq"] = LoginReq,
-                ["CreatePlayerReq"] = CreatePlayerReq,
-                ["GetServerTimeReq"] = GetServerTimeReq,
-                ["GetAchieveReq"] = GetAchieveReq,
-                ["GetVipInfoReq"] = GetVipInfoReq,
-                ["GetTaskReq"] = GetTaskReq,
-                ["GetSteleReq"] = GetSteleReq
-            };
+                ParameterInfo[] ps = m.GetParameters();
+                if (m.Name.EndsWith("Req") && m.ReturnType == typeof(void) && ps.Length == 1 && ps[0].ParameterType == typeof(JToken))
+                {
+                    handlers[m.Name] = (Action<JToken>)m.CreateDelegate(typeof(Action<JToken>), this);
+                }
+            }
         }
 
         void Handle(string _Name, JToken _Body)

@@ -220,6 +220,7 @@ namespace JiangHu
 			MonoSingleton<QNetMng>.Instance.AddEvent (QNetName.CallBack.DefeatBoss, DelDefeatBoss);
 			MonoSingleton<QNetMng>.Instance.AddEvent (QNetName.CallBack.UpdateReplayRes, UpdateReplayRes);
 			MonoSingleton<QNetMng>.Instance.AddEvent (QNetName.CallBack.AddExpRes, UpdateRobotExp);
+			MonoSingleton<QNetMng>.Instance.AddEvent (QNetName.CallBack.StoryInfoChangeRes, DelStoryInfoChangeRes);
 		}
 	}
 
