@@ -12,12 +12,14 @@ namespace Spine.Unity
     /// </summary>
     public class SkeletonDataAsset : ScriptableObject
     {
+        /// <summary>The skeleton's Spine JSON export, when its bundle holds one (a subset is read: size, bones, animation events).</summary>
+        public TextAsset skeletonJSON;
         [NonSerialized] SkeletonData skeletonData;
         [NonSerialized] AnimationStateData stateData;
 
         public SkeletonData GetSkeletonData(bool quiet)
         {
-            if (skeletonData == null) InitializeWithData(new SkeletonData { Name = name, placeholder = true });
+            if (skeletonData == null) InitializeWithData(skeletonJSON != null ? SkeletonJson.Read(name, skeletonJSON.text) : new SkeletonData { Name = name, placeholder = true });
             return skeletonData;
         }
 

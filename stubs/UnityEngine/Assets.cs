@@ -234,10 +234,19 @@ namespace UnityEngine
                     o = m;
                 }
                 else if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(text) { name = name };
+                else o = WithData(Placeholders.Make(path + "/" + name, name, type), text);
             }
             if (o == null) o = Placeholders.Make(path + "/" + name, name, type);
             if (o != null) cache[type.FullName + ":" + name] = o;
             return o;
+        }
+        /// <summary>An asset that keeps its data in a TextAsset field (e.g. a skeleton's JSON) gets the text the bundle holds.</summary>
+        static Object WithData(Object asset, string text)
+        {
+            if (asset == null) return null;
+            foreach (var f in asset.GetType().GetFields())
+                if (f.FieldType == typeof(TextAsset)) { f.SetValue(asset, new TextAsset(text) { name = asset.name }); break; }
+            return asset;
         }
         public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type) }; }
         public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }

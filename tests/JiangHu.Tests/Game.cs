@@ -73,6 +73,17 @@ namespace JiangHu.Tests
             Call("Key", Enum.Parse(keyCode, _Key));
         }
 
+        /// <summary>Logs in with a new account and creates a player of that name, as a new user does; ends on the main menu.</summary>
+        public void CreatePlayer(string _Name)
+        {
+            Idle();
+            Type("InputUserName", "u_" + _Name);
+            Type("Inputpwd", "1");
+            Click("BtnLogin");
+            Type("InputName", _Name);
+            Click("BtnCreat");
+        }
+
         public void Dispose()
         {
             try { Call("Reset"); } catch (Exception) { }

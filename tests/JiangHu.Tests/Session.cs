@@ -1,0 +1,33 @@
+using System;
+using JiangHuServer;
+
+namespace JiangHu.Tests
+{
+    /// <summary>The stand-in server started in this process, and the game started against it.</summary>
+    public sealed class Session : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+        public readonly Game Game;
+
+        public Session()
+        {
+            Server.Start();
+            Game = new Game();
+        }
+
+        /// <summary>A copy of a value of the server's player, read under the server's lock.</summary>
+        public Newtonsoft.Json.Linq.JToken Player(string _Path)
+        {
+            lock (Server.Player)
+            {
+                return Server.Player.SelectToken(_Path)?.DeepClone();
+            }
+        }
+
+        public void Dispose()
+        {
+            Game.Dispose();
+            Server.Stop();
+        }
+    }
+}
