@@ -150,6 +150,38 @@ namespace UnityEngine
             if (t != null) go.AddComponent(t);
             return go;
         }
+        /// <summary>
+        /// A prefab whose view the bundle holds: a JSON object of child names, each a view itself; "@" lists the
+        /// components of that object by class name, "@off" true leaves it inactive. What the view leaves out is made on demand.
+        /// </summary>
+        public static GameObject View(string name, string json)
+        {
+            GameObject go = Prefab(name);
+            using (JsonDocument doc = JsonDocument.Parse(json)) Build(go, doc.RootElement);
+            return go;
+        }
+        static void Build(GameObject go, JsonElement view)
+        {
+            foreach (JsonProperty p in view.EnumerateObject())
+            {
+                if (p.Name == "@")
+                {
+                    foreach (JsonElement c in p.Value.EnumerateArray())
+                    {
+                        Type t = BehaviourNamed(c.GetString());
+                        if (t == null) throw new ArgumentException("no component class " + c.GetString());
+                        if (go.FindComponent(t) == null) go.AddComponent(t);
+                    }
+                }
+                else if (p.Name == "@off") go.activeSelfValue = !p.Value.GetBoolean();
+                else
+                {
+                    GameObject child = new GameObject(p.Name, true) { placeholder = true };
+                    child.transform.SetParent(go.transform, false);
+                    Build(child, p.Value);
+                }
+            }
+        }
         static Type BehaviourNamed(string name)
         {
             lock (behaviours)
@@ -234,6 +266,11 @@ namespace UnityEngine
                     o = m;
                 }
                 else if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(text) { name = name };
+                else if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+                {
+                    GameObject view = Placeholders.View(name, text);
+                    o = type == typeof(GameObject) ? (Object)view : view.GetComponent(type);
+                }
                 else o = WithData(Placeholders.Make(path + "/" + name, name, type), text);
             }
             if (o == null) o = Placeholders.Make(path + "/" + name, name, type);

@@ -154,7 +154,12 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component c = FindComponent(type);
-            if (c == null && placeholder && !type.IsAbstract && !type.IsInterface && typeof(Component).IsAssignableFrom(type)) c = AddComponent(type);
+            if (c == null && placeholder && typeof(Component).IsAssignableFrom(type))
+            {
+                // an abstract graphic on a blank object is the plain Image that Unity's UI objects carry
+                if (type.IsAbstract && type.IsAssignableFrom(typeof(UI.Image))) type = typeof(UI.Image);
+                if (!type.IsAbstract && !type.IsInterface) c = AddComponent(type);
+            }
             return c;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
