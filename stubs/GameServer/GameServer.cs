@@ -12,8 +12,8 @@ using Newtonsoft.Json.Linq;
 namespace JiangHuServer
 {
     /// <summary>
-    /// The stand-in game server. Start() loads the player from player.json (beside this file in the repo)
-    /// and listens; Stop() closes everything. Requests are handled one at a time under lock (Player).
+    /// The stand-in game server. A new server loads the player from player.json (beside this file in the repo) and keeps
+    /// it across Stop() and Start(), as a restarted server keeps its save. Requests are handled one at a time under lock (Player).
     /// </summary>
     public partial class GameServer
     {
@@ -39,6 +39,7 @@ namespace JiangHuServer
         {
             RepoRoot = FindRepoRoot();
             InitHandlers();
+            Player = LoadJson<JObject>("player.json");
         }
 
         /// <summary>Folder of the server's data files (player.json, announcements.json).</summary>
@@ -53,8 +54,6 @@ namespace JiangHuServer
             {
                 return;
             }
-            Player = LoadJson<JObject>("player.json");
-
             http = new HttpListener();
             http.Prefixes.Add("http://" + Host + ":" + HttpPort + "/");
             http.Start();
