@@ -41,6 +41,7 @@ public static class Program
 
     static void Show()
     {
+        foreach (string line in Driver.Passing) Console.WriteLine("~ " + line);
         Console.Write(Driver.Screen());
         Console.WriteLine("----");
     }

@@ -22,20 +22,28 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Lines that were on screen during the last Idle but are gone from it (passing messages).</summary>
+        public static readonly List<string> Passing = new List<string>();
+
         /// <summary>Steps frames until the screen has stayed the same for two seconds of game time and nothing is pending.</summary>
         public static void Idle(int maxFrames = 30000)
         {
             string last = null;
             int same = 0;
+            var seen = new List<string>();
             for (int i = 0; i < maxFrames; i++)
             {
                 Step();
                 if (i % 4 == 0) System.Threading.Thread.Sleep(1);
                 string now = Screen();
+                if (now != last)
+                    foreach (string l in now.Split('\n')) if (l.StartsWith("  ") && !seen.Contains(l)) seen.Add(l);
                 same = now == last ? same + 1 : 0;
                 last = now;
-                if (same >= 120 && (!Engine.HasPendingWork() || same >= 600)) return;
+                if (same >= 120 && (!Engine.HasPendingWork() || same >= 600)) break;
             }
+            Passing.Clear();
+            foreach (string l in seen) if (!last.Contains(l + "\n") && !l.StartsWith("  [") && !l.StartsWith("  <")) Passing.Add(l.Trim());
         }
 
         /// <summary>Steps frames until the condition holds; false if it never did.</summary>

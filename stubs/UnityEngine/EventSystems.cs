@@ -120,13 +120,25 @@ namespace UnityEngine.EventSystems
 
     public static class ExecuteEvents
     {
-        /// <summary>Sends a pointer click the way the event system does: down, up, then click, to the first handler on the object or a parent.</summary>
+        /// <summary>Sends a pointer click the way the event system does: down, up, then click, each to every handler on the
+        /// nearest object (the clicked one or a parent) that has one.</summary>
         public static void Click(GameObject go)
         {
             var data = new PointerEventData(EventSystem.current) { pointerPress = go, rawPointerPress = go };
-            foreach (var h in go.GetComponentsInParent<IPointerDownHandler>()) { h.OnPointerDown(data); break; }
-            foreach (var h in go.GetComponentsInParent<IPointerUpHandler>()) { h.OnPointerUp(data); break; }
-            foreach (var h in go.GetComponentsInParent<IPointerClickHandler>()) { h.OnPointerClick(data); break; }
+            Execute<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            Execute<IPointerUpHandler>(go, h => h.OnPointerUp(data));
+            Execute<IPointerClickHandler>(go, h => h.OnPointerClick(data));
+        }
+
+        static void Execute<T>(GameObject go, Action<T> call)
+        {
+            for (Transform t = go.transform; t != null; t = t.parent)
+            {
+                T[] handlers = Array.FindAll(t.gameObject.GetComponents<T>(), h => !(h is Behaviour b) || b.isActiveAndEnabled);
+                if (handlers.Length == 0) continue;
+                foreach (T h in handlers) call(h);
+                return;
+            }
         }
     }
 }

@@ -54,6 +54,8 @@ namespace JiangHu.Tests
         public string Screen() { return (string)Call("Screen"); }
         public Dictionary<string, string> Texts(string _Window) { return (Dictionary<string, string>)Call("Texts", _Window); }
         public bool HasWindow(string _Window) { return Screen().Contains("== " + _Window + "\n"); }
+        /// <summary>The messages that passed on screen during the last wait (name: text).</summary>
+        public List<string> Passing { get { return (List<string>)driver.GetField("Passing").GetValue(null); } }
         public List<string> Errors { get { return (List<string>)debug.GetField("errors").GetValue(null); } }
         public bool QuitRequested { get { return (bool)app.GetProperty("quitRequested").GetValue(null); } }
 
