@@ -1,19 +1,12 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of GundamEquipTakeOnReq: the gundam, the bag slot and the position
+    /// Request body of GundamEquipTakeOnReq, as iq: the gundam, the bag slot and the position
     /// </summary>
-    public class RequestParams<T1, T2, T3>
+    public class RequestParams<T1, T2, T3> : iq<T1, T2, T3>
     {
-        public RequestParams(T1 _GundamId, T2 _SlotId, T3 _Position)
+        public RequestParams(T1 _GundamId, T2 _SlotId, T3 _Position) : base(_GundamId, _SlotId, _Position)
         {
-            GundamId = _GundamId;
-            SlotId = _SlotId;
-            Position = _Position;
         }
-
-        public T1 GundamId { get; }
-        public T2 SlotId { get; }
-        public T3 Position { get; }
     }
 }
