@@ -291,9 +291,13 @@ namespace UnityEngine
         public T[] LoadAllAssets<T>() where T : Object { return LoadAllAssets(typeof(T)).Cast<T>().ToArray(); }
         public Object[] LoadAllAssets(Type type)
         {
+            // every asset the bundle holds, as that type (e.g. the sprites of an atlas bundle)
             var res = new List<Object>();
-            if (type.IsAssignableFrom(typeof(TextAsset)))
-                foreach (string n in assets.Keys) res.Add(LoadAsset(n, typeof(TextAsset)));
+            foreach (string n in assets.Keys)
+            {
+                Object o = LoadAsset(n, type.IsAssignableFrom(typeof(TextAsset)) ? typeof(TextAsset) : type);
+                if (o != null) res.Add(o);
+            }
             return res.ToArray();
         }
         public string[] GetAllAssetNames() { return assets.Keys.ToArray(); }

@@ -70,11 +70,41 @@ namespace UnityEngine
             return Engine.AllSceneObjects().Where(g => g.activeInHierarchy);
         }
 
-        /// <summary>Clicks the last active, interactable object of that name that takes clicks (a Button first).</summary>
+        /// <summary>Whether the object has that name, or that path "parent/.../name" with the parents among its ancestors in order.</summary>
+        static bool Named(GameObject g, string path)
+        {
+            string[] parts = path.Split('/');
+            if (g.name != parts[parts.Length - 1]) return false;
+            Transform p = g.transform.parent;
+            for (int i = parts.Length - 2; 0 <= i; i--)
+            {
+                while (p != null && p.name != parts[i]) p = p.parent;
+                if (p == null) return false;
+                p = p.parent;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Clicks the last active, interactable object of that name (or path, see Named) that takes clicks (a Button first),
+        /// else the button showing that text.
+        /// </summary>
         public static bool Click(string name)
         {
-            GameObject target = Active().Where(g => g.name == name && g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).LastOrDefault()
-                ?? Active().Where(g => g.name == name && g.FindComponent(typeof(IPointerClickHandler)) != null).LastOrDefault();
+            GameObject target = Active().Where(g => Named(g, name) && g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).LastOrDefault()
+                ?? Active().Where(g => Named(g, name) && g.FindComponent(typeof(IPointerClickHandler)) != null).LastOrDefault();
+            // else the button of the smallest group that shows that text (list items name no button of their own)
+            if (target == null)
+            {
+                Text shown = Active().Select(g => g.FindComponent(typeof(Text)) as Text).Where(t => t != null && t.enabled && t.text == name).LastOrDefault();
+                for (Transform p = shown == null ? null : shown.transform; p != null; p = p.parent)
+                {
+                    var buttons = Engine.Walk(p.gameObject, false).Where(g => g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).ToList();
+                    if (buttons.Count == 0) continue;
+                    target = buttons.Count == 1 ? buttons[0] : buttons.Contains(p.gameObject) ? p.gameObject : null;
+                    break;
+                }
+            }
             if (target == null) return false;
             ExecuteEvents.Click(target);
             return true;

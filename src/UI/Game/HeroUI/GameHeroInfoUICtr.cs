@@ -179,7 +179,7 @@ namespace JiangHu
         /// <param name="_CanMai"></param>
         public static void ShowHero(int _HeroId, bool _CanMai)
         {
-            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal(eABType.UnlessLoginPrefab,
+            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal(eABType.DreamAndGamePrefab,
                 QUIName_DreamAndGame.GameHeroInfoUICtr.ToString(), _HeroId, _CanMai);
         }
 
