@@ -221,9 +221,12 @@ namespace JiangHuServer
             {
                 may = may && (int)_Row["weaponOre"] <= ItemNum((int)ore);
             }
-            if (may)
+            if (may && 0 < (int)_Row["weapon"])
             {
                 RemoveItem(_WeaponId + WeaponItemAdd, (int)_Row["weapon"]);
+            }
+            if (may && 0 < (int)_Row["weaponOre"])
+            {
                 foreach (JToken ore in ores)
                 {
                     RemoveItem((int)ore, (int)_Row["weaponOre"]);

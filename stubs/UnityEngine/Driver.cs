@@ -70,7 +70,7 @@ namespace UnityEngine
             return Engine.AllSceneObjects().Where(g => g.activeInHierarchy);
         }
 
-        /// <summary>Whether the object has that name, or that path "parent/.../name" with the parents among its ancestors in order.</summary>
+        /// <summary>Whether the object has that name, or that path "parent/.../name" with the parents among its ancestors in order (as the screen names them).</summary>
         static bool Named(GameObject g, string path)
         {
             string[] parts = path.Split('/');
@@ -78,7 +78,7 @@ namespace UnityEngine
             Transform p = g.transform.parent;
             for (int i = parts.Length - 2; 0 <= i; i--)
             {
-                while (p != null && p.name != parts[i]) p = p.parent;
+                while (p != null && p.name.Replace("(Clone)", "") != parts[i]) p = p.parent;
                 if (p == null) return false;
                 p = p.parent;
             }
