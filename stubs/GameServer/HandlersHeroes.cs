@@ -1,4 +1,5 @@
 // Stands in for the JiangHu game server: heroes (star, meridians, stories), team, weapons and the bag's item use.
+using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace JiangHuServer
@@ -15,7 +16,7 @@ namespace JiangHuServer
         const int WeaponMaxDurability = 10;
 
         /// <summary>The items a player may use (tpl_item canUse) and the AP each gives back, as their descriptions say (体力丹: 恢复10点体力).</summary>
-        static readonly System.Collections.Generic.Dictionary<int, int> ItemAp = new System.Collections.Generic.Dictionary<int, int> { { 2, 10 } };
+        static readonly Dictionary<int, int> ItemAp = new Dictionary<int, int> { { 2, 10 } };
 
         JObject HeroOf(JToken _Body)
         {
