@@ -71,6 +71,10 @@ namespace JiangHuServer
             {
                 return false;
             }
+            if (_Num <= 0)
+            {
+                return true;
+            }
             JObject items = (JObject)Player["Items"];
             string key = _Tid.ToString();
             items[key]["Num"] = (int)items[key]["Num"] - _Num;
