@@ -221,6 +221,8 @@ namespace UnityEngine
         static readonly Dictionary<string, AssetBundle> loaded = new Dictionary<string, AssetBundle>();
         readonly Dictionary<string, string> assets = new Dictionary<string, string>();
         readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        /// <summary>Names the bundle file maps to null: assets another bundle holds, which this one does not load.</summary>
+        readonly HashSet<string> elsewhere = new HashSet<string>();
         string path;
 
         public static AssetBundle LoadFromFile(string path)
@@ -235,7 +237,8 @@ namespace UnityEngine
             b = new AssetBundle { path = full, name = BundleName(full) };
             using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(full)))
                 foreach (JsonProperty p in doc.RootElement.EnumerateObject())
-                    b.assets[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
+                    if (p.Value.ValueKind == JsonValueKind.Null) b.elsewhere.Add(p.Name);
+                    else b.assets[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
             loaded[full] = b;
             return b;
         }
@@ -254,6 +257,7 @@ namespace UnityEngine
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
         public Object LoadAsset(string name, Type type)
         {
+            if (elsewhere.Contains(name)) return null;
             if (cache.TryGetValue(type.FullName + ":" + name, out Object o) && o) return o;
             if (assets.TryGetValue(name, out string text))
             {

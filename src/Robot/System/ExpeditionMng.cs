@@ -47,6 +47,7 @@ namespace JiangHu
 		private void GetExpeditionRes(JToken _Token)
 		{
 			JsonExpeditionModel expedition = _Token["Expedition"].ToObject<JsonExpeditionModel>();
+			Singleton<GamePlayerMng>.Instance.model.Expedition = expedition;
 			uiCtr.UpdateInfo(expedition);
 		}
 

@@ -129,6 +129,9 @@ namespace JiangHu
                 case eSceneType.Robot:
                     types.AddRange(GetRobotAndGame());
                     types.AddRange(GetRobot());
+                    //机战也用到的预制: 战斗飘字 HudInfo, 选侠客的 HeroItems
+                    types.Add(eABType.DreamAndGamePrefab);
+                    types.Add(eABType.GamePrefab);
                     break;
                 case eSceneType.Draw:
                     types.AddRange(GetDraw());

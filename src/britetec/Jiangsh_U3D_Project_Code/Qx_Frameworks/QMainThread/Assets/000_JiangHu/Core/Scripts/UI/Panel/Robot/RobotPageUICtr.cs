@@ -73,7 +73,7 @@ namespace JiangHu
 
         private void Btn3Click()
         {
-            BtnInfoClick(btn3,4, true);
+            BtnInfoClick(btn3,3, true);
         }
 
         private void Btn4Click()
@@ -92,7 +92,7 @@ namespace JiangHu
             if (equip != null)
             {
                 preSlot = _UICtr.curSlotId;
-                left.Show(equip);
+                left.Show(preSlot);
             }
         }
 
