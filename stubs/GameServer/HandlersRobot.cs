@@ -1,6 +1,5 @@
 // Stands in for the JiangHu game server: robot mode (gundams, equipment bank, explore, expedition, robot shop, arena) and its battles.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -270,10 +269,12 @@ namespace JiangHuServer
                 Warning("没有可领取的奖励");
                 return;
             }
-            Player["Explore"] = null;
             JObject tpl = RobotAwardGundam();
+            JArray equips = RobotTplRows("robot_equip");
+            int item = RobotEquipItemAdd + (int)equips[robotRandom.Next(equips.Count)]["id"];
             if (RobotGundam((int)tpl["id"]) == null)
             {
+                Player["Explore"] = null;
                 JObject gundam = new JObject
                 {
                     ["Id"] = tpl["id"], ["Exp"] = 0, ["Level"] = 1, ["EquipLevel"] = new JArray(), ["Equip"] = new JArray(),
@@ -283,10 +284,10 @@ namespace JiangHuServer
                 ((JArray)Player["Gundam"]).Add(gundam);
                 Reply("AddGundamRes", new JObject { ["Gundam"] = Player["Gundam"].DeepClone(), ["MainGundam"] = Player["MainGundam"] });
             }
-            else
+            else if (!RobotNoRoomFor(item))
             {
-                JArray equips = RobotTplRows("robot_equip");
-                RobotGive(new JArray(RobotItem(RobotEquipItemAdd + (int)equips[robotRandom.Next(equips.Count)]["id"], 1)));
+                Player["Explore"] = null;
+                RobotGive(new JArray(RobotItem(item, 1)));
             }
         }
 
@@ -426,6 +427,10 @@ namespace JiangHuServer
                 return;
             }
             JArray goods = (JArray)row[_Shop];
+            if (RobotNoRoomFor((int)goods[0]))
+            {
+                return;
+            }
             if (!RemoveItem(_Money, (int)goods[2]))
             {
                 Warning(Tpl("item", _Money)["name"] + "不足，无法购买");
@@ -761,6 +766,18 @@ namespace JiangHuServer
             }
             slots[slot.ToString()] = _Equip.DeepClone();
             Reply("EquipChangeRes", new JObject { ["List"] = slots.DeepClone() });
+            return true;
+        }
+
+        /// <summary>True, with a warning, when the item is a robot equip and the bank has no free slot for it.</summary>
+        bool RobotNoRoomFor(int _Tid)
+        {
+            JObject equips = (JObject)Player["Equips"];
+            if ((int)Tpl("item", _Tid)["type"] != RobotEquipItemType || ((JObject)equips["SlotList"]).Count < (int)equips["Capacity"])
+            {
+                return false;
+            }
+            Warning("装备栏已满");
             return true;
         }
 
