@@ -5,7 +5,8 @@ namespace JiangHu
     /// </summary>
     public enum eAchieveType
     {
-        Hero,
+        // from 1: AchieveUICtr starts from the default and shows the Hero tab when it opens (ShowItemInfo skips the current type)
+        Hero = 1,
         Card,
         Dreamland,
         Weapon,

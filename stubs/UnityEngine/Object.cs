@@ -89,6 +89,8 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool isAsset;
         internal bool placeholder;
+        /// <summary>On the objects a prefab's view declares: the names it declares (not made on demand where they are not a child).</summary>
+        internal HashSet<string> viewNames;
         Transform tra;
 
         public GameObject() : this("New Game Object") { }

@@ -46,7 +46,8 @@ namespace UnityEngine
                 foreach (Transform c in cur.children) if (c.name == part && !c.destroyed) { next = c; break; }
                 if (next == null)
                 {
-                    if (!cur.gameObject.placeholder) return null;
+                    // an object of a view makes no child that its view declares elsewhere: the caller's recursive search finds that one
+                    if (!cur.gameObject.placeholder || (cur.gameObject.viewNames != null && cur.gameObject.viewNames.Contains(part))) return null;
                     GameObject child = new GameObject(part, cur.gameObject.isAsset);
                     child.placeholder = true;
                     child.transform.SetParent(cur, false);

@@ -1,0 +1,196 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace JiangHu.Tests
+{
+    /// <summary>Mail, achievements, settings, VIP, top-up and buying AP (J16-J21), from the main menu of a player past the guide.</summary>
+    public class AccountTests
+    {
+        /// <summary>A session whose player the server's save marks past the guide ("high", QGuideManager.Init), set up before login.</summary>
+        static Session Start(Action<JObject> _Setup = null)
+        {
+            Session s = new Session();
+            s.Server.Player["Guide"] = "high";
+            _Setup?.Invoke(s.Server.Player);
+            return s;
+        }
+
+        /// <summary>Creates the player and closes the announcement that greets a player past the guide; ends on the main menu.</summary>
+        static Game Enter(Session _Session)
+        {
+            _Session.Game.CreatePlayer("李白");
+            _Session.Game.Click("QMask(Clone)");
+            Assert.False(_Session.Game.HasWindow("ActivityUICtr"));
+            return _Session.Game;
+        }
+
+        /// <summary>The game's QApp (MonoSingleton&lt;QApp&gt;.Instance), for its inspector values and scene.</summary>
+        static object App(Game _Game)
+        {
+            var context = (AssemblyLoadContext)typeof(Game).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Game);
+            Type app = context.Assemblies.First(a => a.GetName().Name == "JiangHu").GetType("JiangHu.QApp");
+            return app.BaseType.GetProperty("Instance").GetValue(null);
+        }
+
+        static object AppField(Game _Game, string _Name)
+        {
+            object app = App(_Game);
+            return app.GetType().GetField(_Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
+        }
+
+        /// <summary>Calls the engine's Driver directly (a click without letting the game settle after it).</summary>
+        static object Driver(Game _Game, string _Name, params object[] _Args)
+        {
+            MethodInfo call = typeof(Game).GetMethod("Call", BindingFlags.NonPublic | BindingFlags.Instance);
+            return call.Invoke(_Game, new object[] { _Name, _Args });
+        }
+
+        [Fact]
+        public void MailArrivesByPushAndClaimingGivesItsItems()
+        {
+            using (Session s = Start())
+            {
+                Game g = Enter(s);
+                s.Server.AddMail("武林大会", "大会犒赏", new JArray(new JObject { ["Tid"] = 1, ["Num"] = 50 }));
+                g.Idle();
+                g.Click("btnEmail");
+                Assert.Contains("TexTitle: 武林大会", g.Screen());
+                g.Click("btnEmail");
+                Assert.Equal("大会犒赏", g.Texts("EmailUICtr")["TexContext"]);
+                g.Click("btnGet");
+                Assert.Equal(55, (int)s.Player("Items.1.Num"));
+                Assert.Equal("江湖来信", (string)s.Player("MailInfo.Mail[0].Title"));
+                Assert.Single(s.Player("MailInfo.Mail"));
+                Assert.DoesNotContain("武林大会", g.Screen());
+                Assert.Equal("江湖令", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
+                Assert.Empty(g.Errors);
+            }
+        }
+
+        [Fact]
+        public void AchievementTabsShowAndClaimingAnAwardGivesIt()
+        {
+            using (Session s = Start())
+            {
+                Game g = Enter(s);
+                g.Click("btnAchieve");
+                Assert.Contains("令狐冲", g.Texts("AchieveUICtr")["TexDesc"]);
+                g.Click("btnTongJi");
+                Assert.Equal("累计进入幻境1次", g.Texts("AchieveUICtr")["TexDesc"]);
+                Assert.Contains("texNeedCount: 150", g.Screen());
+                g.Click("imgBg");
+                Assert.Equal(1, (int)s.Player("AchieveFetch[4]"));
+                Assert.Equal(2, (int)s.Player("Items.11.Num"));
+                Assert.DoesNotContain("texNeedCount: 150", g.Screen());
+                Assert.Equal("英雄卷轴", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
+                Assert.Empty(g.Errors);
+            }
+        }
+
+        [Fact]
+        public void SettingsRenameChangeHeadToggleMusicAndLogOut()
+        {
+            using (Session s = Start())
+            {
+                Game g = Enter(s);
+                g.Click("imgHead");
+                g.Click("btnChangeName");
+                g.Type("InputName", "傻逼");
+                g.Click("btnChange");
+                Assert.Contains("TexInfo: 名字不合法，请重新输入", g.Passing);
+                g.Type("InputName", "杜甫");
+                g.Click("btnChange");
+                Assert.Equal("杜甫", (string)s.Player("Name"));
+                Assert.Equal(0, (int)s.Player("Diamond"));
+                Assert.Equal("杜甫", g.Texts("SettingUICtr")["texName"]);
+                g.Click("btnChangeIcon");
+                g.Click("imgIcon");
+                Assert.Equal(5, (int)s.Player("HeadId"));
+                g.Click("togMusic");
+                Assert.False((bool)JObject.Parse(File.ReadAllText(Path.Combine(g.PersistentPath, "customInfo.txt")))["music"]);
+                g.Click("btnClose");
+                Assert.Equal("杜甫", g.Texts("MainMenuUICtr")["TexName"]);
+                Assert.Equal("0", g.Texts("MainMenuUICtr")["TexDammon"]);
+                g.Click("imgHead");
+                g.Click("btnExit");
+                Assert.True(g.HasWindow("LoginUICtr"), g.Screen());
+                Assert.False(g.HasWindow("MainMenuUICtr") || g.HasWindow("CommonSureUICtr"), g.Screen());
+                Assert.Empty(g.Errors);
+            }
+        }
+
+        [Fact]
+        public void VipGiftOfTheReachedLevelIsClaimedOnce()
+        {
+            using (Session s = Start())
+            {
+                Game g = Enter(s);
+                g.Click("btnVip");
+                Assert.Equal("VIP1", g.Texts("GameVipUICtr")["TexVipName"]);
+                g.Click("btnGet");
+                Assert.Equal(1, (int)s.Player("Vip.VipFetch[1]"));
+                Assert.Equal(25, (int)s.Player("Items.1.Num"));
+                Assert.Equal(8, (int)s.Player("Items.2.Num"));
+                Assert.DoesNotContain("[btnGet]", g.Screen());
+                Assert.Equal("江湖令", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
+                Assert.Empty(g.Errors);
+            }
+        }
+
+        /// <summary>Only a Dev build shows the top-up button (MainMenuUICtr.Enter): the game is made one after logging in.</summary>
+        [Fact]
+        public void TopupIsUnpaidUnlessTheBillingServiceSaysPaid()
+        {
+            using (Session s = Start())
+            {
+                Game g = s.Game;
+                g.Idle();
+                g.Type("InputUserName", "u1");
+                g.Type("Inputpwd", "1");
+                g.Click("BtnLogin");
+                object app = App(g);
+                FieldInfo type = app.GetType().GetField("GameType");
+                type.SetValue(app, Enum.ToObject(type.FieldType, 0));
+                g.Type("InputName", "李白");
+                g.Click("BtnCreat");
+                g.Click("QMask(Clone)");
+                g.Click("btnAddDammon");
+                Assert.Contains("TexOne: 980个元宝", g.Screen());
+                g.Click("btnBuy");
+                Assert.Equal(100, (int)s.Player("Diamond"));
+                Assert.Equal("100", g.Texts("MainMenuUICtr")["TexDammon"]);
+                s.Server.ChargePaid = true;
+                g.Click("btnBuy");
+                Assert.Equal(1230, (int)s.Player("Diamond"));
+                g.Click("QMask(Clone)");
+                Assert.Equal("1230", g.Texts("MainMenuUICtr")["TexDammon"]);
+                Assert.Empty(g.Errors);
+            }
+        }
+
+        [Fact]
+        public void ShortOfApStartingARunBuysApThenEntersTheRun()
+        {
+            // short of AP, none coming back while the test runs (no recovery countdown on the main menu)
+            using (Session s = Start(p => { p["Ap"]["Num"] = 1; p["Ap"]["RecoveryTime"] = 0; }))
+            {
+                Game g = Enter(s);
+                g.Click("btnDream1");
+                g.Click("BtnServer");
+                g.Click("DreamProgressGetItem0");
+                Assert.Equal("(今日已购买0次)", g.Texts("ApLessUICtr")["texCount"]);
+                Assert.Equal("50", g.Texts("ApLessUICtr")["TexOne"]);
+                Assert.True((bool)Driver(g, "Click", "BtnOne"));
+                Assert.True(g.Until(() => AppField(g, "type").ToString() == "Dream"));
+                Assert.Equal(20, (int)s.Player("Ap.Num"));
+                Assert.Equal(1, (int)s.Player("Ap.BuyApNum"));
+                Assert.Equal(50, (int)s.Player("Diamond"));
+            }
+        }
+    }
+}
