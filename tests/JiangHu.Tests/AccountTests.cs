@@ -29,18 +29,15 @@ namespace JiangHu.Tests
             return _Session.Game;
         }
 
-        /// <summary>The game's QApp (MonoSingleton&lt;QApp&gt;.Instance), for its inspector values and scene.</summary>
-        static object App(Game _Game)
+        /// <summary>A field of the game's QApp (MonoSingleton&lt;QApp&gt;.Instance), an enum, set first if a value is given.</summary>
+        static object AppField(Game _Game, string _Name, int? _Value = null)
         {
             var context = (AssemblyLoadContext)typeof(Game).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Game);
-            Type app = context.Assemblies.First(a => a.GetName().Name == "JiangHu").GetType("JiangHu.QApp");
-            return app.BaseType.GetProperty("Instance").GetValue(null);
-        }
-
-        static object AppField(Game _Game, string _Name)
-        {
-            object app = App(_Game);
-            return app.GetType().GetField(_Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
+            Type type = context.Assemblies.First(a => a.GetName().Name == "JiangHu").GetType("JiangHu.QApp");
+            object app = type.BaseType.GetProperty("Instance").GetValue(null);
+            FieldInfo field = type.GetField(_Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            if (_Value != null) field.SetValue(app, Enum.ToObject(field.FieldType, _Value.Value));
+            return field.GetValue(app);
         }
 
         /// <summary>Calls the engine's Driver directly (a click without letting the game settle after it).</summary>
@@ -142,7 +139,7 @@ namespace JiangHu.Tests
             }
         }
 
-        /// <summary>Only a Dev build shows the top-up button (MainMenuUICtr.Enter): the game is made one after logging in.</summary>
+        /// <summary>Only a Dev build shows the top-up button (MainMenuUICtr.Enter), and only a release build connects (LoginMng.StartLogin): the game turns Dev once logged in.</summary>
         [Fact]
         public void TopupIsUnpaidUnlessTheBillingServiceSaysPaid()
         {
@@ -153,9 +150,7 @@ namespace JiangHu.Tests
                 g.Type("InputUserName", "u1");
                 g.Type("Inputpwd", "1");
                 g.Click("BtnLogin");
-                object app = App(g);
-                FieldInfo type = app.GetType().GetField("GameType");
-                type.SetValue(app, Enum.ToObject(type.FieldType, 0));
+                AppField(g, "GameType", 0);
                 g.Type("InputName", "李白");
                 g.Click("BtnCreat");
                 g.Click("QMask(Clone)");
