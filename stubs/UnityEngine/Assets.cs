@@ -157,6 +157,7 @@ namespace UnityEngine
         public static GameObject View(string name, string json)
         {
             GameObject go = Prefab(name);
+            go.viewNames = new HashSet<string>();
             using (JsonDocument doc = JsonDocument.Parse(json)) Build(go, doc.RootElement);
             return go;
         }
@@ -176,7 +177,8 @@ namespace UnityEngine
                 else if (p.Name == "@off") go.activeSelfValue = !p.Value.GetBoolean();
                 else
                 {
-                    GameObject child = new GameObject(p.Name, true) { placeholder = true };
+                    GameObject child = new GameObject(p.Name, true) { placeholder = true, viewNames = go.viewNames };
+                    go.viewNames.Add(p.Name);
                     child.transform.SetParent(go.transform, false);
                     Build(child, p.Value);
                 }

@@ -136,7 +136,11 @@ namespace UnityEngine.EventSystems
             {
                 T[] handlers = Array.FindAll(t.gameObject.GetComponents<T>(), h => !(h is Behaviour b) || b.isActiveAndEnabled);
                 if (handlers.Length == 0) continue;
-                foreach (T h in handlers) call(h);
+                foreach (T h in handlers)
+                {
+                    try { call(h); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
                 return;
             }
         }
