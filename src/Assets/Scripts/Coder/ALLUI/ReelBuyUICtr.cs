@@ -102,12 +102,12 @@ namespace JiangHu
 
         private void BtnSeeClick()
         {
-            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal(eABType.GamePrefab, QUIName_Draw.SeeHeroCardUICtr.ToString());
+            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal(eABType.DrawPrefab, QUIName_Draw.SeeHeroCardUICtr.ToString());
         }
 
         public static void Show()
         {
-            MonoSingleton<QUISingleton>.Instance.OpenPopupEnterAnim(eABType.GamePrefab, QUIName_Draw.ReelBuyUICtr.ToString());
+            MonoSingleton<QUISingleton>.Instance.OpenPopupEnterAnim(eABType.DrawPrefab, QUIName_Draw.ReelBuyUICtr.ToString());
         }
     }
 }

@@ -1,0 +1,66 @@
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace JiangHu.Tests
+{
+    /// <summary>The draw scene, the shop, the stele and the daily tasks (J11-J15), each from the main menu's left half.</summary>
+    public class CollectTests
+    {
+        /// <summary>A session whose player has passed the guide (every system open), changed as the test needs, on the left menu.</summary>
+        static Session Start(System.Action<JObject> _Setup = null)
+        {
+            Session s = new Session();
+            s.Server.Player["Guide"] = "high";
+            _Setup?.Invoke(s.Server.Player);
+            s.Game.CreatePlayer("李白");
+            s.Game.Click("btnChange");
+            return s;
+        }
+
+        static JObject Hero(int _Tid)
+        {
+            return new JObject { ["Tid"] = _Tid, ["Exp"] = 0, ["Star"] = 1, ["WeaponId"] = 0, ["Meridian"] = 0, ["Stroy"] = new JArray() };
+        }
+
+        [Fact]
+        public void DrawBuysAReelPreviewsThePoolFindsTheSureHeroAndGoesBack()
+        {
+            // every scroll of the room is drawn, so the next draw is the sure hero: the one pool hero the player lacks, 杨过 (30)
+            using (Session s = Start(_P =>
+            {
+                _P["Heroes"]["4"] = Hero(4);
+                _P["DrawHeroInfo"] = JObject.Parse("{Pos: [1,1,1,1,1,1,1,1,1], Count: 9, RefreshNum: 3}");
+            }))
+            {
+                Game g = s.Game;
+                g.Click("btnDraw");
+                Assert.True(g.HasWindow("DrawUICtr"), g.Screen());
+                g.Click("btnBuy");
+                g.Click("btn1");
+                Assert.Equal(0, (int)s.Player("Diamond"));
+                Assert.Equal("1", g.Texts("DrawUICtr")["texReelCount"]);
+                g.Click("btnSee");
+                Assert.True(g.HasWindow("SeeHeroCardUICtr"));
+                g.Click("QMask(Clone)");
+                g.Click("QMask(Clone)");
+
+                g.Click("btnHero");
+                Assert.Contains("终于在角落发现了异样", g.Texts("DialogUICtr")["texContent"]);
+                g.Click("btnOneClick");
+                g.Click(Regex.Match(g.Screen(), @"\[(btnPos\d)\]").Groups[1].Value);
+                Assert.Equal("杨过", g.Texts("HeroShowUICtr")["texName"]);
+                Assert.NotNull(s.Player("Heroes.30"));
+                Assert.Null(s.Player("Items.11"));
+                Assert.Equal(4, (int)s.Player("DrawHeroInfo.RefreshNum"));
+                g.Click("btnSure");
+                g.Click("btnOneClick");
+
+                g.Click("btnLeave");
+                g.Click("btnLeave");
+                Assert.True(g.HasWindow("MainMenuUICtr"), g.Screen());
+                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+            }
+        }
+    }
+}
