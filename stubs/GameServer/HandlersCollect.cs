@@ -172,8 +172,8 @@ namespace JiangHuServer
         #region Shop
 
         /// <summary>
-        /// Today's shop, made from the tables when the day turns: the mystery shop sells the first ordinary goods of tpl_item at
-        /// 8折, the card shop every secret book, the hero shop each pool hero the player lacks for its souls (the souls of star 1),
+        /// Today's shop, made from the tables when the day turns: the mystery shop sells the first ordinary goods of tpl_item that
+        /// cost something at 8折, the card shop every secret book, the hero shop each pool hero the player lacks for its souls (the souls of star 1),
         /// ordered as ShopUICtr sorts them. The map shop is closed ("暂未开放") and only keeps a status per cell.
         /// </summary>
         JObject Shop()
@@ -197,7 +197,7 @@ namespace JiangHuServer
                 {
                     books.Add(new JObject { ["Tid"] = row["id"], ["Num"] = 1 });
                 }
-                else if (type < GoodHeroItem && mystery.Count < ShopCells)
+                else if (type < GoodHeroItem && mystery.Count < ShopCells && 10 <= (int)row["price"] * ShopDiscount)
                 {
                     mystery.Add(new JObject { ["Tid"] = row["id"], ["Num"] = 1 });
                 }

@@ -25,7 +25,10 @@ namespace UnityEngine
         /// <summary>Lines that were on screen during the last Idle but are gone from it (passing messages).</summary>
         public static readonly List<string> Passing = new List<string>();
 
-        /// <summary>Steps frames until the screen has stayed the same for two seconds of game time and nothing is pending.</summary>
+        /// <summary>A clock shown on screen (a countdown "03:59:12"): its ticking is not the screen changing.</summary>
+        static readonly System.Text.RegularExpressions.Regex Clock = new System.Text.RegularExpressions.Regex(@"\d+(:\d\d)+");
+
+        /// <summary>Steps frames until the screen has stayed the same (but for its clocks) for two seconds of game time and nothing is pending.</summary>
         public static void Idle(int maxFrames = 30000)
         {
             string last = null;
@@ -36,14 +39,15 @@ namespace UnityEngine
                 Step();
                 if (i % 4 == 0) System.Threading.Thread.Sleep(1);
                 string now = Screen();
-                if (now != last)
+                string still = Clock.Replace(now, "#");
+                if (still != last)
                     foreach (string l in now.Split('\n')) if (l.StartsWith("  ") && !seen.Contains(l)) seen.Add(l);
-                same = now == last ? same + 1 : 0;
-                last = now;
+                same = still == last ? same + 1 : 0;
+                last = still;
                 if (same >= 120 && (!Engine.HasPendingWork() || same >= 600)) break;
             }
             Passing.Clear();
-            foreach (string l in seen) if (!last.Contains(l + "\n") && !l.StartsWith("  [") && !l.StartsWith("  <")) Passing.Add(l.Trim());
+            foreach (string l in seen) if (!last.Contains(Clock.Replace(l, "#") + "\n") && !l.StartsWith("  [") && !l.StartsWith("  <")) Passing.Add(l.Trim());
         }
 
         /// <summary>Steps frames until the condition holds; false if it never did.</summary>

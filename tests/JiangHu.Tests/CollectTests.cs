@@ -62,5 +62,42 @@ namespace JiangHu.Tests
                 Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
             }
         }
+
+        [Fact]
+        public void ShopSellsInEachTabAndRefusesWhatThePlayerCannotAfford()
+        {
+            using (Session s = Start(_P =>
+            {
+                _P["Diamond"] = 10;
+                _P["Items"]["4004"] = JObject.Parse("{Tid: 4004, Num: 10}");
+            }))
+            {
+                Game g = s.Game;
+                g.Click("btnShop");
+                var shop = g.Texts("ShopUICtr");
+                Assert.Equal("8折", shop["TexSalePrice"]);
+                Assert.Equal("10", shop["texLeftDiammon"]);
+                g.Click("btnBuy");
+                Assert.Equal(4, (int)s.Player("Diamond"));
+                Assert.Equal(1, (int)s.Player("Items.202.Num"));
+                Assert.Equal("4", g.Texts("ShopUICtr")["texLeftDiammon"]);
+
+                g.Click("BtnCard");
+                g.Click("btnBuy");
+                Assert.Contains("TexInfo: 元宝不足", g.Passing);
+                Assert.Equal(4, (int)s.Player("Diamond"));
+                Assert.Null(s.Player("Items.10003"));
+
+                g.Click("BtnHero");
+                g.Click("btnBuy");
+                Assert.Equal("阿紫", g.Texts("HeroShowUICtr")["texName"]);
+                Assert.NotNull(s.Player("Heroes.4"));
+                Assert.Null(s.Player("Items.4004"));
+                g.Click("btnSure");
+                g.Click("BtnDay");
+                Assert.Contains("TexInfo: 暂未开放", g.Passing);
+                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+            }
+        }
     }
 }
