@@ -99,5 +99,55 @@ namespace JiangHu.Tests
                 Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
             }
         }
+
+        [Fact]
+        public void SteleCardRisesAStarForItsSecretBooks()
+        {
+            using (Session s = Start(_P => _P["Items"]["10003"] = JObject.Parse("{Tid: 10003, Num: 2}")))
+            {
+                Game g = s.Game;
+                g.Click("btnShiBei");
+                g.Click("btn2");
+                Assert.Equal("独孤九剑", g.Texts("GameShiBeiUICtr")["TexName"]);
+                g.Click("ImgBg");
+                Assert.Equal("2/2", g.Texts("BattleCardInfoUICtr")["TexSliderInfo"]);
+                g.Click("btnUpgrade");
+                Assert.Equal(2, (int)s.Player("Cards.3.Star"));
+                Assert.Null(s.Player("Items.10003"));
+                var info = g.Texts("BattleCardInfoUICtr");
+                Assert.Equal("0/4", info["TexSliderInfo"]);
+                Assert.Contains("造成7", info["TexInfo1"]);
+                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+            }
+        }
+
+        [Fact]
+        public void SteleResearchRefreshesStartsAndFinishesForItsBooks()
+        {
+            using (Session s = Start())
+            {
+                Game g = s.Game;
+                g.Click("btnShiBei");
+                g.Click("BtnTwo");
+                Assert.Equal("今日参悟:0/9", g.Texts("GameShiBeiUICtr")["texTitle"]);
+                g.Click("btnRefresh");
+                g.Click("BtnOne");
+                Assert.Equal(90, (int)s.Player("Diamond"));
+                Assert.Equal(10001, (int)s.Player("Stele.3.Award.Tid"));
+
+                g.Click("btnAuto");
+                g.Click("btnStart");
+                Assert.Equal(1, (int)s.Player("Stele.3.Status"));
+                Assert.Equal(3, ((JArray)s.Player("Stele.3.HeroList")).Count);
+                g.Click("btnFinsh");
+                int price = int.Parse(Regex.Match(g.Texts("CommonSureUICtr")["texInfo"], @"花费(\d+)元宝").Groups[1].Value);
+                g.Click("BtnOne");
+                Assert.InRange(90 - (int)s.Player("Diamond"), price - 1, price);
+                Assert.Equal(15, (int)s.Player("Items.10001.Num"));
+                Assert.Equal("拳脚秘籍", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
+                Assert.Equal("今日参悟:1/9", g.Texts("GameShiBeiUICtr")["texTitle"]);
+                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+            }
+        }
     }
 }
