@@ -149,5 +149,24 @@ namespace JiangHu.Tests
                 Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
             }
         }
+
+        [Fact]
+        public void DailyTaskFinishedIsClaimedForItsTokens()
+        {
+            using (Session s = Start(_P => _P["Tasks"]["Task"][2]["Progress"] = 1))
+            {
+                Game g = s.Game;
+                g.Click("btnTask");
+                Assert.Contains("TexName: 修身养性", g.Screen());
+                g.Click("btnGet");
+                Assert.Equal(1, (int)s.Player("Tasks.Task[2].Status"));
+                Assert.Equal(5 + 15, (int)s.Player("Items.1.Num"));
+                Assert.Equal("江湖令", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
+                string screen = g.Screen();
+                Assert.DoesNotContain("修身养性", screen);
+                Assert.Contains("TexName: 未知悬赏", screen);
+                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+            }
+        }
     }
 }
