@@ -11,6 +11,10 @@ namespace JiangHuServer
         /// <summary>The hero reel (TplItem.heroReelId); a draw spends one.</summary>
         const int ReelId = 11;
 
+        /// <summary>The second hero (TplHero.secondHero): DrawUICtr shows its way back only to a player who has him, so the
+        /// library gives him on a player's first draw.</summary>
+        const int SecondHero = 30;
+
         /// <summary>Positions of a library room (DrawUICtr's nine scrolls; drawing them all makes the next one a sure hero).</summary>
         const int DrawPositions = 9;
 
@@ -54,12 +58,16 @@ namespace JiangHuServer
         /// <summary>Adds a hero at star 1 and pushes AddHeroRes {Hero} (the client shows it with HeroShowUICtr).</summary>
         void JoinHero(int _Tid)
         {
-            JObject hero = new JObject { ["Tid"] = _Tid, ["Exp"] = 0, ["Star"] = 1, ["WeaponId"] = 0, ["Meridian"] = 0, ["Stroy"] = new JArray() };
+            JObject hero = new JObject
+            {
+                ["Tid"] = _Tid, ["Exp"] = 0, ["Star"] = 1, ["WeaponId"] = 0, ["Meridian"] = 0, ["Stroy"] = new JArray()
+            };
             Player["Heroes"][_Tid.ToString()] = hero;
             Reply("AddHeroRes", new JObject { ["Hero"] = hero.DeepClone() });
         }
 
-        /// <summary>Gives an item: a hero item (hero + 5000) makes the hero join (its souls if already owned), anything else goes to the bag.</summary>
+        /// <summary>Gives an item: a hero item (hero + 5000) makes the hero join (its souls if already owned), anything else goes
+        /// to the bag.</summary>
         void GiveGood(int _Tid, int _Num)
         {
             JObject tpl = Tpl("item", _Tid);
@@ -97,8 +105,9 @@ namespace JiangHuServer
 
         /// <summary>
         /// DrawReq {Type, CostType, Index}: spends a reel on a scroll of the room. The room hides one hero (the mystery scroll) in
-        /// one of its positions or, once all are drawn, in a corner: a draw finds it with chance 1 / (places left). Finding it gives
-        /// a pool hero the player lacks (souls if none) and opens a new room; any other scroll gives one soul or secret book.
+        /// one of its positions or, once all are drawn, in a corner: a draw finds it with chance 1 / (places left), and surely while
+        /// the player lacks the second hero. Finding it gives a pool hero the player lacks (the second hero first; souls if none)
+        /// and opens a new room; any other scroll gives one soul or secret book.
         /// Answers DrawHeroRes {Result: [item], DrawHeroInfo {Pos, Count, RefreshNum}}.
         /// </summary>
         void DrawReq(JToken _Body)
@@ -118,10 +127,11 @@ namespace JiangHuServer
             int count = (int)info["Count"];
             List<int> pool = DrawPool();
             JObject result;
-            if (collectRandom.Next(DrawPositions + 1 - count) == 0)
+            bool second = Player["Heroes"][SecondHero.ToString()] == null;
+            if (second || collectRandom.Next(Math.Max(1, DrawPositions + 1 - count)) == 0)
             {
                 List<int> lack = pool.FindAll(_Id => Player["Heroes"][_Id.ToString()] == null);
-                List<int> from = 0 < lack.Count ? lack : pool;
+                List<int> from = second ? new List<int> { SecondHero } : 0 < lack.Count ? lack : pool;
                 result = new JObject { ["Tid"] = from[collectRandom.Next(from.Count)] + DrawHeroAdd, ["Num"] = 1 };
                 info["Pos"] = new JArray(new int[DrawPositions]);
                 info["Count"] = 0;
@@ -152,7 +162,8 @@ namespace JiangHuServer
             Reply("DrawHeroRes", new JObject { ["Result"] = new JArray(result), ["DrawHeroInfo"] = info.DeepClone() });
         }
 
-        /// <summary>BuyReelReq {Type, Index}: offer 1 is one reel, offer 2 ten, at the reel's price (ReelBuyUICtr.GetPrice). Answers BuyReelRes.</summary>
+        /// <summary>BuyReelReq {Type, Index}: offer 1 is one reel, offer 2 ten, at the reel's price (ReelBuyUICtr.GetPrice).
+        /// Answers BuyReelRes.</summary>
         void BuyReelReq(JToken _Body)
         {
             int num = (int)Field(_Body, "Index") == 1 ? 1 : 10;
@@ -173,8 +184,8 @@ namespace JiangHuServer
 
         /// <summary>
         /// Today's shop, made from the tables when the day turns: the mystery shop sells the first ordinary goods of tpl_item that
-        /// cost something at 8折, the card shop every secret book, the hero shop each pool hero the player lacks for its souls (the souls of star 1),
-        /// ordered as ShopUICtr sorts them. The map shop is closed ("暂未开放") and only keeps a status per cell.
+        /// still cost a diamond at 8折, the card shop every secret book, the hero shop each pool hero the player lacks for its souls
+        /// (the souls of star 1), ordered as ShopUICtr sorts them. The map shop is closed ("暂未开放") and only keeps a status per cell.
         /// </summary>
         JObject Shop()
         {
@@ -217,7 +228,13 @@ namespace JiangHuServer
             shop = new JObject
             {
                 ["RefreshTime"] = refresh,
-                ["MapShop"] = new JObject { ["Info"] = new JArray(), ["Price"] = new JArray(), ["Status"] = new JArray(new int[ShopCells]), ["RefreshTime"] = refresh },
+                ["MapShop"] = new JObject
+                {
+                    ["Info"] = new JArray(),
+                    ["Price"] = new JArray(),
+                    ["Status"] = new JArray(new int[ShopCells]),
+                    ["RefreshTime"] = refresh
+                },
                 ["MysteriousShop"] = new JObject
                 {
                     ["Info"] = mystery,
@@ -247,7 +264,7 @@ namespace JiangHuServer
 
         /// <summary>
         /// ShopBuyReq {ShopType, Id, Num}: the mystery shop (1) sells cell Id once, at floor(num * price * discount / 10); the card
-        /// shop (2) sells Num of book Id at ceil(price * num); the hero shop (3) trades cell Id's souls for its hero, once. Prices are
+        /// shop (2) sells Num of book Id at price * num; the hero shop (3) trades cell Id's souls for its hero, once. Prices are
         /// in diamonds, as ShopItemUICtr computes them. Answers ShopBuyRes {Result: 1 bought, 0 refused}.
         /// </summary>
         void ShopBuyReq(JToken _Body)
@@ -264,7 +281,8 @@ namespace JiangHuServer
                 if (0 <= id && id < status.Count && (int)status[id] == 0)
                 {
                     JToken good = mystery["Info"][id];
-                    int price = (int)Math.Floor((int)good["Num"] * (int)Tpl("item", (int)good["Tid"])["price"] * (double)mystery["Discount"][id] / 10);
+                    int cost = (int)good["Num"] * (int)Tpl("item", (int)good["Tid"])["price"];
+                    int price = (int)Math.Floor(cost * (double)mystery["Discount"][id] / 10);
                     bought = Pay(price);
                     if (bought)
                     {
@@ -428,7 +446,8 @@ namespace JiangHuServer
                     Warning("正在参悟中");
                     return;
                 }
-                int price = (int)Math.Floor((double)left / (int)stele["SteleTime"] * (int)Tpl("item", (int)award["Tid"])["price"] * (int)award["Num"]);
+                int cost = (int)Tpl("item", (int)award["Tid"])["price"] * (int)award["Num"];
+                int price = (int)Math.Floor((double)left / (int)stele["SteleTime"] * cost);
                 if (!Pay(price))
                 {
                     return;

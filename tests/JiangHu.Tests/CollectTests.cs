@@ -11,31 +11,30 @@ namespace JiangHu.Tests
         static Session Start(System.Action<JObject> _Setup = null)
         {
             Session s = new Session();
-            s.Server.Player["Guide"] = "high";
-            _Setup?.Invoke(s.Server.Player);
-            s.Game.CreatePlayer("李白");
-            s.Game.Click("btnChange");
-            return s;
-        }
-
-        static JObject Hero(int _Tid)
-        {
-            return new JObject { ["Tid"] = _Tid, ["Exp"] = 0, ["Star"] = 1, ["WeaponId"] = 0, ["Meridian"] = 0, ["Stroy"] = new JArray() };
+            try
+            {
+                s.Server.Player["Guide"] = "high";
+                _Setup?.Invoke(s.Server.Player);
+                s.Game.CreatePlayer("李白");
+                s.Game.Click("btnChange");
+                return s;
+            }
+            catch
+            {
+                s.Dispose();
+                throw;
+            }
         }
 
         [Fact]
-        public void DrawBuysAReelPreviewsThePoolFindsTheSureHeroAndGoesBack()
+        public void DrawBuysAReelPreviewsThePoolFindsTheSecondHeroAndGoesBack()
         {
-            // every scroll of the room is drawn, so the next draw is the sure hero: the one pool hero the player lacks, 杨过 (30)
-            using (Session s = Start(_P =>
-            {
-                _P["Heroes"]["4"] = Hero(4);
-                _P["DrawHeroInfo"] = JObject.Parse("{Pos: [1,1,1,1,1,1,1,1,1], Count: 9, RefreshNum: 3}");
-            }))
+            using (Session s = Start())
             {
                 Game g = s.Game;
                 g.Click("btnDraw");
                 Assert.True(g.HasWindow("DrawUICtr"), g.Screen());
+                Assert.DoesNotContain("[btnLeave]", g.Screen());
                 g.Click("btnBuy");
                 g.Click("btn1");
                 Assert.Equal(0, (int)s.Player("Diamond"));
@@ -46,20 +45,22 @@ namespace JiangHu.Tests
                 g.Click("QMask(Clone)");
 
                 g.Click("btnHero");
-                Assert.Contains("终于在角落发现了异样", g.Texts("DialogUICtr")["texContent"]);
+                Assert.Contains("第<color=#61AA34FF>1</color>间房", g.Texts("DialogUICtr")["texContent"]);
                 g.Click("btnOneClick");
-                g.Click(Regex.Match(g.Screen(), @"\[(btnPos\d)\]").Groups[1].Value);
+                g.Click("btnOneClick");
+                g.Click("btnPos5");
                 Assert.Equal("杨过", g.Texts("HeroShowUICtr")["texName"]);
                 Assert.NotNull(s.Player("Heroes.30"));
                 Assert.Null(s.Player("Items.11"));
-                Assert.Equal(4, (int)s.Player("DrawHeroInfo.RefreshNum"));
+                Assert.Equal(2, (int)s.Player("DrawHeroInfo.RefreshNum"));
                 g.Click("btnSure");
+                Assert.Contains("很快就找到了", g.Texts("DialogUICtr")["texContent"]);
                 g.Click("btnOneClick");
 
                 g.Click("btnLeave");
                 g.Click("btnLeave");
                 Assert.True(g.HasWindow("MainMenuUICtr"), g.Screen());
-                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+                Assert.Empty(g.Errors);
             }
         }
 
@@ -96,7 +97,7 @@ namespace JiangHu.Tests
                 g.Click("btnSure");
                 g.Click("BtnDay");
                 Assert.Contains("TexInfo: 暂未开放", g.Passing);
-                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+                Assert.Empty(g.Errors);
             }
         }
 
@@ -117,7 +118,7 @@ namespace JiangHu.Tests
                 var info = g.Texts("BattleCardInfoUICtr");
                 Assert.Equal("0/4", info["TexSliderInfo"]);
                 Assert.Contains("造成7", info["TexInfo1"]);
-                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+                Assert.Empty(g.Errors);
             }
         }
 
@@ -146,7 +147,7 @@ namespace JiangHu.Tests
                 Assert.Equal(15, (int)s.Player("Items.10001.Num"));
                 Assert.Equal("拳脚秘籍", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
                 Assert.Equal("今日参悟:1/9", g.Texts("GameShiBeiUICtr")["texTitle"]);
-                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+                Assert.Empty(g.Errors);
             }
         }
 
@@ -165,7 +166,7 @@ namespace JiangHu.Tests
                 string screen = g.Screen();
                 Assert.DoesNotContain("修身养性", screen);
                 Assert.Contains("TexName: 未知悬赏", screen);
-                Assert.True(g.Errors.Count == 0, string.Join("\n", g.Errors));
+                Assert.Empty(g.Errors);
             }
         }
     }
