@@ -24,7 +24,7 @@ namespace JiangHu.Tests
             {
                 Game g = s.Game;
                 g.Click("btnHero");
-                Assert.Equal("3/4", g.Texts("AllHeroUICtr")["texHeroCount"]);
+                Assert.Equal("3/5", g.Texts("AllHeroUICtr")["texHeroCount"]);
                 g.Click("郭靖");
                 var info = g.Texts("GameHeroInfoUICtr");
                 Assert.Equal(("郭靖", "25", "豪侠怒气+1，气血+5"), (info["TexHeroName"], info["TexHp"], info["texTalentDesc"]));

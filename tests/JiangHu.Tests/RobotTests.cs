@@ -60,7 +60,7 @@ namespace JiangHu.Tests
                 g.Click("btnExplore");
                 Assert.Equal(19, (int)s.Player("Energy.Num"));
                 Assert.Equal("19/20", g.Texts("RobotMainUICtr")["texAp"]);
-                Assert.Contains(g.Passing, l => l.StartsWith("texApDesc: 黑火:04:"));
+                Assert.StartsWith("黑火:04:", g.Texts("RobotMainUICtr")["texApDesc"]);
                 g.Click("btnClose");
                 Assert.True(g.HasWindow("MainMenuUICtr"), g.Screen());
                 Assert.False(g.HasWindow("RobotMainUICtr"));
