@@ -224,6 +224,7 @@ namespace JiangHu
         {
             var tut = _Token["TeachingProgress"].ToObject<List<int>>();
             Singleton<GamePlayerMng>.Instance.model.Teaching = tut;
+            BattlingFinsh();//进度已推进: 回到Game
         }
     }
 }
