@@ -1,6 +1,6 @@
 // The short example that plays Unity's part: it builds the start scene's tagged objects and the QApp object with the
 // inspector values of a release scene, then steps frames and takes the player's commands on stdin:
-//   click NAME | type NAME TEXT | key NAME | wait SECONDS | show | quit
+//   click NAME | type NAME TEXT | drag NAME DX DY | key NAME | wait SECONDS | show | quit
 // After each command it steps frames until the game is idle and prints the screen.
 using System;
 using System.IO;
@@ -27,11 +27,15 @@ public static class Program
             {
                 case "click": if (!Driver.Click(parts[1])) Console.WriteLine("no button " + parts[1]); break;
                 case "type": if (!Driver.Type(parts[1], parts.Length > 2 ? parts[2] : "")) Console.WriteLine("no input " + parts[1]); break;
+                case "drag":
+                    string[] by = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+                    if (by.Length != 2 || !Driver.Drag(parts[1], float.Parse(by[0]), float.Parse(by[1]))) Console.WriteLine("no drag " + line.Trim());
+                    break;
                 case "key": Driver.Key((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true)); break;
                 case "wait": Driver.Step((int)(float.Parse(parts[1]) / Driver.FrameTime)); break;
                 case "show": case "": break;
                 case "quit": return 0;
-                default: Console.WriteLine("commands: click NAME | type NAME TEXT | key NAME | wait SECONDS | show | quit"); break;
+                default: Console.WriteLine("commands: click NAME | type NAME TEXT | drag NAME DX DY | key NAME | wait SECONDS | show | quit"); break;
             }
             Driver.Idle();
             Show();

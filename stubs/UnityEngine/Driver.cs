@@ -93,6 +93,15 @@ namespace UnityEngine
 
         public static void Key(KeyCode key) { Input.Press(key); }
 
+        /// <summary>Drags the last active object of that name that takes drags by (dx, dy) screen pixels.</summary>
+        public static bool Drag(string name, float dx, float dy)
+        {
+            GameObject target = Active().Where(g => g.name == name && g.FindComponent(typeof(IDragHandler)) != null).LastOrDefault();
+            if (target == null) return false;
+            ExecuteEvents.Drag(target, new Vector2(dx, dy));
+            return true;
+        }
+
         /// <summary>The texts shown in the active window of that name (name: text).</summary>
         public static Dictionary<string, string> Texts(string window)
         {

@@ -130,6 +130,20 @@ namespace UnityEngine.EventSystems
             Execute<IPointerClickHandler>(go, h => h.OnPointerClick(data));
         }
 
+        /// <summary>Sends a drag the way the event system does: down, begin drag, one drag by (dx, dy) pixels, up, end drag.</summary>
+        public static void Drag(GameObject go, Vector2 by)
+        {
+            var data = new PointerEventData(EventSystem.current) { pointerPress = go, rawPointerPress = go, pointerDrag = go };
+            Execute<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            Execute<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
+            data.dragging = true;
+            data.delta = by;
+            data.position = by;
+            Execute<IDragHandler>(go, h => h.OnDrag(data));
+            Execute<IPointerUpHandler>(go, h => h.OnPointerUp(data));
+            Execute<IEndDragHandler>(go, h => h.OnEndDrag(data));
+        }
+
         static void Execute<T>(GameObject go, Action<T> call)
         {
             for (Transform t = go.transform; t != null; t = t.parent)
