@@ -70,15 +70,46 @@ namespace UnityEngine
             return Engine.AllSceneObjects().Where(g => g.activeInHierarchy);
         }
 
-        /// <summary>Clicks the last active, interactable object of that name that takes clicks (a Button first).</summary>
+        /// <summary>
+        /// Clicks the last active, interactable object of that name that takes clicks (a Button first); else what a click at that
+        /// object's place lands on; else the button that a caption of that text labels.
+        /// </summary>
         public static bool Click(string name)
         {
             GameObject target = Active().Where(g => g.name == name && g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).LastOrDefault()
                 ?? Active().Where(g => g.name == name && g.FindComponent(typeof(IPointerClickHandler)) != null).LastOrDefault();
+            if (target == null) target = ButtonAt(Active().Where(g => g.name == name).LastOrDefault());
+            if (target == null) target = Labelled(name);
             if (target == null) return false;
             ExecuteEvents.Click(target);
             return true;
         }
+
+        /// <summary>What a click at that object's place lands on when it takes no clicks itself: the topmost active button there.</summary>
+        static GameObject ButtonAt(GameObject place)
+        {
+            if (place == null) return null;
+            Vector3 at = place.transform.position;
+            return Active().Where(g => IsButton(g) && Vector3.Distance(g.transform.position, at) < 0.5f).LastOrDefault();
+        }
+
+        /// <summary>
+        /// The button a caption labels (the last active Text showing it, as the screen prints it): the nearest of its ancestors
+        /// that is a button, or that holds exactly one active button among its direct children (a caption beside its button).
+        /// </summary>
+        static GameObject Labelled(string caption)
+        {
+            Text text = Active().Select(g => g.FindComponent(typeof(Text)) as Text)
+                .Where(t => t != null && t.enabled && t.text.Replace("\r", "").Replace("\n", " / ") == caption).LastOrDefault();
+            for (Transform a = text == null ? null : text.transform; a != null; a = a.parent)
+            {
+                if (IsButton(a.gameObject)) return a.gameObject;
+                var buttons = a.children.Select(c => c.gameObject).Where(g => g.activeInHierarchy && IsButton(g)).ToList();
+                if (buttons.Count > 0) return buttons.Count == 1 ? buttons[0] : null;
+            }
+            return null;
+        }
+        static bool IsButton(GameObject g) { return g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable(); }
 
         /// <summary>Types into the last active InputField of that name, then ends the edit.</summary>
         public static bool Type(string name, string text)

@@ -24,6 +24,7 @@ namespace UnityEngine
             if (p == parentRef) return;
             GameObject go = gameObject;
             bool was = go.activeInHierarchy;
+            Vector3 world = position, worldScale = lossyScale;
             if (parentRef != null) parentRef.children.Remove(this);
             else Engine.RemoveRoot(go);
             parentRef = p;
@@ -33,6 +34,12 @@ namespace UnityEngine
                 Engine.SetAsset(go, p.gameObject.isAsset);
             }
             else if (!go.isAsset) Engine.AddRoot(go);
+            if (worldPositionStays)
+            {
+                position = world;
+                Vector3 s = p == null ? Vector3.one : p.lossyScale;
+                localScl = new Vector3(s.x == 0 ? 0 : worldScale.x / s.x, s.y == 0 ? 0 : worldScale.y / s.y, s.z == 0 ? 0 : worldScale.z / s.z);
+            }
             bool now = go.activeInHierarchy;
             if (was != now) Engine.Activation(go, now);
         }

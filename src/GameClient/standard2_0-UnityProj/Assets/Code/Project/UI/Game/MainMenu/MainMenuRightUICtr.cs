@@ -5,7 +5,8 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 主界面右半: the dreamlands (one entry per row of the Dreamland table); a click opens the dreamland's select window
+    /// 主界面右半: the dreamlands (one entry per row of the Dreamland table); a click opens the dreamland's select window,
+    /// or resumes the run kept for that dreamland
     /// </summary>
     public class MainMenuRightUICtr : MainMenuTwoCommon
     {
@@ -98,7 +99,13 @@ namespace JiangHu
         #region 按钮事件
         void BtnDreamClick(int _Id)
         {
-            if (Singleton<GamePlayerMng>.Instance.GetIsOpenDream(_Id))
+            CacheDreamlandMapData map = Singleton<GamePlayerMng>.Instance.GetDreamlandMap();
+            if (map != null && map.dreamlandId == _Id)
+            {
+                //继续保存的梦境 (DreamMapMng.Enter without data resumes it)
+                MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Dream, null);
+            }
+            else if (Singleton<GamePlayerMng>.Instance.GetIsOpenDream(_Id))
             {
                 DreamModelSelectUICtr.ShowInfo(_Id, false);
             }
