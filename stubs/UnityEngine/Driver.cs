@@ -90,29 +90,48 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Clicks the last active, interactable object of that name (or path, see Named) that takes clicks (a Button first),
-        /// else the button showing that text.
+        /// Clicks the last active, interactable object of that name (or path, see Named) that takes clicks (a Button first);
+        /// else what a click at that object's place lands on; else the button that a caption of that text labels.
         /// </summary>
         public static bool Click(string name)
         {
-            GameObject target = Active().Where(g => Named(g, name) && g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).LastOrDefault()
+            GameObject target = Active().Where(g => Named(g, name) && IsButton(g)).LastOrDefault()
                 ?? Active().Where(g => Named(g, name) && g.FindComponent(typeof(IPointerClickHandler)) != null).LastOrDefault();
-            // else the button of the smallest group that shows that text (list items name no button of their own)
-            if (target == null)
-            {
-                Text shown = Active().Select(g => g.FindComponent(typeof(Text)) as Text).Where(t => t != null && t.enabled && t.text == name).LastOrDefault();
-                for (Transform p = shown == null ? null : shown.transform; p != null; p = p.parent)
-                {
-                    var buttons = Engine.Walk(p.gameObject, false).Where(g => g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable()).ToList();
-                    if (buttons.Count == 0) continue;
-                    target = buttons.Count == 1 ? buttons[0] : buttons.Contains(p.gameObject) ? p.gameObject : null;
-                    break;
-                }
-            }
+            if (target == null) target = ButtonAt(Active().Where(g => Named(g, name)).LastOrDefault());
+            if (target == null) target = Labelled(name);
             if (target == null) return false;
             ExecuteEvents.Click(target);
             return true;
         }
+
+        /// <summary>What a click at that object's place lands on when it takes no clicks itself: the topmost active button there.</summary>
+        static GameObject ButtonAt(GameObject place)
+        {
+            if (place == null) return null;
+            Vector3 at = place.transform.position;
+            return Active().Where(g => IsButton(g) && Vector3.Distance(g.transform.position, at) < 0.5f).LastOrDefault();
+        }
+
+        /// <summary>
+        /// The button a caption labels (the last active Text showing it, as the screen prints it): the nearest of its ancestors
+        /// that is a button, or that holds one active button (a list item), or one among its direct children (a caption beside its button).
+        /// </summary>
+        static GameObject Labelled(string caption)
+        {
+            Text text = Active().Select(g => g.FindComponent(typeof(Text)) as Text)
+                .Where(t => t != null && t.enabled && t.text.Replace("\r", "").Replace("\n", " / ") == caption).LastOrDefault();
+            for (Transform a = text == null ? null : text.transform; a != null; a = a.parent)
+            {
+                if (IsButton(a.gameObject)) return a.gameObject;
+                var buttons = Engine.Walk(a.gameObject, false).Where(IsButton).ToList();
+                if (buttons.Count == 0) continue;
+                if (buttons.Count == 1) return buttons[0];
+                var beside = a.children.Select(c => c.gameObject).Where(g => g.activeInHierarchy && IsButton(g)).ToList();
+                return beside.Count == 1 ? beside[0] : null;
+            }
+            return null;
+        }
+        static bool IsButton(GameObject g) { return g.FindComponent(typeof(Button)) is Button b && b.enabled && b.IsInteractable(); }
 
         /// <summary>Types into the last active InputField of that name, then ends the edit.</summary>
         public static bool Type(string name, string text)
@@ -126,6 +145,15 @@ namespace UnityEngine
         }
 
         public static void Key(KeyCode key) { Input.Press(key); }
+
+        /// <summary>Drags the last active object of that name that takes drags by (dx, dy) screen pixels.</summary>
+        public static bool Drag(string name, float dx, float dy)
+        {
+            GameObject target = Active().Where(g => g.name == name && g.FindComponent(typeof(IDragHandler)) != null).LastOrDefault();
+            if (target == null) return false;
+            ExecuteEvents.Drag(target, new Vector2(dx, dy));
+            return true;
+        }
 
         /// <summary>The texts shown in the active window of that name (name: text).</summary>
         public static Dictionary<string, string> Texts(string window)
