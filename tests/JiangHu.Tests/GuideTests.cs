@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace JiangHu.Tests
+{
+    public class GuideTests
+    {
+        /// <summary>Logs in again with the account CreatePlayer made, as a player starting the game anew does.</summary>
+        static void Login(Game _G, string _Name)
+        {
+            _G.Idle();
+            _G.Type("InputUserName", "u_" + _Name);
+            _G.Type("Inputpwd", "1");
+            _G.Click("BtnLogin");
+        }
+
+        /// <summary>The guide progress the server keeps (what SetGuideReq sent).</summary>
+        static JObject Guide(Session _S)
+        {
+            return JObject.Parse((string)_S.Player("Guide"));
+        }
+
+        static bool Open(Session _S, string _Sys)
+        {
+            return (bool?)Guide(_S)["dicSysOpen"][_Sys] == true;
+        }
+
+        /// <summary>Calls a method of one of the game's singletons, in the game's own load context.</summary>
+        static object Call(Game _G, string _Class, string _Method, params object[] _Args)
+        {
+            var context = (AssemblyLoadContext)typeof(Game).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_G);
+            Assembly game = context.Assemblies.First(a => a.GetName().Name == "JiangHu");
+            Type type = game.GetType("JiangHu." + _Class);
+            object instance = type.BaseType.GetProperty("Instance").GetValue(null);
+            MethodInfo method = type.GetMethods().First(m => m.Name == _Method && m.GetParameters().Length == _Args.Length
+                && m.GetParameters().Zip(_Args, (p, a) => a is string s && p.ParameterType.IsEnum || p.ParameterType.IsInstanceOfType(a)).All(b => b));
+            object[] args = method.GetParameters().Zip(_Args, (p, a) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, (string)a) : a).ToArray();
+            object result = method.Invoke(instance, args);
+            _G.Idle();
+            return result;
+        }
+
+        [Fact]
+        public void NewPlayerGuideRunsFromFirstLoginAndResumesAfterANewLogin()
+        {
+            using (Session s = new Session())
+            {
+                Game g = s.Game;
+                g.CreatePlayer("李白");
+                Assert.Contains("texInfo: 江湖风起，一名少年踏上了寻梦之路……", g.Passing);
+                Assert.Equal("少年，你可知江湖有多大？", g.Texts("GuideUICtr")["texContent"]);
+                g.Click("btn1");
+                Assert.Equal("幻境之中藏着无数奇遇，去闯一闯吧。", g.Texts("GuideUICtr")["texContent"]);
+                g.Click("btn1");
+                Assert.Equal("幻境就在眼前，点击进入少林寺。", g.Texts("GuideUICtr")["texContent"]);
+                Assert.Equal(2, (int)Guide(s)["guideId"]);
+
+                using (Game g2 = new Game())
+                {
+                    Login(g2, "李白");
+                    Assert.Equal("幻境就在眼前，点击进入少林寺。", g2.Texts("GuideUICtr")["texContent"]);
+                    g2.Click("btnDream1");
+                    Assert.True(g2.HasWindow("DreamModelSelectUICtr"), g2.Screen());
+                    Assert.Equal("队伍已经备好，点击这里出发。", g2.Texts("GuideUICtr")["texContent"]);
+                    Assert.Equal(3, (int)Guide(s)["guideId"]);
+                    Assert.Empty(g2.Errors);
+                }
+            }
+        }
+
+        [Fact]
+        public void LockedSystemsTellTheirStoryAndOpenOnTheirGuideConditions()
+        {
+            using (Session s = new Session())
+            {
+                s.Server.Player["Guide"] = "{\"dicGuideInfo\":{\"Tutorial\":true}}";
+                Game g = s.Game;
+                g.CreatePlayer("李白");
+                Assert.False(g.HasWindow("GuideUICtr"), g.Screen());
+                g.Click("btnChange");
+                g.Click("btnShop");
+                Assert.Equal("商店老板拦住了试图走入的少年。", g.Texts("DialogUICtr")["texContent"]);
+                g.Click("btnOneClick");
+                Assert.Equal("“我们这儿只做有缘人的生意。”老板弹了弹手中的一叠入场券，如是说道。", g.Texts("DialogUICtr")["texContent"]);
+                g.Click("btnOneClick");
+                Assert.False(g.HasWindow("DialogUICtr"));
+
+                // the stele: a card never seen, or too few items of a seen card, leave it shut; enough open it
+                var push = (Func<int, int, object>)((_Tid, _Num) => Call(g, "QNetMng", "RunEvent", "AddItemsRes",
+                    JObject.Parse("{\"Items\":[{\"Tid\":" + _Tid + ",\"Num\":" + _Num + "}]}")));
+                push(10001, 2);
+                push(10003, 1);
+                Assert.False(Open(s, "Tutorial_ShiBei1"));
+                push(10003, 1);
+                Assert.True(Open(s, "Tutorial_ShiBei1"));
+
+                // the shop: the ticket bought at a dreamland shop
+                Assert.False(Open(s, "Tutorial_Shop"));
+                Call(g, "MapEventDealMng", "DealEventEffect", "ruchangquan", 0);
+                Assert.True(Open(s, "Tutorial_Shop"));
+
+                // the weapon hall: the fifth oblivion seen, with Ou Yezi's letter
+                for (int i = 0; i < 4; i++)
+                {
+                    Call(g, "QGuideManager", "SeeOblivion");
+                }
+                Assert.False(Open(s, "Tutorial_Weapon"));
+                Call(g, "QGuideManager", "SeeOblivion");
+                Assert.True(Open(s, "Tutorial_Weapon"));
+                Assert.Equal("在少年没有察觉时，欧冶子往少年的行囊中塞了一封信", g.Texts("DialogUICtr")["texContent"]);
+
+                // on the next login the shop opens, after its own guide
+                using (Game g2 = new Game())
+                {
+                    Login(g2, "李白");
+                    g2.Click("btnChange");
+                    g2.Click("btnShop");
+                    Assert.Equal("有了入场券，商店老板终于肯做你的生意了。", g2.Texts("GuideUICtr")["texContent"]);
+                    g2.Click("btnOneClick");
+                    Assert.Equal("商店每天都会进新货，记得常来看看。", g2.Texts("GuideUICtr")["texContent"]);
+                    g2.Click("btnOneClick");
+                    Assert.True(g2.HasWindow("ShopUICtr"), g2.Screen());
+                    Assert.True((bool)Guide(s)["dicGuideInfo"]["Tutorial_Shop"]);
+                    Assert.Empty(g2.Errors);
+                }
+                Assert.Empty(g.Errors);
+            }
+        }
+    }
+}
