@@ -29,7 +29,7 @@ namespace JiangHu.Tests
             return (bool?)Guide(_S)["dicSysOpen"][_Sys] == true;
         }
 
-        /// <summary>Calls a method of one of the game's singletons, in the game's own load context.</summary>
+        /// <summary>Calls a method of one of the game's singletons, in the game's own load context (enum arguments by name).</summary>
         static object Call(Game _G, string _Class, string _Method, params object[] _Args)
         {
             var context = (AssemblyLoadContext)typeof(Game).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_G);
@@ -39,9 +39,7 @@ namespace JiangHu.Tests
             MethodInfo method = type.GetMethods().First(m => m.Name == _Method && m.GetParameters().Length == _Args.Length
                 && m.GetParameters().Zip(_Args, (p, a) => a is string s && p.ParameterType.IsEnum || p.ParameterType.IsInstanceOfType(a)).All(b => b));
             object[] args = method.GetParameters().Zip(_Args, (p, a) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, (string)a) : a).ToArray();
-            object result = method.Invoke(instance, args);
-            _G.Idle();
-            return result;
+            return method.Invoke(instance, args);
         }
 
         [Fact]
@@ -90,28 +88,30 @@ namespace JiangHu.Tests
                 Assert.False(g.HasWindow("DialogUICtr"));
 
                 // the stele: a card never seen, or too few items of a seen card, leave it shut; enough open it
-                var push = (Func<int, int, object>)((_Tid, _Num) => Call(g, "QNetMng", "RunEvent", "AddItemsRes",
-                    JObject.Parse("{\"Items\":[{\"Tid\":" + _Tid + ",\"Num\":" + _Num + "}]}")));
+                Func<string, bool> open = _Sys => (bool)Call(g, "QGuideManager", "IsOpenedGameSys", _Sys);
+                Action<int, int> push = (_Tid, _Num) => Call(g, "QNetMng", "RunEvent", "AddItemsRes",
+                    JObject.Parse("{\"Items\":[{\"Tid\":" + _Tid + ",\"Num\":" + _Num + "}]}"));
                 push(10001, 2);
                 push(10003, 1);
-                Assert.False(Open(s, "Tutorial_ShiBei1"));
+                Assert.False(open("Tutorial_ShiBei1"));
                 push(10003, 1);
-                Assert.True(Open(s, "Tutorial_ShiBei1"));
+                Assert.True(open("Tutorial_ShiBei1"));
 
                 // the shop: the ticket bought at a dreamland shop
-                Assert.False(Open(s, "Tutorial_Shop"));
+                Assert.False(open("Tutorial_Shop"));
                 Call(g, "MapEventDealMng", "DealEventEffect", "ruchangquan", 0);
-                Assert.True(Open(s, "Tutorial_Shop"));
+                Assert.True(open("Tutorial_Shop"));
 
                 // the weapon hall: the fifth oblivion seen, with Ou Yezi's letter
                 for (int i = 0; i < 4; i++)
                 {
                     Call(g, "QGuideManager", "SeeOblivion");
                 }
-                Assert.False(Open(s, "Tutorial_Weapon"));
+                Assert.False(open("Tutorial_Weapon"));
                 Call(g, "QGuideManager", "SeeOblivion");
-                Assert.True(Open(s, "Tutorial_Weapon"));
+                g.Idle();
                 Assert.Equal("在少年没有察觉时，欧冶子往少年的行囊中塞了一封信", g.Texts("DialogUICtr")["texContent"]);
+                Assert.True(Open(s, "Tutorial_ShiBei1") && Open(s, "Tutorial_Shop") && Open(s, "Tutorial_Weapon"));
 
                 // on the next login the shop opens, after its own guide
                 using (Game g2 = new Game())
