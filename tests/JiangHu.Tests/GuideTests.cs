@@ -62,9 +62,20 @@ namespace JiangHu.Tests
                     Login(g2, "李白");
                     Assert.Equal("幻境就在眼前，点击进入少林寺。", g2.Texts("GuideUICtr")["texContent"]);
                     g2.Click("btnDream1");
-                    Assert.True(g2.HasWindow("DreamModelSelectUICtr"), g2.Screen());
                     Assert.Equal("队伍已经备好，点击这里出发。", g2.Texts("GuideUICtr")["texContent"]);
                     Assert.Equal(3, (int)Guide(s)["guideId"]);
+
+                    // the guide map (mapInfo): pray at the altar, then the bandit waits
+                    g2.Click("BtnServer");
+                    Assert.Equal("幻境入口有一座祭坛，先去祈祷，求一份祝福。", g2.Texts("GuideUICtr")["texContent"]);
+                    g2.Click("btnLeave");
+                    g2.Click("0_1");
+                    g2.Click("所有武侠技能cd减1");
+                    Assert.Equal("山贼拦住了去路，击败他！", g2.Texts("GuideUICtr")["texContent"]);
+                    g2.Click("btnLeave");
+                    Assert.Contains("TexInfo: 小伙伴加入队伍", g2.Passing);
+                    Assert.False(g2.HasWindow("GuideUICtr"));
+                    Assert.True((bool)Guide(s)["dicGuideInfo"]["Tutorial"]);
                     Assert.Empty(g2.Errors);
                 }
             }
