@@ -37,7 +37,7 @@ namespace JiangHu.Tests
             Type type = game.GetType("JiangHu." + _Class);
             object instance = type.BaseType.GetProperty("Instance").GetValue(null);
             MethodInfo method = type.GetMethods().First(m => m.Name == _Method && m.GetParameters().Length == _Args.Length
-                && m.GetParameters().Zip(_Args, (p, a) => a is string s && p.ParameterType.IsEnum || p.ParameterType.IsInstanceOfType(a)).All(b => b));
+                && m.GetParameters().Zip(_Args, (p, a) => p.ParameterType.IsEnum ? a is string : p.ParameterType.IsInstanceOfType(a)).All(b => b));
             object[] args = method.GetParameters().Zip(_Args, (p, a) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, (string)a) : a).ToArray();
             return method.Invoke(instance, args);
         }
