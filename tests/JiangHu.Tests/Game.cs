@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
 
 namespace JiangHu.Tests
@@ -58,6 +60,16 @@ namespace JiangHu.Tests
         public List<string> Passing { get { return (List<string>)driver.GetField("Passing").GetValue(null); } }
         public List<string> Errors { get { return (List<string>)debug.GetField("errors").GetValue(null); } }
         public bool QuitRequested { get { return (bool)app.GetProperty("quitRequested").GetValue(null); } }
+
+        /// <summary>Runs a static method of a test class inside this game's load context (its own JiangHu, engine and statics).</summary>
+        public object Run(Type _Class, string _Method, params object[] _Args)
+        {
+            Assembly tests = context.Assemblies.FirstOrDefault(a => a.GetName().Name == "JiangHu.Tests")
+                ?? context.LoadFromAssemblyPath(typeof(Game).Assembly.Location);
+            MethodInfo m = tests.GetType(_Class.FullName).GetMethod(_Method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            try { return m.Invoke(null, _Args); }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+        }
 
         /// <summary>Clicks a button and lets the game settle.</summary>
         public void Click(string _Name)

@@ -1,7 +1,4 @@
 using System;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Loader;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -29,17 +26,24 @@ namespace JiangHu.Tests
             return (bool?)Guide(_S)["dicSysOpen"][_Sys] == true;
         }
 
-        /// <summary>Calls a method of one of the game's singletons, in the game's own load context (enum arguments by name).</summary>
-        static object Call(Game _G, string _Class, string _Method, params object[] _Args)
+        static bool IsOpen(string _Sys)
         {
-            var context = (AssemblyLoadContext)typeof(Game).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_G);
-            Assembly game = context.Assemblies.First(a => a.GetName().Name == "JiangHu");
-            Type type = game.GetType("JiangHu." + _Class);
-            object instance = type.BaseType.GetProperty("Instance").GetValue(null);
-            MethodInfo method = type.GetMethods().First(m => m.Name == _Method && m.GetParameters().Length == _Args.Length
-                && m.GetParameters().Zip(_Args, (p, a) => p.ParameterType.IsEnum ? a is string : p.ParameterType.IsInstanceOfType(a)).All(b => b));
-            object[] args = method.GetParameters().Zip(_Args, (p, a) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, (string)a) : a).ToArray();
-            return method.Invoke(instance, args);
+            return MonoSingleton<QGuideManager>.Instance.IsOpenedGameSys((eTplType)Enum.Parse(typeof(eTplType), _Sys));
+        }
+
+        static void PushItems(int _Tid, int _Num)
+        {
+            MonoSingleton<QNetMng>.Instance.RunEvent("AddItemsRes", JObject.Parse("{\"Items\":[{\"Tid\":" + _Tid + ",\"Num\":" + _Num + "}]}"));
+        }
+
+        static void Ticket()
+        {
+            MonoSingleton<MapEventDealMng>.Instance.DealEventEffect(eMapEventEffectType.ruchangquan, 0);
+        }
+
+        static void SeeOblivion()
+        {
+            MonoSingleton<QGuideManager>.Instance.SeeOblivion();
         }
 
         [Fact]
@@ -99,9 +103,8 @@ namespace JiangHu.Tests
                 Assert.False(g.HasWindow("DialogUICtr"));
 
                 // the stele: a card never seen, or too few items of a seen card, leave it shut; enough open it
-                Func<string, bool> open = _Sys => (bool)Call(g, "QGuideManager", "IsOpenedGameSys", _Sys);
-                Action<int, int> push = (_Tid, _Num) => Call(g, "QNetMng", "RunEvent", "AddItemsRes",
-                    JObject.Parse("{\"Items\":[{\"Tid\":" + _Tid + ",\"Num\":" + _Num + "}]}"));
+                Func<string, bool> open = _Sys => (bool)g.Run(typeof(GuideTests), nameof(IsOpen), _Sys);
+                Action<int, int> push = (_Tid, _Num) => g.Run(typeof(GuideTests), nameof(PushItems), _Tid, _Num);
                 push(10001, 2);
                 push(10003, 1);
                 Assert.False(open("Tutorial_ShiBei1"));
@@ -110,16 +113,16 @@ namespace JiangHu.Tests
 
                 // the shop: the ticket bought at a dreamland shop
                 Assert.False(open("Tutorial_Shop"));
-                Call(g, "MapEventDealMng", "DealEventEffect", "ruchangquan", 0);
+                g.Run(typeof(GuideTests), nameof(Ticket));
                 Assert.True(open("Tutorial_Shop"));
 
                 // the weapon hall: the fifth oblivion seen, with Ou Yezi's letter
                 for (int i = 0; i < 4; i++)
                 {
-                    Call(g, "QGuideManager", "SeeOblivion");
+                    g.Run(typeof(GuideTests), nameof(SeeOblivion));
                 }
                 Assert.False(open("Tutorial_Weapon"));
-                Call(g, "QGuideManager", "SeeOblivion");
+                g.Run(typeof(GuideTests), nameof(SeeOblivion));
                 g.Idle();
                 Assert.Equal("在少年没有察觉时，欧冶子往少年的行囊中塞了一封信", g.Texts("DialogUICtr")["texContent"]);
                 Assert.True(Open(s, "Tutorial_ShiBei1") && Open(s, "Tutorial_Shop") && Open(s, "Tutorial_Weapon"));
