@@ -34,15 +34,15 @@ namespace UnityEngine
             string last = null;
             int same = 0;
             var seen = new List<string>();
-            for (int i = 0; i < maxFrames; i++)
+            for (int i = 0; i < maxFrames; i += 4)
             {
-                Step();
-                if (i % 4 == 0) System.Threading.Thread.Sleep(1);
+                Step(4);
+                System.Threading.Thread.Sleep(1);
                 string now = Screen();
                 string still = Clock.Replace(now, "#");
                 if (still != last)
                     foreach (string l in now.Split('\n')) if (l.StartsWith("  ") && !seen.Contains(l)) seen.Add(l);
-                same = still == last ? same + 1 : 0;
+                same = still == last ? same + 4 : 0;
                 last = still;
                 if (same >= 120 && (!Engine.HasPendingWork() || same >= 600)) break;
             }
