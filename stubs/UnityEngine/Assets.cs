@@ -176,7 +176,7 @@ namespace UnityEngine
                 else if (p.Name == "@off") go.activeSelfValue = !p.Value.GetBoolean();
                 else
                 {
-                    GameObject child = new GameObject(p.Name, true) { placeholder = true };
+                    GameObject child = new GameObject(p.Name, true) { placeholder = true, viewed = true };
                     child.transform.SetParent(go.transform, false);
                     Build(child, p.Value);
                 }

@@ -372,6 +372,7 @@ namespace UnityEngine
             dst.tag = src.tag;
             dst.layer = src.layer;
             dst.placeholder = src.placeholder;
+            dst.viewed = src.viewed;
             map[src] = dst;
             Transform st = src.transform, dt = dst.transform;
             map[st] = dt;

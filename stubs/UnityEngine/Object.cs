@@ -89,6 +89,8 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool isAsset;
         internal bool placeholder;
+        /// <summary>Part of a prefab's view (its bundle names it), not made on demand.</summary>
+        internal bool viewed;
         Transform tra;
 
         public GameObject() : this("New Game Object") { }

@@ -53,7 +53,7 @@ namespace UnityEngine
                 foreach (Transform c in cur.children) if (c.name == part && !c.destroyed) { next = c; break; }
                 if (next == null)
                 {
-                    if (!cur.gameObject.placeholder) return null;
+                    if (!cur.gameObject.placeholder || cur.InView(part)) return null;
                     GameObject child = new GameObject(part, cur.gameObject.isAsset);
                     child.placeholder = true;
                     child.transform.SetParent(cur, false);
@@ -64,6 +64,22 @@ namespace UnityEngine
             return cur;
         }
         public Transform FindChild(string n) { return Find(n); }
+        /// <summary>
+        /// Whether the view this placeholder is part of (from the prefab, or the object made on demand, that holds it) has that
+        /// name elsewhere: then no child of it is made here (Find finds only children; a recursive search reaches it in the view).
+        /// </summary>
+        bool InView(string n)
+        {
+            Transform top = this;
+            while (top.gameObject.viewed && top.parentRef != null) top = top.parentRef;
+            return top.Viewed(n);
+        }
+        bool Viewed(string n)
+        {
+            foreach (Transform c in children)
+                if ((c.gameObject.viewed && c.name == n && !c.destroyed) || c.Viewed(n)) return true;
+            return false;
+        }
         public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
