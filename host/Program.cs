@@ -1,6 +1,7 @@
 // The short example that plays Unity's part: it builds the start scene's tagged objects and the QApp object with the
 // inspector values of a release scene, then steps frames and takes the player's commands on stdin:
 //   click NAME | type NAME TEXT | key NAME | wait SECONDS | show | quit
+// (click NAME: a button's name, a named place such as a map cell "2_3", or a button's caption; the rest of the line)
 // After each command it steps frames until the game is idle and prints the screen.
 using System;
 using System.IO;
@@ -25,7 +26,7 @@ public static class Program
             string[] parts = line.Trim().Split(new[] { ' ' }, 3);
             switch (parts[0])
             {
-                case "click": if (!Driver.Click(parts[1])) Console.WriteLine("no button " + parts[1]); break;
+                case "click": if (!Driver.Click(line.Trim().Substring(5).Trim())) Console.WriteLine("no button " + line.Trim().Substring(5).Trim()); break;
                 case "type": if (!Driver.Type(parts[1], parts.Length > 2 ? parts[2] : "")) Console.WriteLine("no input " + parts[1]); break;
                 case "key": Driver.Key((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true)); break;
                 case "wait": Driver.Step((int)(float.Parse(parts[1]) / Driver.FrameTime)); break;
