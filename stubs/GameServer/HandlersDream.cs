@@ -15,8 +15,9 @@ namespace JiangHuServer
 
         /// <summary>
         /// EnterDreamlandReq {dreamlandType, dreamlandId, dreamlandIndex, HeroTeamIndex, dreamlandInfo, dreamlandPlayer}: spends the
-        /// run's action points and keeps the run (DreamlandData: map, player). Pushes ChangeAPRes, answers InitDreamlandFloorRes
-        /// {DreamInfo} (the client builds the map from it), then EnterDreamlandRes {LastDreamlandGold}: the gold the last run left.
+        /// run's action points, and for a run on a map item (type 2) that map (Maps[dreamlandIndex]: RemoveMapsRes {NewMaps}); keeps
+        /// the run (DreamlandData: map, player). Pushes ChangeAPRes, answers InitDreamlandFloorRes {DreamInfo} (the client builds
+        /// the map from it), then EnterDreamlandRes {LastDreamlandGold}: the gold the last run left.
         /// </summary>
         void EnterDreamlandReq(JToken _Body)
         {
@@ -29,6 +30,13 @@ namespace JiangHuServer
             }
             ap["Num"] = (int)ap["Num"] - DreamUse;
             PushAp();
+            JArray maps = (JArray)Player["Maps"];
+            int index = (int)Field(_Body, "dreamlandIndex");
+            if ((int)Field(_Body, "dreamlandType") == 2 && index < maps.Count)
+            {
+                maps.RemoveAt(index);
+                Reply("RemoveMapsRes", new JObject { ["NewMaps"] = maps.DeepClone() });
+            }
             string info = (string)Field(_Body, "dreamlandInfo");
             Player["DreamlandData"] = new JArray(info, (string)Field(_Body, "dreamlandPlayer"));
             Reply("InitDreamlandFloorRes", new JObject { ["DreamInfo"] = info });
