@@ -16,6 +16,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal float resumeAt, repeat = -1f;
+        internal int timed;
         internal bool done;
     }
 
@@ -219,7 +220,7 @@ namespace UnityEngine
                 }
                 object y = top.Current;
                 co.wait = null;
-                if (y is WaitForSeconds w) { co.resumeAt = Time.time + w.seconds; co.wait = w; }
+                if (y is WaitForSeconds w) { co.resumeAt = Time.time + w.seconds; co.wait = w; co.timed++; }
                 else if (y is WaitForEndOfFrame) co.wait = endOfFrame;
                 else if (y is Coroutine || y is AsyncOperation) co.wait = y;
                 else if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
@@ -255,8 +256,10 @@ namespace UnityEngine
         }
         internal static bool HasPendingWork()
         {
+            // a coroutine that keeps waiting out seconds is a clock (QApp counts seconds for ever), not work about to finish
             foreach (Coroutine c in running)
-                if (c.wait == null || c.wait == endOfFrame || c.wait is AsyncOperation || c.wait is Coroutine || (c.resumeAt - Time.time) <= 2f) return true;
+                if (c.wait == null || c.wait == endOfFrame || c.wait is AsyncOperation || c.wait is Coroutine
+                    || (c.resumeAt - Time.time <= 2f && c.timed < 3)) return true;
             return pendingStart.Count > 0 || pendingDestroy.Count > 0;
         }
 

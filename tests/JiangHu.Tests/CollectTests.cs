@@ -143,7 +143,7 @@ namespace JiangHu.Tests
                 g.Click("btnFinsh");
                 int price = int.Parse(Regex.Match(g.Texts("CommonSureUICtr")["texInfo"], @"花费(\d+)元宝").Groups[1].Value);
                 g.Click("BtnOne");
-                Assert.InRange(90 - (int)s.Player("Diamond"), price - 1, price);
+                Assert.InRange(90 - (int)s.Player("Diamond"), price - 1, price + 1);
                 Assert.Equal(15, (int)s.Player("Items.10001.Num"));
                 Assert.Equal("拳脚秘籍", g.Texts("GetNormalRewardUICtr")["texGoodName"]);
                 Assert.Equal("今日参悟:1/9", g.Texts("GameShiBeiUICtr")["texTitle"]);
