@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using System.Runtime.Loader;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -11,15 +9,6 @@ namespace JiangHu.Tests
     /// <summary>Mail, achievements, settings, VIP, top-up and buying AP (J16-J21), from the main menu of a player past the guide.</summary>
     public class AccountTests
     {
-        /// <summary>A session whose player the server's save marks past the guide ("high", QGuideManager.Init), set up before login.</summary>
-        static Session Start(Action<JObject> _Setup = null)
-        {
-            Session s = new Session();
-            s.Server.Player["Guide"] = "high";
-            _Setup?.Invoke(s.Server.Player);
-            return s;
-        }
-
         /// <summary>Creates the player and closes the announcement that greets a player past the guide; ends on the main menu.</summary>
         static Game Enter(Session _Session)
         {
@@ -29,28 +18,22 @@ namespace JiangHu.Tests
             return _Session.Game;
         }
 
-        /// <summary>A field of the game's QApp (MonoSingleton&lt;QApp&gt;.Instance), an enum, set first if a value is given.</summary>
-        static object AppField(Game _Game, string _Name, int? _Value = null)
+        /// <summary>Makes the running game a Dev build (QApp's inspector GameType).</summary>
+        static void MakeDev()
         {
-            var context = (AssemblyLoadContext)typeof(Game).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Game);
-            Type type = context.Assemblies.First(a => a.GetName().Name == "JiangHu").GetType("JiangHu.QApp");
-            object app = type.BaseType.GetProperty("Instance").GetValue(null);
-            FieldInfo field = type.GetField(_Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-            if (_Value != null) field.SetValue(app, Enum.ToObject(field.FieldType, _Value.Value));
-            return field.GetValue(app);
+            MonoSingleton<QApp>.Instance.GameType = eGameType.Dev;
         }
 
-        /// <summary>Calls the engine's Driver directly (a click without letting the game settle after it).</summary>
-        static object Driver(Game _Game, string _Name, params object[] _Args)
+        /// <summary>The scene the game has entered last (QApp's own record).</summary>
+        static object Scene()
         {
-            MethodInfo call = typeof(Game).GetMethod("Call", BindingFlags.NonPublic | BindingFlags.Instance);
-            return call.Invoke(_Game, new object[] { _Name, _Args });
+            return typeof(QApp).GetField("type", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MonoSingleton<QApp>.Instance);
         }
 
         [Fact]
         public void MailArrivesByPushAndClaimingGivesItsItems()
         {
-            using (Session s = Start())
+            using (Session s = Session.PastGuide())
             {
                 Game g = Enter(s);
                 s.Server.AddMail("武林大会", "大会犒赏", new JArray(new JObject { ["Tid"] = 1, ["Num"] = 50 }));
@@ -72,7 +55,7 @@ namespace JiangHu.Tests
         [Fact]
         public void AchievementTabsShowAndClaimingAnAwardGivesIt()
         {
-            using (Session s = Start())
+            using (Session s = Session.PastGuide())
             {
                 Game g = Enter(s);
                 g.Click("btnAchieve");
@@ -92,7 +75,7 @@ namespace JiangHu.Tests
         [Fact]
         public void SettingsRenameChangeHeadToggleMusicAndLogOut()
         {
-            using (Session s = Start())
+            using (Session s = Session.PastGuide())
             {
                 Game g = Enter(s);
                 g.Click("imgHead");
@@ -124,7 +107,7 @@ namespace JiangHu.Tests
         [Fact]
         public void VipGiftOfTheReachedLevelIsClaimedOnce()
         {
-            using (Session s = Start())
+            using (Session s = Session.PastGuide())
             {
                 Game g = Enter(s);
                 g.Click("btnVip");
@@ -143,14 +126,14 @@ namespace JiangHu.Tests
         [Fact]
         public void TopupIsUnpaidUnlessTheBillingServiceSaysPaid()
         {
-            using (Session s = Start())
+            using (Session s = Session.PastGuide())
             {
                 Game g = s.Game;
                 g.Idle();
                 g.Type("InputUserName", "u1");
                 g.Type("Inputpwd", "1");
                 g.Click("BtnLogin");
-                AppField(g, "GameType", 0);
+                g.Run(typeof(AccountTests), nameof(MakeDev));
                 g.Type("InputName", "李白");
                 g.Click("BtnCreat");
                 g.Click("QMask(Clone)");
@@ -172,7 +155,7 @@ namespace JiangHu.Tests
         public void ShortOfApStartingARunBuysApThenEntersTheRun()
         {
             // short of AP, none coming back while the test runs (no recovery countdown on the main menu)
-            using (Session s = Start(p => { p["Ap"]["Num"] = 1; p["Ap"]["RecoveryTime"] = 0; }))
+            using (Session s = Session.PastGuide(p => { p["Ap"]["Num"] = 1; p["Ap"]["RecoveryTime"] = 0; }))
             {
                 Game g = Enter(s);
                 g.Click("btnDream1");
@@ -180,8 +163,8 @@ namespace JiangHu.Tests
                 g.Click("DreamProgressGetItem0");
                 Assert.Equal("(今日已购买0次)", g.Texts("ApLessUICtr")["texCount"]);
                 Assert.Equal("50", g.Texts("ApLessUICtr")["TexOne"]);
-                Assert.True((bool)Driver(g, "Click", "BtnOne"));
-                Assert.True(g.Until(() => AppField(g, "type").ToString() == "Dream"));
+                Assert.True(g.ClickNoWait("BtnOne"));
+                Assert.True(g.Until(() => g.Run(typeof(AccountTests), nameof(Scene)).ToString() == "Dream"));
                 Assert.Equal(20, (int)s.Player("Ap.Num"));
                 Assert.Equal(1, (int)s.Player("Ap.BuyApNum"));
                 Assert.Equal(50, (int)s.Player("Diamond"));

@@ -10,11 +10,9 @@ namespace JiangHu.Tests
         /// <summary>A session whose player has passed the guide (every system open), changed as the test needs, on the left menu.</summary>
         static Session Start(System.Action<JObject> _Setup = null)
         {
-            Session s = new Session();
+            Session s = Session.PastGuide(_Setup);
             try
             {
-                s.Server.Player["Guide"] = "high";
-                _Setup?.Invoke(s.Server.Player);
                 s.Game.CreatePlayer("李白");
                 s.Game.Click("btnChange");
                 return s;

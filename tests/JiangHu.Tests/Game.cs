@@ -77,6 +77,12 @@ namespace JiangHu.Tests
             if (!(bool)Call("Click", _Name)) throw new InvalidOperationException("no button " + _Name + " on screen:\n" + Screen());
             Idle();
         }
+        /// <summary>Clicks a button without letting the game settle after it.</summary>
+        public bool ClickNoWait(string _Name)
+        {
+            return (bool)Call("Click", _Name);
+        }
+
         public void Type(string _Name, string _Text)
         {
             if (!(bool)Call("Type", _Name, _Text)) throw new InvalidOperationException("no input " + _Name + " on screen:\n" + Screen());

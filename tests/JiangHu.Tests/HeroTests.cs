@@ -10,9 +10,7 @@ namespace JiangHu.Tests
         /// <summary>A new player whose save marks the guide done ("high", QGuideManager.Init), after the setup, on the main menu.</summary>
         static Session Start(Action<JObject> _Setup = null)
         {
-            Session s = new Session();
-            s.Server.Player["Guide"] = "high";
-            _Setup?.Invoke(s.Server.Player);
+            Session s = Session.PastGuide(_Setup);
             s.Game.CreatePlayer("李白");
             return s;
         }

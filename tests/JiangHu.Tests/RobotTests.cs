@@ -13,12 +13,7 @@ namespace JiangHu.Tests
         /// </summary>
         static Session Robot(Action<JObject> _Setup = null)
         {
-            Session s = new Session();
-            lock (s.Server.Player)
-            {
-                s.Server.Player["Guide"] = "high";
-                _Setup?.Invoke(s.Server.Player);
-            }
+            Session s = Session.PastGuide(_Setup);
             Game g = s.Game;
             g.CreatePlayer("李白");
             g.Click("QMask(Clone)");

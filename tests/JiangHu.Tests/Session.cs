@@ -15,6 +15,21 @@ namespace JiangHu.Tests
             Game = new Game();
         }
 
+        /// <summary>
+        /// A session whose player the server's save marks past the new-player guide ("high", QGuideManager.Init), changed by
+        /// _Setup before logging in.
+        /// </summary>
+        public static Session PastGuide(Action<Newtonsoft.Json.Linq.JObject> _Setup = null)
+        {
+            Session s = new Session();
+            lock (s.Server.Player)
+            {
+                s.Server.Player["Guide"] = "high";
+                _Setup?.Invoke(s.Server.Player);
+            }
+            return s;
+        }
+
         /// <summary>A copy of a value of the server's player, read under the server's lock.</summary>
         public Newtonsoft.Json.Linq.JToken Player(string _Path)
         {
