@@ -61,26 +61,25 @@ namespace JiangHuServer
             return body == null ? null : body.GetValue(_Name, StringComparison.OrdinalIgnoreCase);
         }
 
-        /// <summary>Gives back the action points recovered since Ap.LastTime (one per RecoveryTime minutes).</summary>
-        void RecoverAp()
+        /// <summary>Gives back what recovered of AP, energy and other counts (JsonApModel) since LastTime: one per RecoveryTime minutes.</summary>
+        void Recover(JObject _Num)
         {
-            JObject ap = (JObject)Player["Ap"];
-            int num = (int)ap["Num"];
-            int max = (int)ap["MaxNum"];
-            long step = (long)ap["RecoveryTime"] * 60;
+            int num = (int)_Num["Num"];
+            int max = (int)_Num["MaxNum"];
+            long step = (long)_Num["RecoveryTime"] * 60;
             long now = Now();
             if (max <= num || step <= 0)
             {
-                ap["LastTime"] = now;
+                _Num["LastTime"] = now;
                 return;
             }
-            long last = (long)ap["LastTime"];
+            long last = (long)_Num["LastTime"];
             long count = (now - last) / step;
             if (0 < count)
             {
                 num = (int)Math.Min(max, num + count);
-                ap["Num"] = num;
-                ap["LastTime"] = num < max ? last + count * step : now;
+                _Num["Num"] = num;
+                _Num["LastTime"] = num < max ? last + count * step : now;
             }
         }
 
@@ -93,7 +92,7 @@ namespace JiangHuServer
                 Player["Account"] = user;
             }
             Player["LoginTime"] = Now();
-            RecoverAp();
+            Recover((JObject)Player["Ap"]);
             Reply("LoginRes", new JObject { ["Player"] = Player.DeepClone() });
         }
 

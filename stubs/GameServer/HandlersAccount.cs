@@ -169,7 +169,7 @@ namespace JiangHuServer
         /// <summary>BuyApReq: refills the AP for the day's n-th price in diamonds; BuyApRes {BuyApNum}.</summary>
         void BuyApReq(JToken _Body)
         {
-            RecoverAp();
+            Recover((JObject)Player["Ap"]);
             JObject ap = (JObject)Player["Ap"];
             int count = (int)ap["BuyApNum"];
             int price = BuyApPrice[System.Math.Min(count, BuyApPrice.Length - 1)];

@@ -5,13 +5,6 @@ namespace JiangHuServer
 {
     public partial class GameServer
     {
-        /// <summary>All rows of a template table (tpl_x), in table order.</summary>
-        JArray Rows(string _Table)
-        {
-            Tpl(_Table, 0);
-            return (JArray)tables["tpl_" + _Table];
-        }
-
         /// <summary>
         /// TeachingEndReq {Dreamland}: the player won the next teaching battle of that dreamland (its rows of tpl_tutorial_event
         /// in table order). Gives that battle's rewards [[Tid, Num]...] as items and answers TeachingEndRes {TeachingProgress}.
@@ -27,7 +20,7 @@ namespace JiangHuServer
             int done = (int)progress[land - 1];
             JToken battle = null;
             int index = 0;
-            foreach (JToken row in Rows("tutorial_event"))
+            foreach (JToken row in TplTable("tutorial_event"))
             {
                 if ((int)row["dreamland"] == land && index++ == done)
                 {

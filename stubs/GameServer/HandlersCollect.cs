@@ -18,9 +18,8 @@ namespace JiangHuServer
         /// <summary>Positions of a library room (DrawUICtr's nine scrolls; drawing them all makes the next one a sure hero).</summary>
         const int DrawPositions = 9;
 
-        /// <summary>Item ids: a hero's souls are hero + 4000 (TplHero.HeroItemAdd), the hero itself hero + 5000 (TplHero.HeroAdd),
+        /// <summary>Item ids: a hero's souls are hero + HeroItemAdd, the hero itself hero + 5000 (TplHero.HeroAdd),
         /// a card's secret book card + 10000 (TplCard.CardItemAdd).</summary>
-        const int DrawSoulAdd = 4000;
         const int DrawHeroAdd = 5000;
         const int CardBookAdd = 10000;
 
@@ -41,13 +40,6 @@ namespace JiangHuServer
         const int StelePower = 5;
 
         readonly Random collectRandom = new Random();
-
-        /// <summary>All rows of a template table (tpl_x).</summary>
-        JArray TplTableOf(string _Table)
-        {
-            Tpl(_Table, 0);
-            return (JArray)tables["tpl_" + _Table];
-        }
 
         /// <summary>The start of the next day (unix seconds), when shops and tasks refresh.</summary>
         static long NextDay()
@@ -79,7 +71,7 @@ namespace JiangHuServer
                     JoinHero(hero);
                     return;
                 }
-                _Tid = hero + DrawSoulAdd;
+                _Tid = hero + HeroItemAdd;
                 _Num = (int)Tpl("upgrade_star", 1)["hero"];
             }
             AddItem(_Tid, _Num);
@@ -91,10 +83,10 @@ namespace JiangHuServer
         List<int> DrawPool()
         {
             List<int> pool = new List<int>();
-            foreach (JToken row in TplTableOf("hero"))
+            foreach (JToken row in TplTable("hero"))
             {
                 int id = (int)row["id"];
-                JObject soul = Tpl("item", id + DrawSoulAdd);
+                JObject soul = Tpl("item", id + HeroItemAdd);
                 if (id < 1001 && soul != null && (int)soul["isSpecial"] == 0)
                 {
                     pool.Add(id);
@@ -142,9 +134,9 @@ namespace JiangHuServer
                 List<int> goods = new List<int>();
                 foreach (int id in pool)
                 {
-                    goods.Add(id + DrawSoulAdd);
+                    goods.Add(id + HeroItemAdd);
                 }
-                foreach (JToken row in TplTableOf("item"))
+                foreach (JToken row in TplTable("item"))
                 {
                     if ((int)row["type"] == GoodCardItem && (int)row["isSpecial"] == 0)
                     {
@@ -197,7 +189,7 @@ namespace JiangHuServer
             long refresh = NextDay();
             JArray mystery = new JArray();
             JArray books = new JArray();
-            foreach (JToken row in TplTableOf("item"))
+            foreach (JToken row in TplTable("item"))
             {
                 int type = (int)row["type"];
                 if ((int)row["isSpecial"] != 0 || (int)row["price"] <= 0)
@@ -221,7 +213,7 @@ namespace JiangHuServer
                 heroes.Add(new JObject
                 {
                     ["BuyItem"] = new JObject { ["Tid"] = id + DrawHeroAdd, ["Num"] = 1 },
-                    ["UseItem"] = new JObject { ["Tid"] = id + DrawSoulAdd, ["Num"] = Tpl("upgrade_star", 1)["hero"] },
+                    ["UseItem"] = new JObject { ["Tid"] = id + HeroItemAdd, ["Num"] = Tpl("upgrade_star", 1)["hero"] },
                     ["Status"] = 0
                 });
             }
@@ -393,7 +385,7 @@ namespace JiangHuServer
                 return;
             }
             List<int> books = new List<int>();
-            foreach (JToken row in TplTableOf("item"))
+            foreach (JToken row in TplTable("item"))
             {
                 if ((int)row["type"] == GoodCardItem)
                 {

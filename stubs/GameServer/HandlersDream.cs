@@ -21,7 +21,7 @@ namespace JiangHuServer
         /// </summary>
         void EnterDreamlandReq(JToken _Body)
         {
-            RecoverAp();
+            Recover((JObject)Player["Ap"]);
             JObject ap = (JObject)Player["Ap"];
             if ((int)ap["Num"] < DreamUse)
             {
@@ -170,7 +170,7 @@ namespace JiangHuServer
             }
             JArray wins = _Run["listWin"] as JArray ?? new JArray();
             JObject seen = _Run["baseInfo"]["dicEventCount"] as JObject ?? new JObject();
-            foreach (JToken tpl in TplRows("dreamland_event"))
+            foreach (JToken tpl in TplTable("dreamland_event"))
             {
                 if ((int)tpl["dreamland"] != _Dreamland)
                 {
@@ -208,13 +208,6 @@ namespace JiangHuServer
                 }
                 row[type - 1] = now;
             }
-        }
-
-        /// <summary>All rows of a template table.</summary>
-        JArray TplRows(string _Table)
-        {
-            Tpl(_Table, 0);
-            return (JArray)tables["tpl_" + _Table];
         }
 
         /// <summary>The kept run's map (0) or player (1), parsed; null if no run is kept.</summary>
@@ -277,7 +270,7 @@ namespace JiangHuServer
         {
             JArray row = Player["DreamlandAchieve"].ElementAtOrDefault(_Dreamland - 1) as JArray ?? new JArray();
             int point = 0;
-            foreach (JToken tpl in TplRows("dreamland_event"))
+            foreach (JToken tpl in TplTable("dreamland_event"))
             {
                 int index = (int)tpl["id"] % OneDreamLength - 1;
                 int now = index < row.Count ? (int)row[index] : 0;

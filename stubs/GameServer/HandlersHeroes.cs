@@ -284,7 +284,7 @@ namespace JiangHuServer
                 Reply("UseItemRes", new JObject { ["Result"] = 0 });
                 return;
             }
-            RecoverAp();
+            Recover((JObject)Player["Ap"]);
             Player["Ap"]["Num"] = (int)Player["Ap"]["Num"] + ap;
             PushAp();
             Reply("UseItemRes", new JObject { ["Result"] = 1 });

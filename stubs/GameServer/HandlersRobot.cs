@@ -215,7 +215,7 @@ namespace JiangHuServer
         void ExploreReq(JToken _Body)
         {
             JObject energy = (JObject)Player["Energy"];
-            RobotRecover(energy);
+            Recover(energy);
             if ((int)energy["Num"] <= 0)
             {
                 Warning("黑火不足");
@@ -270,7 +270,7 @@ namespace JiangHuServer
                 return;
             }
             JObject tpl = RobotAwardGundam();
-            JArray equips = RobotTplRows("robot_equip");
+            JArray equips = TplTable("robot_equip");
             int item = RobotEquipItemAdd + (int)equips[robotRandom.Next(equips.Count)]["id"];
             if (RobotGundam((int)tpl["id"]) == null)
             {
@@ -294,14 +294,14 @@ namespace JiangHuServer
         /// <summary>The gundam a 机甲 event shows: the first of robot_prop the player lacks, else the last.</summary>
         JObject RobotAwardGundam()
         {
-            JArray rows = RobotTplRows("robot_prop");
+            JArray rows = TplTable("robot_prop");
             return (JObject)(rows.FirstOrDefault(r => RobotGundam((int)r["id"]) == null) ?? rows.Last);
         }
 
         /// <summary>The robot_prop row an explore event's NPC is built from (蛮荒 the first, 比武 the second).</summary>
         JObject RobotNpc(int _EventType)
         {
-            JArray rows = RobotTplRows("robot_prop");
+            JArray rows = TplTable("robot_prop");
             return (JObject)rows[_EventType / 2 % rows.Count];
         }
 
@@ -387,8 +387,8 @@ namespace JiangHuServer
         /// <summary>Twelve enemies, stronger one after the other (the last is the boss), and four boxes not yet fetched.</summary>
         void RobotNewExpedition(JObject _Expedition)
         {
-            JArray rows = RobotTplRows("robot_prop");
-            JArray heroes = RobotTplRows("hero");
+            JArray rows = TplTable("robot_prop");
+            JArray heroes = TplTable("hero");
             JArray enemies = new JArray();
             for (int i = 0; i < ExpeditionEnemies; i++)
             {
@@ -451,15 +451,15 @@ namespace JiangHuServer
         void RefreshArenaInfoReq(JToken _Body)
         {
             JObject arena = (JObject)Player["ArenaInfo"];
-            RobotRecover((JObject)arena["ArenaNum"]);
+            Recover((JObject)arena["ArenaNum"]);
             int mine = (int)arena["MyRank"];
             if (mine <= 0)
             {
                 mine = ArenaFirstRank;
                 arena["MyRank"] = mine;
             }
-            JArray rows = RobotTplRows("robot_prop");
-            JArray heroes = RobotTplRows("hero");
+            JArray rows = TplTable("robot_prop");
+            JArray heroes = TplTable("hero");
             JArray enemies = new JArray();
             int first = Math.Max(1, mine - ArenaEnemies);
             for (int rank = first; enemies.Count < ArenaEnemies; rank++)
@@ -491,7 +491,7 @@ namespace JiangHuServer
             string id = (string)Field(_Body, "Id");
             JObject enemy = (JObject)arena["Enemy"].FirstOrDefault(e => (string)e["Id"] == id);
             JObject num = (JObject)arena["ArenaNum"];
-            RobotRecover(num);
+            Recover(num);
             if (enemy == null)
             {
                 Warning("对手不存在，请刷新");
@@ -647,12 +647,6 @@ namespace JiangHuServer
         #endregion
 
         #region Helpers
-
-        JArray RobotTplRows(string _Table)
-        {
-            Tpl(_Table, 0);
-            return (JArray)tables["tpl_" + _Table];
-        }
 
         JObject RobotGundam(int _Id)
         {
@@ -832,28 +826,6 @@ namespace JiangHuServer
             _Gundam["Level"] = level;
             _Gundam["Exp"] = exp;
             Reply("AddExpRes", new JObject { ["GundamIndex"] = _Gundam["Id"], ["GundamLevel"] = level, ["GundamExp"] = exp });
-        }
-
-        /// <summary>Gives back what recovered of energy-like counts (JsonApModel) since LastTime: one per RecoveryTime minutes.</summary>
-        void RobotRecover(JObject _Num)
-        {
-            int num = (int)_Num["Num"];
-            int max = (int)_Num["MaxNum"];
-            long step = (long)_Num["RecoveryTime"] * 60;
-            long now = Now();
-            if (max <= num || step <= 0)
-            {
-                _Num["LastTime"] = now;
-                return;
-            }
-            long last = (long)_Num["LastTime"];
-            long count = (now - last) / step;
-            if (0 < count)
-            {
-                num = (int)Math.Min(max, num + count);
-                _Num["Num"] = num;
-                _Num["LastTime"] = num < max ? last + count * step : now;
-            }
         }
 
         #endregion

@@ -7,15 +7,21 @@ namespace JiangHuServer
     {
         JObject tables;
 
-        /// <summary>A row of a template table (tpl_x), read from the game's own bundle unlesslogin/tpl; null if none.</summary>
-        JObject Tpl(string _Table, int _Id)
+        /// <summary>All rows of a template table (tpl_x), in table order, read from the game's own bundle unlesslogin/tpl.</summary>
+        JArray TplTable(string _Table)
         {
             if (tables == null)
             {
                 string path = System.IO.Path.Combine(RepoRoot, "Assets", "StreamingAssets", "unlesslogin", "tpl");
                 tables = JObject.Parse(System.IO.File.ReadAllText(path));
             }
-            foreach (JToken row in (JArray)tables["tpl_" + _Table])
+            return (JArray)tables["tpl_" + _Table];
+        }
+
+        /// <summary>A row of a template table (tpl_x); null if none.</summary>
+        JObject Tpl(string _Table, int _Id)
+        {
+            foreach (JToken row in TplTable(_Table))
             {
                 if ((int)row["id"] == _Id)
                 {
