@@ -596,7 +596,7 @@ namespace JiangHuServer
                     }
                     else
                     {
-                        damage = Math.Max(1, random.Next(pa[3], pa[4] + 1) + pa[8] - pd[9]);
+                        damage = Math.Max(1, random.Next(Math.Min(pa[3], pa[4]), Math.Max(pa[3], pa[4]) + 1) + pa[8] - pd[9]);
                         if (random.Next(100) < pa[10] - pd[11])
                         {
                             status = 1;

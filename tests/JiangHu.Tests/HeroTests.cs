@@ -120,7 +120,7 @@ namespace JiangHu.Tests
                 Assert.Equal("[1,3,0]", s.Player("Teams[0].HeroIds").ToString(Newtonsoft.Json.Formatting.None));
                 Assert.Contains("TexName: 打狗棒法", g.Screen());
                 Assert.DoesNotContain("TexName: 降龙十八掌", g.Screen());
-                Assert.Equal("3", g.Texts("GameArmyUICtr")["texAtk"]);
+                Assert.Equal(("3", "3"), (g.Texts("GameArmyUICtr")["texAtk"], g.Texts("GameArmyUICtr")["texPower"]));
                 g.Click("head2/btnWeapon");
                 g.Click("倚天剑");
                 Assert.Equal((1, "4"), ((int)s.Player("Heroes.3.WeaponId"), g.Texts("GameArmyUICtr")["texAtk"]));

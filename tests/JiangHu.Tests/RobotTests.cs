@@ -135,9 +135,10 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J33_ExploreFindsAGundamToTakeThenAFight()
+        public void J33_ExploreFindsAGundamToTakeThenAFightPlayedBackToItsAwards()
         {
-            using (Session s = Robot(p => p["Energy"]["RecoveryTime"] = 0))
+            // A refine may lift the min attack over the max: the fight draws between the two.
+            using (Session s = Robot(p => { p["Energy"]["RecoveryTime"] = 0; Props(p, true); p["Gundam"][0]["Prop"][3] = 90; }))
             {
                 Game g = s.Game;
                 g.Click("btnExplore");
@@ -148,10 +149,16 @@ namespace JiangHu.Tests
                 g.Click("btnExplore");
                 Assert.Equal(1, (int)s.Player("Explore.EventType"));
                 g.Click("btnNowInfo");
-                Assert.True(g.HasWindow("RobotBattlingUICtr"), g.Screen());
-                Assert.True(g.HasWindow("RobotWinUICtr") || g.HasWindow("RobotLoserUICtr"), g.Screen());
+                Assert.Contains(g.Passing, l => l.StartsWith("wordInfo: -"));
+                var hp = g.Screen().Split('\n').Where(l => l.StartsWith("  texHp: ")).ToList();
+                Assert.False(hp[0].StartsWith("  texHp: 0/"));
+                Assert.StartsWith("  texHp: 0/", hp[1]);
+                Assert.Equal("2", g.Texts("RobotWinUICtr")["TexCount"]);
+                Assert.Equal(2, (int)s.Player("Items.30001.Num"));
+                Assert.Equal(10, (int)s.Player("Gundam[0].Exp"));
                 g.Click("BtnSure");
                 Assert.True(g.HasWindow("RobotMainUICtr"), g.Screen());
+                Assert.False(g.HasWindow("RobotBattlingUICtr"));
                 Assert.Equal("18/20", g.Texts("RobotMainUICtr")["texAp"]);
                 Assert.Empty(g.Errors);
             }
@@ -223,28 +230,6 @@ namespace JiangHu.Tests
                 Assert.Equal((string)s.Player("Replay[0].EnemyName"), record["texName"]);
                 Assert.Equal("胜利", record["texResult"]);
                 Assert.Equal(10, (int)s.Player("Items.30002.Num"));
-                Assert.Empty(g.Errors);
-            }
-        }
-
-        [Fact]
-        public void PlaybackOfAWonFightShowsTheFallenEnemyThenTheAwards()
-        {
-            using (Session s = Robot(p => ExploreFight(p, true)))
-            {
-                Game g = s.Game;
-                g.Click("btnExplore");
-                g.Click("btnLeftInfo");
-                Assert.Contains(g.Passing, l => l.StartsWith("wordInfo: -"));
-                var hp = g.Screen().Split('\n').Where(l => l.StartsWith("  texHp: ")).ToList();
-                Assert.False(hp[0].StartsWith("  texHp: 0/"));
-                Assert.StartsWith("  texHp: 0/", hp[1]);
-                Assert.Equal("2", g.Texts("RobotWinUICtr")["TexCount"]);
-                Assert.Equal(2, (int)s.Player("Items.30001.Num"));
-                Assert.Equal(10, (int)s.Player("Gundam[0].Exp"));
-                g.Click("BtnSure");
-                Assert.True(g.HasWindow("RobotMainUICtr"), g.Screen());
-                Assert.False(g.HasWindow("RobotBattlingUICtr"));
                 Assert.Empty(g.Errors);
             }
         }

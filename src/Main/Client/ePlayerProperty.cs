@@ -6,9 +6,9 @@ namespace JiangHu
     public enum ePlayerProperty
     {
         Hp = 1,
-        Mp = 2,
+        Ap = 2,
         Atk = 3,
-        Ap = 4,
+        Mp = 4,
         Food = 5,
         Gold = 6,
         Def = 7,

@@ -229,6 +229,7 @@ namespace JiangHu
                 MonoSingleton<QSpineMng>.Instance.Unload(this.abName);
             }
             this.ctr = null;
+            this.heroId = 0;
             this.abName = string.Empty;
         }
 
