@@ -1,6 +1,6 @@
 // The short example that plays Unity's part: it builds the start scene's tagged objects and the QApp object with the
 // inspector values of a release scene, then steps frames and takes the player's commands on stdin:
-//   click NAME | type NAME TEXT | drag NAME DX DY | key NAME | wait SECONDS | show | quit
+//   click NAME | type NAME TEXT | drag NAME DX DY | key NAME... | wait SECONDS | show | quit
 // (click NAME: a button's name or path, a named place such as a map cell "2_3", or a button's caption; the rest of the line)
 // After each command it steps frames until the game is idle and prints the screen.
 using System;
@@ -32,11 +32,17 @@ public static class Program
                     string[] by = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
                     if (by.Length != 2 || !Driver.Drag(parts[1], float.Parse(by[0]), float.Parse(by[1]))) Console.WriteLine("no drag " + line.Trim());
                     break;
-                case "key": Driver.Key((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true)); break;
+                case "key":
+                    foreach (string key in line.Trim().Substring(3).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        Driver.Key((KeyCode)Enum.Parse(typeof(KeyCode), key, true));
+                        Driver.Step(1);
+                    }
+                    break;
                 case "wait": Driver.Step((int)(float.Parse(parts[1]) / Driver.FrameTime)); break;
                 case "show": case "": break;
                 case "quit": return 0;
-                default: Console.WriteLine("commands: click NAME | type NAME TEXT | drag NAME DX DY | key NAME | wait SECONDS | show | quit"); break;
+                default: Console.WriteLine("commands: click NAME | type NAME TEXT | drag NAME DX DY | key NAME... | wait SECONDS | show | quit"); break;
             }
             Driver.Idle();
             Show();

@@ -61,8 +61,11 @@ namespace JiangHuServer
             return body == null ? null : body.GetValue(_Name, StringComparison.OrdinalIgnoreCase);
         }
 
-        /// <summary>Gives back what recovered of AP, energy and other counts (JsonApModel) since LastTime: one per RecoveryTime minutes.</summary>
-        void Recover(JObject _Num)
+        /// <summary>
+        /// Gives back what recovered of AP, energy and other counts (JsonApModel) since LastTime: one per RecoveryTime minutes.
+        /// True when some came back.
+        /// </summary>
+        bool Recover(JObject _Num)
         {
             int num = (int)_Num["Num"];
             int max = (int)_Num["MaxNum"];
@@ -71,7 +74,7 @@ namespace JiangHuServer
             if (max <= num || step <= 0)
             {
                 _Num["LastTime"] = now;
-                return;
+                return false;
             }
             long last = (long)_Num["LastTime"];
             long count = (now - last) / step;
@@ -81,6 +84,7 @@ namespace JiangHuServer
                 _Num["Num"] = num;
                 _Num["LastTime"] = num < max ? last + count * step : now;
             }
+            return 0 < count;
         }
 
         /// <summary>LoginReq {User, Pwd}: LoginRes {Player}. A player with no name yet makes the client show its create form.</summary>
@@ -93,6 +97,7 @@ namespace JiangHuServer
             }
             Player["LoginTime"] = Now();
             Recover((JObject)Player["Ap"]);
+            Recover((JObject)Player["Energy"]);
             Reply("LoginRes", new JObject { ["Player"] = Player.DeepClone() });
         }
 
@@ -118,9 +123,17 @@ namespace JiangHuServer
             Reply("LoginRes", new JObject { ["Player"] = Player.DeepClone() });
         }
 
-        /// <summary>GetServerTimeReq: GetServerTimeRes {ServerTime} in unix seconds.</summary>
+        /// <summary>GetServerTimeReq (each minute): pushes the AP and 黑火 that came back since, GetServerTimeRes {ServerTime} in unix seconds.</summary>
         void GetServerTimeReq(JToken _Body)
         {
+            if (Recover((JObject)Player["Ap"]))
+            {
+                PushAp();
+            }
+            if (Recover((JObject)Player["Energy"]))
+            {
+                PushEnergy();
+            }
             Reply("GetServerTimeRes", new JObject { ["ServerTime"] = Now() });
         }
 

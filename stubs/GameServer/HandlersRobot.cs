@@ -222,7 +222,7 @@ namespace JiangHuServer
                 return;
             }
             energy["Num"] = (int)energy["Num"] - 1;
-            Reply("ChangeEnergyRes", new JObject { ["Energy"] = energy.DeepClone() });
+            PushEnergy();
 
             int eventType = (int)energy["Num"] % 3 + 1;
             JObject gundam = RobotGundam((int)Player["MainGundam"]);

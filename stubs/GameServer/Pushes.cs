@@ -51,6 +51,12 @@ namespace JiangHuServer
             Reply("ChangeAPRes", new JObject { ["AP"] = Player["Ap"].DeepClone() });
         }
 
+        /// <summary>Pushes ChangeEnergyRes {Energy: the player's 黑火}.</summary>
+        void PushEnergy()
+        {
+            Reply("ChangeEnergyRes", new JObject { ["Energy"] = Player["Energy"].DeepClone() });
+        }
+
         int ItemNum(int _Tid)
         {
             JToken item = Player["Items"][_Tid.ToString()];

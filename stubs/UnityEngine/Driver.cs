@@ -37,14 +37,15 @@ namespace UnityEngine
             for (int i = 0; i < maxFrames; i += 4)
             {
                 Step(4);
-                System.Threading.Thread.Sleep(1);
+                // still for a while: give the server's answer time to come (about 0.1 s)
+                System.Threading.Thread.Sleep(same >= 120 ? 5 : 1);
                 string now = Screen();
                 string still = Clock.Replace(now, "#");
                 if (still != last)
                     foreach (string l in now.Split('\n')) if (l.StartsWith("  ") && !seen.Contains(l)) seen.Add(l);
                 same = still == last ? same + 4 : 0;
                 last = still;
-                if (same >= 120 && (!Engine.HasPendingWork() || same >= 600)) break;
+                if (same >= 200 && (!Engine.HasPendingWork() || same >= 600)) break;
             }
             Passing.Clear();
             foreach (string l in seen) if (!last.Contains(Clock.Replace(l, "#") + "\n") && !l.StartsWith("  [") && !l.StartsWith("  <")) Passing.Add(l.Trim());

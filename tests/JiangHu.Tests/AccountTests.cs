@@ -152,20 +152,33 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void ShortOfApStartingARunBuysApThenEntersTheRun()
+        public void ShortOfApAPointComesBackThenBuyingApEntersTheRun()
         {
-            // short of AP, none coming back while the test runs (no recovery countdown on the main menu)
-            using (Session s = Session.PastGuide(p => { p["Ap"]["Num"] = 1; p["Ap"]["RecoveryTime"] = 0; }))
+            using (Session s = Session.PastGuide(p => { p["Ap"]["Num"] = 0; p["Ap"]["LastTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }))
             {
                 Game g = Enter(s);
+                Assert.Equal("X0", g.Texts("MainMenuUICtr")["TexPower"]);
+                // its recovery time passed: the point comes back at the client's next server-time request (each minute),
+                // and the menu shows it when it next updates (a window closed over it)
+                lock (s.Server.Player)
+                {
+                    s.Server.Player["Ap"]["LastTime"] = (long)s.Server.Player["Ap"]["LastTime"] - 5 * 60;
+                }
+                g.Wait(61);
+                g.Idle();
+                g.Click("imgHead");
+                g.Click("btnClose");
+                Assert.Equal("X1", g.Texts("MainMenuUICtr")["TexPower"]);
                 g.Click("btnDream1");
                 g.Click("BtnServer");
                 g.Click("DreamProgressGetItem0");
                 Assert.Equal("(今日已购买0次)", g.Texts("ApLessUICtr")["texCount"]);
                 Assert.Equal("50", g.Texts("ApLessUICtr")["TexOne"]);
-                Assert.True(g.ClickNoWait("BtnOne"));
-                Assert.True(g.Until(() => g.Run(typeof(AccountTests), nameof(Scene)).ToString() == "Dream"));
-                Assert.Equal(20, (int)s.Player("Ap.Num"));
+                g.Click("BtnOne");
+                Assert.Equal("Dream", g.Run(typeof(AccountTests), nameof(Scene)).ToString());
+                Assert.True(g.HasWindow("MapSelectUICtr"), g.Screen());
+                Assert.NotEqual("", (string)s.Player("DreamlandData[0]"));
+                Assert.Equal(20 - 2, (int)s.Player("Ap.Num"));
                 Assert.Equal(1, (int)s.Player("Ap.BuyApNum"));
                 Assert.Equal(50, (int)s.Player("Diamond"));
             }

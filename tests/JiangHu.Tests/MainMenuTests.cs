@@ -1,3 +1,8 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using JiangHuServer;
 using Xunit;
 
 namespace JiangHu.Tests
@@ -5,22 +10,29 @@ namespace JiangHu.Tests
     public class MainMenuTests
     {
         [Fact]
-        public void EscapeTwiceWithinASecondQuits()
+        public void EscapeTwiceWithinASecondQuitsTheHost()
         {
-            using (Session s = new Session())
+            // as a player of the host presses it: twice a command apart (over a second), then twice in one command
+            GameServer server = new GameServer();
+            server.Start();
+            string dir = Path.Combine(Path.GetTempPath(), "JiangHuTest", Guid.NewGuid().ToString("N"));
+            ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "host.dll") + " " + dir)
             {
-                Game g = s.Game;
-                g.CreatePlayer("李白");
-                Assert.True(g.HasWindow("MainMenuUICtr"), g.Screen());
-                g.Key("Escape");
-                g.Wait(2f);
-                g.Key("Escape");
-                g.Step(2);
-                Assert.False(g.QuitRequested);
-                g.Wait(0.5f);
-                g.Key("Escape");
-                g.Step(2);
-                Assert.True(g.QuitRequested);
+                RedirectStandardInput = true, RedirectStandardOutput = true, StandardInputEncoding = new UTF8Encoding(false)
+            };
+            using (Process host = Process.Start(start))
+            {
+                host.StandardInput.Write("type InputUserName me\ntype Inputpwd 1\nclick BtnLogin\ntype InputName 李白\nclick BtnCreat\n"
+                    + "key Escape\nkey Escape\nshow\nkey Escape Escape\n");
+                host.StandardInput.Flush();
+                System.Threading.Tasks.Task<string> read = host.StandardOutput.ReadToEndAsync();
+                bool quit = host.WaitForExit(60000);
+                if (!quit) host.Kill();
+                server.Stop();
+                string output = read.Result;
+                Assert.True(quit, output);
+                Assert.Equal(10, output.Split("----\n").Length - 1);
+                Assert.Contains("双击退出游戏", output);
             }
         }
 

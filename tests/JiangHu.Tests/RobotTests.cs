@@ -44,7 +44,8 @@ namespace JiangHu.Tests
         [Fact]
         public void J30_RobotModeShowsTheGundamAndItsEnergyThenLeaves()
         {
-            using (Session s = Robot())
+            // the 黑火 spent long ago has come back by the login
+            using (Session s = Robot(p => p["Energy"]["Num"] = 0))
             {
                 Game g = s.Game;
                 Assert.True(g.HasWindow("RobotBgUICtr"), g.Screen());
@@ -56,6 +57,14 @@ namespace JiangHu.Tests
                 Assert.Equal(19, (int)s.Player("Energy.Num"));
                 Assert.Equal("19/20", g.Texts("RobotMainUICtr")["texAp"]);
                 Assert.StartsWith("黑火:04:", g.Texts("RobotMainUICtr")["texApDesc"]);
+                // its recovery time passed: the point comes back at the client's next server-time request (each minute)
+                lock (s.Server.Player)
+                {
+                    s.Server.Player["Energy"]["LastTime"] = (long)s.Server.Player["Energy"]["LastTime"] - 5 * 60;
+                }
+                g.Wait(61);
+                g.Idle();
+                Assert.Equal("20/20", g.Texts("RobotMainUICtr")["texAp"]);
                 g.Click("btnClose");
                 Assert.True(g.HasWindow("MainMenuUICtr"), g.Screen());
                 Assert.False(g.HasWindow("RobotMainUICtr"));

@@ -224,9 +224,10 @@ namespace JiangHu
 			{
 				try
 				{
-					this.socket.Shutdown(SocketShutdown.Both);
-					this.socket.Close();
+					Socket closing = this.socket;
 					this.socket = null;
+					closing.Shutdown(SocketShutdown.Both);
+					closing.Close();
 				}
 				catch (Exception e)
 				{
