@@ -9,10 +9,9 @@ namespace JiangHu.Tests
     /// <summary>Mail, achievements, settings, VIP, top-up and buying AP (J16-J21), from the main menu of a player past the guide.</summary>
     public class AccountTests
     {
-        /// <summary>Creates the player and closes the announcement that greets a player past the guide; ends on the main menu.</summary>
+        /// <summary>Closes the announcement that greets a player past the guide; ends on the main menu.</summary>
         static Game Enter(Session _Session)
         {
-            _Session.Game.CreatePlayer("李白");
             _Session.Game.Click("QMask(Clone)");
             Assert.False(_Session.Game.HasWindow("ActivityUICtr"));
             return _Session.Game;
@@ -33,7 +32,7 @@ namespace JiangHu.Tests
         [Fact]
         public void MailArrivesByPushAndClaimingGivesItsItems()
         {
-            using (Session s = Session.PastGuide())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = Enter(s);
                 s.Server.AddMail("武林大会", "大会犒赏", new JArray(new JObject { ["Tid"] = 1, ["Num"] = 50 }));
@@ -55,7 +54,7 @@ namespace JiangHu.Tests
         [Fact]
         public void AchievementTabsShowAndClaimingAnAwardGivesIt()
         {
-            using (Session s = Session.PastGuide())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = Enter(s);
                 g.Click("btnAchieve");
@@ -75,7 +74,7 @@ namespace JiangHu.Tests
         [Fact]
         public void SettingsRenameChangeHeadToggleMusicAndLogOut()
         {
-            using (Session s = Session.PastGuide())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = Enter(s);
                 g.Click("imgHead");
@@ -107,7 +106,7 @@ namespace JiangHu.Tests
         [Fact]
         public void VipGiftOfTheReachedLevelIsClaimedOnce()
         {
-            using (Session s = Session.PastGuide())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = Enter(s);
                 g.Click("btnVip");
@@ -154,7 +153,7 @@ namespace JiangHu.Tests
         [Fact]
         public void ShortOfApAPointComesBackThenBuyingApEntersTheRun()
         {
-            using (Session s = Session.PastGuide(p => { p["Ap"]["Num"] = 0; p["Ap"]["LastTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }))
+            using (Session s = Session.OnMainMenu(p => { p["Ap"]["Num"] = 0; p["Ap"]["LastTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }))
             {
                 Game g = Enter(s);
                 Assert.Equal("X0", g.Texts("MainMenuUICtr")["TexPower"]);

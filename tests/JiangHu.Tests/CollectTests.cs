@@ -10,10 +10,9 @@ namespace JiangHu.Tests
         /// <summary>A session whose player has passed the guide (every system open), changed as the test needs, on the left menu.</summary>
         static Session Start(System.Action<JObject> _Setup = null)
         {
-            Session s = Session.PastGuide(_Setup);
+            Session s = Session.OnMainMenu(_Setup);
             try
             {
-                s.Game.CreatePlayer("李白");
                 s.Game.Click("btnChange");
                 return s;
             }

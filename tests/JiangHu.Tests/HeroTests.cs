@@ -7,18 +7,10 @@ namespace JiangHu.Tests
     /// <summary>Heroes, meridians, stories, team, weapons and the bag (J04-J10), each from the main menu of a player past the guide.</summary>
     public class HeroTests
     {
-        /// <summary>A new player whose save marks the guide done ("high", QGuideManager.Init), after the setup, on the main menu.</summary>
-        static Session Start(Action<JObject> _Setup = null)
-        {
-            Session s = Session.PastGuide(_Setup);
-            s.Game.CreatePlayer("李白");
-            return s;
-        }
-
         [Fact]
         public void J04HeroListOpensTheDetailOfTwoHeroesWithInfoAndCards()
         {
-            using (Session s = Start())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = s.Game;
                 g.Click("btnHero");
@@ -41,7 +33,7 @@ namespace JiangHu.Tests
         [Fact]
         public void J05StarUpgradeSpendsShardsThenTheClientRefusesWhenShort()
         {
-            using (Session s = Start())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = s.Game;
                 g.Click("btnHero");
@@ -63,7 +55,7 @@ namespace JiangHu.Tests
         [Fact]
         public void J06MeridianMaterialIsCraftedThenTheNodeOpens()
         {
-            using (Session s = Start())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = s.Game;
                 g.Click("btnHero");
@@ -90,7 +82,7 @@ namespace JiangHu.Tests
         [Fact]
         public void J07FinishedStoryGivesItsRewardOnce()
         {
-            using (Session s = Start())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = s.Game;
                 g.Click("btnHero");
@@ -108,7 +100,7 @@ namespace JiangHu.Tests
         [Fact]
         public void J08TeamSwapsAHeroAndItsWeapon()
         {
-            using (Session s = Start())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = s.Game;
                 g.Click("btnArmy");
@@ -134,7 +126,7 @@ namespace JiangHu.Tests
         [Fact]
         public void J09WeaponIsUpgradedRepairedAndEquippedOnAHero()
         {
-            using (Session s = Start(p => p["Weapons"]["1"]["Durability"] = 4))
+            using (Session s = Session.OnMainMenu(p => p["Weapons"]["1"]["Durability"] = 4))
             {
                 Game g = s.Game;
                 g.Click("btnChange");
@@ -168,7 +160,7 @@ namespace JiangHu.Tests
         [Fact]
         public void J10BagTabsShowTheGoodsAndUsingAnItemGivesItsEffect()
         {
-            using (Session s = Start())
+            using (Session s = Session.OnMainMenu())
             {
                 Game g = s.Game;
                 g.Click("btnBag");

@@ -13,9 +13,8 @@ namespace JiangHu.Tests
         /// </summary>
         static Session Robot(Action<JObject> _Setup = null)
         {
-            Session s = Session.PastGuide(_Setup);
+            Session s = Session.OnMainMenu(_Setup);
             Game g = s.Game;
-            g.CreatePlayer("李白");
             g.Click("QMask(Clone)");
             g.Click("btnChange");
             g.Click("btnAnim");

@@ -30,6 +30,14 @@ namespace JiangHu.Tests
             return s;
         }
 
+        /// <summary>PastGuide, then the player 李白 created as a new user does; on the main menu.</summary>
+        public static Session OnMainMenu(Action<Newtonsoft.Json.Linq.JObject> _Setup = null)
+        {
+            Session s = PastGuide(_Setup);
+            s.Game.CreatePlayer("李白");
+            return s;
+        }
+
         /// <summary>A copy of a value of the server's player, read under the server's lock.</summary>
         public Newtonsoft.Json.Linq.JToken Player(string _Path)
         {
