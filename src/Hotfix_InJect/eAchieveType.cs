@@ -5,7 +5,7 @@ namespace JiangHu
     /// </summary>
     public enum eAchieveType
     {
-        // from 1: AchieveUICtr starts from the default and shows the Hero tab when it opens (ShowItemInfo skips the current type)
+        // 从 1 开始: AchieveUICtr 初始为默认值, 打开时才显示 Hero 页签(ShowItemInfo 跳过当前类型)
         Hero = 1,
         Card,
         Dreamland,

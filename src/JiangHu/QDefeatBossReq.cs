@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of DefeatBossReq: the boss seen
+    /// DefeatBossReq 请求: 见过的BOSS
     /// </summary>
     public class QDefeatBossReq<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of SetDreamlandPlayerInfoReq: the dreamland player data (json)
+    /// SetDreamlandPlayerInfoReq 请求: 梦境玩家数据(json)
     /// </summary>
     public class QSerDreamlandPlayerInfoReq<T>
     {

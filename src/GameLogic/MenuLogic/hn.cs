@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of DrawReq: draw type, cost type and the position drawn
+    /// DrawReq 请求: 抽卡类型, 消耗类型, 抽的位置
     /// </summary>
     public class hn<T1, T2, T3>
     {

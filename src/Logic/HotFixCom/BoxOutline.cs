@@ -3,7 +3,7 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 文字描边 (an outline drawn all round the text; effectColor and enabled come from Shadow)
+    /// 文字四周描边(effectColor, enabled 来自 Shadow)
     /// </summary>
     public class BoxOutline : Shadow
     {

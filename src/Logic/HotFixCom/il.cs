@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of WeaponUpgradeReq and WeaponFixReq: the weapon
+    /// WeaponUpgradeReq, WeaponFixReq 请求: 神兵
     /// </summary>
     public class il<T>
     {

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 竞技场战斗记录: one row per JsonReplayModel of the player (enemy name and the result)
+    /// 竞技场战斗记录: 玩家的每个 JsonReplayModel 一行(对手名字, 结果)
     /// </summary>
     public class RobotRecordUICtr : QUIPanel
     {

@@ -6,7 +6,7 @@ namespace JiangHu
     public static class ColorConst
     {
         /// <summary>
-        /// 英雄技能冷却文字的颜色 (the green the skill descriptions use for the cooldown)
+        /// 英雄技能冷却文字的颜色(技能描述里冷却用的绿色)
         /// </summary>
         public static string heroSkillColor = "#59E800FF";
     }

@@ -8,7 +8,7 @@ namespace JiangHu
     public static class QPlatform
     {
         /// <summary>
-        /// 资源包所在的平台文件夹 (the game ships Android and iOS bundles)
+        /// 资源包所在的平台文件夹(只有 Android 和 iOS)
         /// </summary>
         public static string GetPlatformName()
         {
@@ -20,7 +20,7 @@ namespace JiangHu
         }
 
         /// <summary>
-        /// 简单模式: no bundles, no download (QApp's inspector value)
+        /// 简单模式: 不用资源包, 不下载(QApp 面板上的值)
         /// </summary>
         public static bool IsSimple()
         {

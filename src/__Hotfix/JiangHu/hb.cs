@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of UpgradeCardStarReq: the card to upgrade
+    /// UpgradeCardStarReq 请求: 升星的卡牌
     /// </summary>
     public class hb<T>
     {

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 主界面左右两半的公共部分: the function entries (button, background, name) by index, and the fade in/out
+    /// 主界面左右两半的公共部分: 按下标存的功能入口(按钮, 背景, 名字), 淡入淡出
     /// </summary>
     public class MainMenuTwoCommon : QUIBase
     {
@@ -74,7 +74,7 @@ namespace JiangHu
 
         #region 显示
         /// <summary>
-        /// 淡入或淡出, _Now at once; _End after it
+        /// 淡入或淡出, _Now 为立即; 结束后调 _End
         /// </summary>
         public void ShowDream(bool _Show, bool _Now, Action _End = null)
         {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of SetGuideReq: the guide progress (json)
+    /// SetGuideReq 请求: 引导进度(json)
     /// </summary>
     public class QNetInput<T>
     {

@@ -6,8 +6,7 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 富文本透明度: a fading Text does not fade the colours inside its <color=#..> tags, so this sets
-    /// each tag's alpha to (the tag's own alpha x the Text's alpha)
+    /// 富文本透明度: <color=#..> 标签的透明度乘上 Text 的透明度(否则渐隐时不变)
     /// </summary>
     public class RichTextAlphaUpdater : MonoBehaviour
     {

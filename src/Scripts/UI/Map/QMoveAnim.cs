@@ -4,7 +4,7 @@ using UnityEngine;
 namespace JiangHu
 {
     /// <summary>
-    /// 地图背景上的移动动画 (clouds and the like drift to and fro while the map is moving)
+    /// 地图背景上的移动动画(地图移动时云等来回飘动)
     /// </summary>
     public class QMoveAnim : MonoBehaviour
     {

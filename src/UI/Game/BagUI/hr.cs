@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of UseItemReq: the item's template id
+    /// UseItemReq 请求: 物品模板id
     /// </summary>
     public class hr<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// 场景控制: QApp.EnterScene exits the old one and enters the new one
+    /// 场景控制: QApp.EnterScene 退出旧场景, 进入新场景
     /// </summary>
     public interface ISceneCtr
     {

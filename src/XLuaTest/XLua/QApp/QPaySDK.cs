@@ -1,4 +1,4 @@
-// Stand-in for the payment SDK behind QSDKManager (a billing service): it answers unpaid; only a test may set paid.
+// QSDKManager 所用支付SDK的替身: 总是未支付, 只有测试能设为已支付
 namespace JiangHu
 {
     /// <summary>
@@ -7,12 +7,12 @@ namespace JiangHu
     public static class QPaySDK
     {
         /// <summary>
-        /// 是否支付成功; nothing in the game or the host sets it, only a test's own call
+        /// 是否支付成功; 只有测试会设置
         /// </summary>
         public static bool paid = false;
 
         /// <summary>
-        /// 支付, true if the money was paid
+        /// 支付, 返回是否已支付
         /// </summary>
         public static bool Pay(int _Fee, int _Diamond)
         {

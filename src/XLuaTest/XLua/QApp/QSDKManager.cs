@@ -3,7 +3,7 @@ using UnityEngine;
 namespace JiangHu
 {
     /// <summary>
-    /// SDK管理: sign in/off of the player, payment, quitting the game
+    /// SDK管理: 玩家登录登出, 支付, 退出游戏
     /// </summary>
     public class QSDKManager : MonoSingleton<QSDKManager>
     {
@@ -35,7 +35,7 @@ namespace JiangHu
         }
 
         /// <summary>
-        /// 支付 (the server has made the order: _Fee money for _Diamond diamonds)
+        /// 支付(服务器已下单: _Fee 金额买 _Diamond 钻石)
         /// </summary>
         public void PayMoney(int _Fee, int _Diamond)
         {

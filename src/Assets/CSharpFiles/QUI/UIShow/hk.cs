@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of FetchAchieveAwardReq and FetchDreamlandAwardReq: the award to fetch
+    /// FetchAchieveAwardReq, FetchDreamlandAwardReq 请求: 要领取的奖励
     /// </summary>
     public class hk<T>
     {

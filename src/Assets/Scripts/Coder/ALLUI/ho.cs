@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of BuyReelReq: the goods type and which offer (1 or 2)
+    /// BuyReelReq 请求: 商品类型, 第几档(1 或 2)
     /// </summary>
     public class ho<T1, T2>
     {

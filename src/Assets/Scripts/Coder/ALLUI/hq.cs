@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of FetchMailReq: the mail's index
+    /// FetchMailReq 请求: 邮件下标
     /// </summary>
     public class hq<T>
     {

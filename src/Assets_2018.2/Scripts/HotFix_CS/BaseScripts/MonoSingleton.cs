@@ -3,7 +3,7 @@ using UnityEngine;
 namespace JiangHu
 {
     /// <summary>
-    /// 组件单例: the live instance, else one found in the scene, else a new GameObject named after T
+    /// 组件单例: 已有的实例, 否则场景中找到的, 否则新建以 T 命名的 GameObject
     /// </summary>
     public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
     {

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace JiangHu
 {
     /// <summary>
-    /// 对象池: named pools of GameObjects cloned from a prefab; free objects wait, inactive, under this object
+    /// 对象池: 按名字存放由预制体克隆的对象, 空闲的隐藏在本物体下
     /// </summary>
     public class QPoolSingleton : MonoSingleton<QPoolSingleton>
     {

@@ -3,7 +3,7 @@ using System;
 namespace JiangHu
 {
     /// <summary>
-    /// 普通单例: created on first use, private constructors allowed
+    /// 普通单例: 首次使用时创建, 可用私有构造函数
     /// </summary>
     public class Singleton<T> where T : class
     {

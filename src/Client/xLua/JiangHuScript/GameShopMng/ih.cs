@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of ShopBuyReq: the shop, the goods (index or template id) and the number
+    /// ShopBuyReq 请求: 商店, 商品(下标或模板id), 数量
     /// </summary>
     public class ih<T1, T2, T3>
     {

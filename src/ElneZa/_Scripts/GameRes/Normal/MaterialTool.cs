@@ -4,7 +4,7 @@ using UnityEngine;
 namespace JiangHu
 {
     /// <summary>
-    /// 自定义材质, one per eCustomMaterial, loaded once from Resources/Materials
+    /// 自定义材质: 每个 eCustomMaterial 一个, 从 Resources/Materials 只加载一次
     /// </summary>
     public static class MaterialTool
     {

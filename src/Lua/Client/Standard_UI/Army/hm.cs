@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of SetTeamReq: all the teams
+    /// SetTeamReq 请求: 所有队伍
     /// </summary>
     public class hm<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of ExpeditionBattleReq and GetExpeditionAwardReq: the expedition index
+    /// ExpeditionBattleReq, GetExpeditionAwardReq 请求: 远征下标
     /// </summary>
     public class io<T>
     {

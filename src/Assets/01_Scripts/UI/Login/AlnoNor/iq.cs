@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of GundamEquipTakeOnReq: the gundam, the bag slot and the position
+    /// GundamEquipTakeOnReq 请求: 机甲, 背包格子, 装备位置
     /// </summary>
     public class iq<T1, T2, T3>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of GundamEquipTakeOffReq and EquipLevelUpgradeReq: the gundam and the position
+    /// GundamEquipTakeOffReq, EquipLevelUpgradeReq 请求: 机甲, 装备位置
     /// </summary>
     public class it<T1, T2>
     {

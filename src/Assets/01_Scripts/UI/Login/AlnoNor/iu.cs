@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of RefreshEquipReq: where the equip is (1 bag, 2 gundam), its slot or position, the gundam
+    /// RefreshEquipReq 请求: 装备所在(1 背包, 2 机甲), 格子或位置, 机甲
     /// </summary>
     public class iu<T1, T2, T3>
     {

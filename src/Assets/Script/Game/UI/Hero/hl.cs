@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of UnequipWeaponReq and UpgradeHeroStarReq: the hero
+    /// UnequipWeaponReq, UpgradeHeroStarReq 请求: 武侠
     /// </summary>
     public class hl<T>
     {

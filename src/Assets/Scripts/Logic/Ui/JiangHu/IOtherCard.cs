@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// 非卡牌的战斗物 (宠物, 阵法, 反制) shown as a card
+    /// 以卡牌显示的非卡牌战斗物(宠物, 阵法, 反制)
     /// </summary>
     public interface IOtherCard
     {

@@ -6,12 +6,12 @@ using System.Text;
 namespace JiangHu
 {
     /// <summary>
-    /// 服务器消息解压: the server sends Base64 text of the gzip-compressed UTF-8 json
+    /// 服务器消息解压: 服务器发来 gzip 压缩的 UTF-8 json 的 Base64 文本
     /// </summary>
     public static class GZipHelper
     {
         /// <summary>
-        /// Base64 -> gunzip -> UTF-8
+        /// 解码: Base64 -> gunzip -> UTF-8
         /// </summary>
         public static string DecodeGZipString(string _Str)
         {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of TransmuteReq: the formula and its materials ([tid, num] pairs)
+    /// TransmuteReq 请求: 配方, 材料([tid, num])
     /// </summary>
     public class hv<T1, T2, T3>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of ActiveMeridianReq: the hero and the meridian index
+    /// ActiveMeridianReq 请求: 武侠, 经脉下标
     /// </summary>
     public class hw<T1, T2>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of FetchTaskReq: the task
+    /// FetchTaskReq 请求: 任务
     /// </summary>
     public class ii<T>
     {

@@ -4,7 +4,7 @@ using XLua;
 namespace JiangHu
 {
     /// <summary>
-    /// Lua管理: runs the hotfix scripts of the common/hotfix bundle
+    /// Lua管理: 运行 common/hotfix 包里的热更脚本
     /// </summary>
     public class XLuaMng : MonoSingleton<XLuaMng>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of TeachingEndReq: the dreamland whose teaching ended
+    /// TeachingEndReq 请求: 教学结束的梦境
     /// </summary>
     public class hj<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of RefreshSteleReq: the stele index
+    /// RefreshSteleReq 请求: 石碑下标
     /// </summary>
     public class hz<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of FinishHeTongReq: the card and the equip joined
+    /// FinishHeTongReq 请求: 合在一起的卡牌和装备
     /// </summary>
     public class hi<T1, T2>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of AppChargeReq: the player, platform, channel and the topup
+    /// AppChargeReq 请求: 玩家, 平台, 渠道, 充值档位
     /// </summary>
     public class ij<T1, T2, T3, T4>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of FetchVipGiftReq: the vip level
+    /// FetchVipGiftReq 请求: vip等级
     /// </summary>
     public class ik<T>
     {

@@ -5,12 +5,12 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 等待服务器: a spinner window shown over everything while a request waits for its answer
+    /// 等待服务器: 请求等待回复时显示在最上层的转圈界面
     /// </summary>
     public class QWaitSerUIMng : Singleton<QWaitSerUIMng>
     {
         /// <summary>
-        /// 转圈动画的帧数 (common/sprite holds waitSer_00 .. waitSer_11)
+        /// 转圈动画的帧数(common/sprite 里的 waitSer_00 .. waitSer_11)
         /// </summary>
         const int loadingLength = 12;
 

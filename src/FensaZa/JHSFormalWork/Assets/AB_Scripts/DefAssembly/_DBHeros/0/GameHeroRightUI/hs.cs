@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of FetchStoryAwardReq: the story
+    /// FetchStoryAwardReq 请求: 剧情
     /// </summary>
     public class hs<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of LoginReq: user name and password
+    /// LoginReq 请求: 用户名, 密码
     /// </summary>
     public class ht<T1, T2>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of CreatePlayerReq: the name, the full-star level (test accounts) and the password
+    /// CreatePlayerReq 请求: 名字, 满星等级(测试账号), 密码
     /// </summary>
     public class hu<T1, T2, T3>
     {

@@ -5,8 +5,7 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 主界面右半: the dreamlands (one entry per row of the Dreamland table); a click opens the dreamland's select window,
-    /// or resumes the run kept for that dreamland
+    /// 主界面右半: 梦境入口(Dreamland 表每行一个); 点击打开梦境选择界面, 或继续该梦境保存的进度
     /// </summary>
     public class MainMenuRightUICtr : MainMenuTwoCommon
     {
@@ -75,7 +74,7 @@ namespace JiangHu
         }
 
         /// <summary>
-        /// 是否有小红点: an open dreamland has an event award to fetch
+        /// 是否有小红点: 已开启的梦境中有事件奖励可领
         /// </summary>
         public static bool HaveInfo()
         {
@@ -102,7 +101,7 @@ namespace JiangHu
             CacheDreamlandMapData map = Singleton<GamePlayerMng>.Instance.GetDreamlandMap();
             if (map != null && map.dreamlandId == _Id)
             {
-                //继续保存的梦境 (DreamMapMng.Enter without data resumes it)
+                //继续保存的梦境(DreamMapMng.Enter 不传数据即继续)
                 MonoSingleton<QApp>.Instance.EnterScene(eSceneType.Dream, null);
             }
             else if (Singleton<GamePlayerMng>.Instance.GetIsOpenDream(_Id))

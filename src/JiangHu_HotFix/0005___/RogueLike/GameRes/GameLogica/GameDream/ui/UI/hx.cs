@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of SetHeadIdReq: the hero whose icon becomes the head
+    /// SetHeadIdReq 请求: 用作头像的武侠
     /// </summary>
     public class hx<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of SetNameReq: the new name
+    /// SetNameReq 请求: 新名字
     /// </summary>
     public class hy<T>
     {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of GundamEquipTakeOnReq, as iq: the gundam, the bag slot and the position
+    /// GundamEquipTakeOnReq 请求, 同 iq: 机甲, 背包格子, 装备位置
     /// </summary>
     public class RequestParams<T1, T2, T3> : iq<T1, T2, T3>
     {

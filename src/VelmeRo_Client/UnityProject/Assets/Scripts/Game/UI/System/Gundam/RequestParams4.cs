@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of SetGundamHeroReq: the gundam, the seat type, the hero type and the hero
+    /// SetGundamHeroReq 请求: 机甲, 座位类型, 武侠类型, 武侠
     /// </summary>
     public class RequestParams<T1, T2, T3, T4>
     {

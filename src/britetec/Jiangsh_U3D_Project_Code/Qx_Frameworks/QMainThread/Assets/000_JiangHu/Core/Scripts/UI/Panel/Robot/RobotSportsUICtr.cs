@@ -6,7 +6,7 @@ using UnityEngine.UI;
 namespace JiangHu
 {
     /// <summary>
-    /// 竞技场: my rank, the challenges left and the enemies to fight (one HeroInfoItemUICtr each)
+    /// 竞技场: 我的排名, 剩余挑战次数, 可挑战的对手(各一个 HeroInfoItemUICtr)
     /// </summary>
     public class RobotSportsUICtr : QUIPanel
     {
@@ -68,7 +68,7 @@ namespace JiangHu
         }
 
         /// <summary>
-        /// 挑战一个对手; the battle comes back as GundamBattleRes, after it the records window opens
+        /// 挑战一个对手; 战斗由 GundamBattleRes 返回, 之后打开战斗记录
         /// </summary>
         public void RequreFighting(JsonArenaDataModel _Model)
         {

@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of EquipDecomposeReq: where the equip is (1 bag) and its slot
+    /// EquipDecomposeReq 请求: 装备所在(1 背包), 格子
     /// </summary>
     public class iv<T1, T2>
     {

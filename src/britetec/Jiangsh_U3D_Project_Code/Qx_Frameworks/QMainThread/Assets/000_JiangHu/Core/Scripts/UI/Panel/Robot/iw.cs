@@ -1,7 +1,7 @@
 namespace JiangHu
 {
     /// <summary>
-    /// Request body of ExpeditionShopBuyReq and ArenaShopBuyReq: the goods
+    /// ExpeditionShopBuyReq, ArenaShopBuyReq 请求: 商品
     /// </summary>
     public class iw<T>
     {
