@@ -66,17 +66,5 @@ namespace JiangHuServer
                 return Convert.ToBase64String(output.ToArray());
             }
         }
-
-        /// <summary>The reverse of Encode: Base64-decode, gunzip, UTF-8.</summary>
-        public static string Decode(string _Text)
-        {
-            byte[] zipped = Convert.FromBase64String(_Text);
-            using (GZipStream gzip = new GZipStream(new MemoryStream(zipped), CompressionMode.Decompress))
-            using (MemoryStream output = new MemoryStream())
-            {
-                gzip.CopyTo(output);
-                return Encoding.UTF8.GetString(output.ToArray());
-            }
-        }
     }
 }

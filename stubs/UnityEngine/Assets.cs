@@ -17,91 +17,38 @@ namespace UnityEngine
         public TextAsset() : this("") { }
         public TextAsset(string text) { content = text ?? ""; }
         public string text { get { return content; } }
-        public byte[] bytes { get { return Encoding.UTF8.GetBytes(content); } }
         public override string ToString() { return content; }
     }
     public class Texture : Object
     {
-        public int width { get; set; } = 2;
-        public int height { get; set; } = 2;
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
-    public enum TextureFormat { ARGB32 = 5, RGBA32 = 4, RGB24 = 3 }
-    public class Texture2D : Texture
-    {
-        public Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-        public bool LoadImage(byte[] data) { return data != null; }
-        public void Apply() { }
-        public void SetPixel(int x, int y, Color c) { }
-        public Color GetPixel(int x, int y) { return Color.white; }
-    }
-    public class RenderTexture : Texture { public RenderTexture(int w, int h, int depth) { width = w; height = h; } }
     public class Sprite : Object
     {
-        public Texture2D texture { get; set; } = new Texture2D();
-        public Rect rect { get { return new Rect(0, 0, texture.width, texture.height); } }
-        public Rect textureRect { get { return rect; } }
-        public Vector2 pivot { get; set; }
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(texture.width, texture.height)); } }
-        public Vector4 border { get; set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, pivot = pivot }; }
     }
     public class Font : Object { }
     public class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
     }
     public class Material : Object
     {
         readonly Dictionary<string, object> props = new Dictionary<string, object>();
         public Material() { }
         public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; }
         public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
         public void SetFloat(string name, float value) { props[name] = value; }
-        public float GetFloat(string name) { return props.TryGetValue(name, out object v) ? (float)v : 0f; }
-        public void SetColor(string name, Color value) { props[name] = value; }
-        public Color GetColor(string name) { return props.TryGetValue(name, out object v) ? (Color)v : Color.white; }
-        public void SetTexture(string name, Texture value) { props[name] = value; }
-        public void SetVector(string name, Vector4 value) { props[name] = value; }
-        public void SetInt(string name, int value) { props[name] = value; }
-        public bool HasProperty(string name) { return true; }
-        public void EnableKeyword(string k) { }
-        public void DisableKeyword(string k) { }
     }
     public class AudioClip : Object
     {
-        public float length { get; set; } = 1f;
     }
-    public class RuntimeAnimatorController : Object { }
 
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; } = true;
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-    }
-    public class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
     }
     public class AssetBundleCreateRequest : AsyncOperation
     {
         public AssetBundle assetBundle { get; internal set; }
-    }
-    public class AssetBundleRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
-        public Object[] allAssets { get; internal set; }
     }
 
     public static class Resources
@@ -116,10 +63,6 @@ namespace UnityEngine
                     return new TextAsset(File.ReadAllText(root + ext)) { name = Path.GetFileName(path) };
             return Placeholders.Make(path, Path.GetFileName(path), type);
         }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return new ResourceRequest { asset = Load(path, typeof(T)) }; }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-        public static void UnloadUnusedAssets() { }
-        public static void UnloadAsset(Object asset) { }
     }
 
     /// <summary>Blank stand-ins for art that does not exist here, one per asset path.</summary>
@@ -214,8 +157,6 @@ namespace UnityEngine
                     foreach (string s in d) if (!res.Contains(s)) { res.Add(s); todo.Enqueue(s); }
             return res.ToArray();
         }
-        public string[] GetDirectDependencies(string assetBundleName) { return deps.TryGetValue(assetBundleName, out string[] d) ? d : new string[0]; }
-        public string[] GetAllAssetBundles() { return deps.Keys.ToArray(); }
     }
 
     public class AssetBundle : Object
@@ -253,7 +194,6 @@ namespace UnityEngine
             return Path.GetFileName(full);
         }
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return null; }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
@@ -291,10 +231,6 @@ namespace UnityEngine
                 if (f.FieldType == typeof(TextAsset)) { f.SetValue(asset, new TextAsset(text) { name = asset.name }); break; }
             return asset;
         }
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type) }; }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-        public T[] LoadAllAssets<T>() where T : Object { return LoadAllAssets(typeof(T)).Cast<T>().ToArray(); }
         public Object[] LoadAllAssets(Type type)
         {
             // every asset the bundle holds, as that type (e.g. the sprites of an atlas bundle)
@@ -306,16 +242,10 @@ namespace UnityEngine
             }
             return res.ToArray();
         }
-        public string[] GetAllAssetNames() { return assets.Keys.ToArray(); }
-        public bool Contains(string name) { return assets.ContainsKey(name); }
         public void Unload(bool unloadAllLoadedObjects)
         {
             loaded.Remove(path);
             destroyed = true;
-        }
-        public static void UnloadAllAssetBundles(bool unloadAllObjects)
-        {
-            foreach (AssetBundle b in loaded.Values.ToArray()) b.Unload(unloadAllObjects);
         }
     }
 
@@ -351,16 +281,11 @@ namespace UnityEngine
             });
         }
         public string url { get; }
-        public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : 0f; } }
         public string error { get { return done ? err : null; } }
         public byte[] bytes { get { return data ?? new byte[0]; } }
         public string text { get { return data == null ? "" : Encoding.UTF8.GetString(data); } }
-        public int bytesDownloaded { get { return data == null ? 0 : data.Length; } }
         public AssetBundle assetBundle { get { return null; } }
-        public Texture2D texture { get { return new Texture2D(); } }
         public override bool keepWaiting { get { return !done; } }
         public void Dispose() { }
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
     }
 }

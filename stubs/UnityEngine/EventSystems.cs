@@ -32,47 +32,29 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDisable() { }
         protected virtual void OnDestroy() { }
         public virtual bool IsActive() { return isActiveAndEnabled; }
-        public bool IsDestroyed() { return destroyed; }
     }
 
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current { get; set; }
-        public GameObject currentSelectedGameObject { get; private set; }
-        public bool IsPointerOverGameObject() { return false; }
-        public bool IsPointerOverGameObject(int pointerId) { return false; }
-        public void SetSelectedGameObject(GameObject go) { currentSelectedGameObject = go; }
     }
 
     public class BaseEventData
     {
         public BaseEventData(EventSystem eventSystem) { }
-        public bool used { get; private set; }
-        public void Use() { used = true; }
-        public GameObject selectedObject { get; set; }
     }
-    public class AxisEventData : BaseEventData { public AxisEventData(EventSystem e) : base(e) { } public Vector2 moveVector; }
-    public struct RaycastResult { public GameObject gameObject; public Vector3 worldPosition; }
+    public class AxisEventData : BaseEventData { public AxisEventData(EventSystem e) : base(e) { } }
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left, Right, Middle }
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
         public Vector2 delta { get; set; }
-        public int pointerId { get; set; }
-        public int clickCount { get; set; } = 1;
-        public InputButton button { get; set; }
         public Camera pressEventCamera { get; set; }
-        public Camera enterEventCamera { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject pointerEnter { get; set; }
         public GameObject pointerDrag { get; set; }
         public GameObject rawPointerPress { get; set; }
-        public RaycastResult pointerCurrentRaycast { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
         public bool dragging { get; set; }
-        public bool eligibleForClick { get; set; }
     }
 
     public enum EventTriggerType
@@ -93,7 +75,6 @@ namespace UnityEngine.EventSystems
         }
         List<Entry> m_Delegates;
         public List<Entry> triggers { get { return m_Delegates ?? (m_Delegates = new List<Entry>()); } set { m_Delegates = value; } }
-        [Obsolete] public List<Entry> delegates { get { return triggers; } set { triggers = value; } }
 
         void Execute(EventTriggerType id, BaseEventData eventData)
         {
