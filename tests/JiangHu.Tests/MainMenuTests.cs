@@ -10,7 +10,7 @@ namespace JiangHu.Tests
     public class MainMenuTests
     {
         [Fact]
-        public void EscapeTwiceWithinASecondQuitsTheHost()
+        public async System.Threading.Tasks.Task EscapeTwiceWithinASecondQuitsTheHost()
         {
             // as a player of the host presses it: twice a command apart (over a second), then twice in one command
             GameServer server = new GameServer();
@@ -29,7 +29,7 @@ namespace JiangHu.Tests
                 bool quit = host.WaitForExit(60000);
                 if (!quit) host.Kill();
                 server.Stop();
-                string output = read.Result;
+                string output = await read;
                 Assert.True(quit, output);
                 Assert.Equal(10, output.Split("----\n").Length - 1);
                 Assert.Contains("双击退出游戏", output);
