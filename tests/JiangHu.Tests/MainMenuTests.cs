@@ -30,6 +30,7 @@ namespace JiangHu.Tests
                 if (!quit) host.Kill();
                 server.Stop();
                 string output = await read;
+                try { Directory.Delete(dir, true); } catch (IOException) { }
                 Assert.True(quit, output);
                 Assert.Equal(10, output.Split("----\n").Length - 1);
                 Assert.Contains("双击退出游戏", output);

@@ -32,14 +32,6 @@ namespace JiangHu.Tests
             _Player["Gundam"][0]["Prop"] = _Strong ? new JArray(900, 50, 0, 60, 80, 10, 99, 5, 0, 5, 5, 5) : new JArray(1, 50, 0, 1, 1, 10, 90, 5, 0, 5, 5, 5);
         }
 
-        /// <summary>One 黑火 spent (the next event is a fight, ExploreReq) and no recovery, so no countdown runs on screen.</summary>
-        static void ExploreFight(JObject _Player, bool _Strong)
-        {
-            _Player["Energy"]["Num"] = 19;
-            _Player["Energy"]["RecoveryTime"] = 0;
-            Props(_Player, _Strong);
-        }
-
         [Fact]
         public void J30_RobotModeShowsTheGundamAndItsEnergyThenLeaves()
         {
@@ -245,7 +237,8 @@ namespace JiangHu.Tests
         [Fact]
         public void PlaybackOfALostFightShowsTheFallenGundamThenTheLoss()
         {
-            using (Session s = Robot(p => ExploreFight(p, false)))
+            // one 黑火 spent (the next event is a fight, ExploreReq) and no recovery, so no countdown runs on screen
+            using (Session s = Robot(p => { p["Energy"]["Num"] = 19; p["Energy"]["RecoveryTime"] = 0; Props(p, false); }))
             {
                 Game g = s.Game;
                 g.Click("btnExplore");
