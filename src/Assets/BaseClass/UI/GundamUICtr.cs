@@ -120,8 +120,8 @@ namespace JiangHu
                         spineCtr.Init(sda);
                     }
                     spineCtr.PlayAnim(RobotAnimName.standby, true, false);
+                    UpdateExpInfo(gundam);
                 }
-                UpdateExpInfo(gundam);
             }
         }
 
