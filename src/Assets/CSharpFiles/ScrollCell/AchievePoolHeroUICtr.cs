@@ -61,7 +61,7 @@ namespace JiangHu
             }
             else
             {
-                Show(false);
+                UpdateRealInfo(new List<TplAchievement>());
             }
         }
 
