@@ -319,6 +319,11 @@ namespace JiangHu
                 return;
             }
 
+            if (this.date.EventData == null)
+            {
+                return;
+            }
+
             eMapEventState state = this.date.EventData.State;
             eMapEventType type = this.date.EventData.Type;
             if (type == eMapEventType.Fighting || type == eMapEventType.RangeHero || type == eMapEventType.Boss)
