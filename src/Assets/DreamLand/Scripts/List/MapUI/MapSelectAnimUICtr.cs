@@ -37,6 +37,7 @@ namespace JiangHu
             {
                 Color c = this.infoGra[i].color;
                 this.oldAlpha.Add(c.a);
+                c.a = 0f;
                 this.infoGra[i].color = c;
             }
         }
