@@ -297,19 +297,19 @@ namespace JiangHu
                 List<string> _Temp = GetFightingDesc(1);
                 if (0 < _Temp.Count)
                 {
-                    _One = _Temp[0] + "\r\n" + _Temp[1];
+                    _One = string.Join("\r\n", _Temp.ToArray());
                 }
 
                 _Temp = GetFightingDesc(2);
                 if (0 < _Temp.Count)
                 {
-                    _Two = _Temp[0] + "\r\n" + _Temp[1];
+                    _Two = string.Join("\r\n", _Temp.ToArray());
                 }
 
                 _Temp = GetFightingDesc(3);
                 if (0 < _Temp.Count)
                 {
-                    _Three = _Temp[0] + "\r\n" + _Temp[1];
+                    _Three = string.Join("\r\n", _Temp.ToArray());
                 }
             }
 
