@@ -91,7 +91,7 @@ namespace JiangHu
             int tR = QTool.RandomNext(_Random, 0, tW);
             foreach (var item in weights)
             {
-                if (tR <= item.Value)
+                if (tR < item.Value)
                 {
                     //命中
                     return item.Key;
@@ -110,7 +110,14 @@ namespace JiangHu
         {
             List<int> ids = new List<int>();
             int eId = -1;
-            for (int i = 0; i < _Num; i++)
+            List<int> suits = MonoSingleton<DreamMapMng>.Instance.Info.DreamlandInfo.suits;
+            HashSet<int> allIds = new HashSet<int>();
+            for (int k = 0; k < suits.Count; k++)
+            {
+                allIds.UnionWith(TplSuit.GetEquipments(suits[k]));
+            }
+            int num = Math.Min(_Num, allIds.Count);
+            for (int i = 0; i < num; i++)
             {
                 eId = RangeEquip(_Random);
                 while (ids.Contains(eId))
