@@ -91,7 +91,7 @@ namespace JiangHu
 
         private void GetDependencies(string assetBundleName, List<string> _AllInfo)
         {
-            string[] dependencies = manifest.GetAllDependencies(assetBundleName);
+            string[] dependencies = manifest != null ? manifest.GetAllDependencies(assetBundleName) : null;
             if (dependencies != null)
             {
                 for (int i = 0; i < dependencies.Length; i++)
