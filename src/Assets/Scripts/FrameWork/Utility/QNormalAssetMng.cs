@@ -196,7 +196,7 @@ namespace JiangHu
                     {
                         bundle = LoadAssetBundleHelp.mLoadedAssetBundles[_AbType];
                     }
-                    else
+                    else if (www.assetBundle != null)
                     {
                         bundle = LoadAssetBundleHelp.AddBundle(www.assetBundle);
                     }
@@ -222,12 +222,12 @@ namespace JiangHu
                     {
                         bundle = LoadAssetBundleHelp.mLoadedAssetBundles[_AbType];
                     }
-                    else
+                    else if (www.assetBundle != null)
                     {
                         bundle = LoadAssetBundleHelp.AddBundle(www.assetBundle);                    
                     }
                     yield return 0;
-                    T asset = bundle.GetAsset<T>(_AssetName);
+                    T asset = bundle != null ? bundle.GetAsset<T>(_AssetName) : null;
                     _Del(asset);
                 }
                 else
