@@ -27,7 +27,7 @@ namespace JiangHu
         public JsonCardModel CopyOneCard(JsonCardModel _Card)
         {
             var card = SpawnCard(_Card.GetTid());
-            if (0 < card.GetTid())
+            if (card != null && 0 < card.GetTid())
             {
                 card.SetStar(_Card.Star);
                 card.OpBattlingSpeicalEffect(eCardSpeicalType.BoningUp,false);
@@ -46,7 +46,7 @@ namespace JiangHu
             for (int i = 0; i < _IdList.Count; i++)
             {
                 var card = SpawnCard(_IdList[i]);
-                if (0 < card.GetTid())
+                if (card != null && 0 < card.GetTid())
                 {
                     list.Add(card);
                 }
@@ -61,7 +61,7 @@ namespace JiangHu
             for (int i = 0; i < _IdList.Length; i++)
             {
                 var card = SpawnCard(_IdList[i]);
-                if (0 < card.GetTid())
+                if (card != null && 0 < card.GetTid())
                 {
                     list.Add(card);
                 }
