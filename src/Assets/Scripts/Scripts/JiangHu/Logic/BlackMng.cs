@@ -40,14 +40,16 @@ namespace JiangHu {
 			delBlack = _Black;
 			delFinsh = _DelFinsh;
 			if (cor == null) {
+				delBlack = null;
+				delFinsh = null;
 				_Black();
-				_DelFinsh();
+				if (_DelFinsh != null) {_DelFinsh();}
 			}
 		}
 
 		IEnumerator IeAnim () {
 			yield return new WaitForSeconds(timer + waitTimer);
-			if (delBlack != null) {delBlack();}
+			if (delBlack != null) {Action del = delBlack; delBlack = null; del();}
 			imgBlack.DOFade(0, timer).SetEase(Ease.Linear);
 			yield return new WaitForSeconds(timer);
 
@@ -60,7 +62,7 @@ namespace JiangHu {
 			Color col = imgBlack.color;
 			col.a = 0;
 			imgBlack.color = col;
-			if (delFinsh != null) {delFinsh();}
+			if (delFinsh != null) {Action del = delFinsh; delFinsh = null; del();}
 		}
 	}
 }
