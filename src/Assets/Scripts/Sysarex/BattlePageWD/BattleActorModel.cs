@@ -658,7 +658,7 @@ namespace JiangHu
 
         public BattleEndModel SetDrop(TplDrop _Drop)
         {
-            Gold = UnityEngine.Random.Range(-_Drop.minGold, _Drop.maxGold);
+            Gold = UnityEngine.Random.Range(_Drop.minGold, _Drop.maxGold);
             if(Boss)Gold *= 2;
             Exp = _Drop.exp;
             return this;
