@@ -262,6 +262,7 @@ namespace JiangHu
 			catch (Exception e)
 			{
 				Debug.Log("连接服务器失败，错误: " + e.Message);
+				this.ConnectCallBack(false);
 			}
 		}
 
