@@ -30,7 +30,7 @@ namespace JiangHu
         {
             float _num = GetBaseInfoFloat();
             int _realVal = (int)(1 / _num);
-            if (_num > 1)
+            if (Math.Abs(_num) > 1)
             {
                 _realVal = 1;
             }
