@@ -219,23 +219,23 @@ namespace JiangHu
             QUIPanel tempCur = null;
             if (isSame)
             {
-                Queue<QUIPanel> tempList = new Queue<QUIPanel>();
+                Stack<QUIPanel> tempList = new Stack<QUIPanel>();
                 tempCur = stackAllPopup.Peek();
                 do
                 {
                     tempCur = stackAllPopup.Pop();
-                    if (!tempCur.Same(_Type, _Name)) tempList.Enqueue(tempCur);
+                    if (!tempCur.Same(_Type, _Name)) tempList.Push(tempCur);
                 } while (!tempCur.Same(_Type, _Name));
                 while (0 < tempList.Count)
                 {
-                    stackAllPopup.Push(tempList.Dequeue());
+                    stackAllPopup.Push(tempList.Pop());
                 }
             }
             else
             {
                 tempCur = TryGetUI(_Type, _Name);
             }
-            stackAllPopup.Push(tempCur);
+            if (tempCur != null) stackAllPopup.Push(tempCur);
             return tempCur;
         }
 
@@ -365,6 +365,7 @@ namespace JiangHu
         public QUIPanel OpenPopup(eABType _Type, string _Name, List<ePopupType> _PopupType, params object[] _Arg)
         {
             QUIPanel curPanel = selfShowPopupPanel(_Type, _Name);
+            if (curPanel == null) return null;
             //设置关闭类型
             curPanel.SetPanelType(_PopupType);
             curPanel.Enter(_Arg);
