@@ -53,11 +53,11 @@ namespace JiangHu
             //  显示物品名称
             texName.text = item.GetGoodName();
             goodUICtr.ShowInfo(_Model);
+            shopType = eShopType.Mystery;
             UpdateState(_State == 1);
             //   显示UI
             gameObject.SetActive(true);
             texHero.gameObject.SetActive(false);
-            shopType = eShopType.Mystery;
         }
         //  更新石碑商店
         public void UpdateCardInfo(int _Index, JsonItemModel _Model)
@@ -97,8 +97,8 @@ namespace JiangHu
                 //   显示UI
                 gameObject.SetActive(true);
                 goSale.gameObject.SetActive(false);
-                UpdateState(_Model.Status == 1);
                 shopType = eShopType.Hero;
+                UpdateState(_Model.Status == 1);
                 texHero.gameObject.SetActive(true);
                 texHero.text = _Model.UseItem.GetGoodName() + "X" + _Model.UseItem.Num;
             }
