@@ -94,10 +94,15 @@ namespace JiangHu {
                 int playerNum = player == null ? 0 : player.Num;
                 good.SetNumStr((playerNum) + "/" + (good.Num));
 
+                materialUICtr[i].gameObject.SetActive(true);
                 materialUICtr[i].ShowInfo(good);
                 Color col = playerNum < info[1] ? Color.red : Color.white;
                 materialUICtr[i].SetTexColor(col);
                 names[i].text = good.GetGoodName();
+            }
+            for (int i = otherConsume.Length; i < materialUICtr.Length; i++) {
+                materialUICtr[i].gameObject.SetActive(false);
+                names[i].text = string.Empty;
             }
 
             Sprite needSpr = sprInfo[(int)_Type - 1];
