@@ -115,6 +115,7 @@ namespace JiangHu
         /// <param name="_Time"></param>
         public void RefreshTimer(long _Time)
         {
+            gameObject.SetActive(true);
             texName.text = "未知悬赏";
 
             DateTime dt = QTool.TranTime(_Time);
@@ -199,7 +200,10 @@ namespace JiangHu
                 yield return new WaitForSeconds(1);
                 _Timer--;
             }
-            texDesc.text = model.Tpl.desc;
+            if (null != model)
+            {
+                texDesc.text = model.Tpl.desc;
+            }
             btnGet.gameObject.SetActive(true);
             cor = null;
         }
