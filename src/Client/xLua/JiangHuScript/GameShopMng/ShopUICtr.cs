@@ -332,7 +332,7 @@ namespace JiangHu
                 {
                     mys.Status[index] = 1;
                 }
-                else
+                else if (shopType == eShopType.Map)
                 {
                     map.Status[index] = 1;
                 }
@@ -378,10 +378,12 @@ namespace JiangHu
                 hero.Heros.Sort((x, y) => (y.BuyItem.Tid.CompareTo(x.BuyItem.Tid)));
             }
             Singleton<QWaitSerUIMng>.Instance.Hide();
-            if(shopType==eShopType.Map)
+            if(shopType==eShopType.Map || shopType==eShopType.Mystery)
                 BtnMysteryClick();
+            else if(shopType==eShopType.Card)
+                BtnCardClick();
             else
-                BtnInfo(btnPre, shopType);
+                BtnHeroClick();
         }
 
         /// <summary>
