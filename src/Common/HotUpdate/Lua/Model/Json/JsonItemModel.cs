@@ -81,7 +81,7 @@ namespace JiangHu
 
         public virtual string GetDesc()
         {
-            var _Desc = Tpl.desc;
+            var _Desc = Tpl != null ? Tpl.desc : string.Empty;
             return _Desc;
         }
 
@@ -178,7 +178,7 @@ namespace JiangHu
 
         public Sprite GetHeroBg()
         {
-            return SpriteGetTool.GetStarMaskBgSpr((int)Tpl.quality);
+            return SpriteGetTool.GetStarMaskBgSpr((int)GetGoodQuality());
         }
 
         public Sprite GetHeroIcon()
