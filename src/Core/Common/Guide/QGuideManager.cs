@@ -170,7 +170,9 @@ namespace JiangHu {
 			}
 			help.guideId = _Id;
 			tpl = GetTutorial (_Id);
-			traCur = QTool.FindChildRecursive (tpl.path);
+			if (tpl.mapEventType == eMapEventType.None) {
+				traCur = QTool.FindChildRecursive (tpl.path);
+			}
 			//显示提示
 			uiCtr.Show (tpl, traCur);
 			if (help.guideType == eTplType.Tutorial) {
@@ -373,7 +375,7 @@ namespace JiangHu {
 				//战斗界 回合数为1
 				if (battledEvent [0] == 1) {					
 					int curRound = MonoSingleton<DreamBattleMng>.Instance.CurRound;
-					while (curRound < battledEvent [1] || (battledEvent [1] <= curRound && traCur != null && !CheckIsActive (traCur))) {
+					while (curRound < battledEvent [1] || (battledEvent [1] <= curRound && !CheckIsActive (traCur))) {
 						curRound = MonoSingleton<DreamBattleMng>.Instance.CurRound;
 						yield return new WaitForSeconds (speed);
 						traCur = QTool.FindChildRecursive (mm);
@@ -381,7 +383,7 @@ namespace JiangHu {
 				} else if (battledEvent [0] == 2) {
 					//战斗界 战斗次数为2
 					int fightingCount=Singleton<DreamPlayerMng>.Instance.GetFightingCount ();
-					while (fightingCount < battledEvent [1] || (battledEvent [1] <= fightingCount && traCur != null && !CheckIsActive (traCur))) {
+					while (fightingCount < battledEvent [1] || (battledEvent [1] <= fightingCount && !CheckIsActive (traCur))) {
 						fightingCount = Singleton<DreamPlayerMng>.Instance.GetFightingCount ();
 						yield return new WaitForSeconds (speed);
 						traCur = QTool.FindChildRecursive (mm);
