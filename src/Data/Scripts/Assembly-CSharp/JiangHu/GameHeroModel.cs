@@ -436,7 +436,7 @@ namespace JiangHu
 
         private void UpdateMeridianExtraInfo(eHeroMaiType _Type)
         {
-            for (int a = 0; a < TplMeridianProps.MaxLength(eHeroMaiType.Ren); a++)
+            for (int a = 0; a < TplMeridianProps.MaxLength(_Type); a++)
             {
                 bool isOpen = this.GetMaiState(_Type, a);
                 if (isOpen)
