@@ -192,6 +192,10 @@ namespace JiangHu
 			{
 				this.noEffectPos = new List<MapItemPos>();
 			}
+			else
+			{
+				this.noEffectPos.Clear();
+			}
 			int num = this.dicCur.Count;
 			int num2 = num - this.validMapItemLenth;
 			System.Random range = this.GetRange();
