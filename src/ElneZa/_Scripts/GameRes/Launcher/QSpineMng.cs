@@ -139,7 +139,7 @@ namespace JiangHu
         /// <param name="_Del">Del.</param>
         public void GetPeopleAnimObjSys(TplHero _Tpl, bool _HaveAttcked, bool _NeedShader, bool _NeedBuff, Action<QSpinePeopleCtr> _Finsh)
         {
-            InsOneAnim(_Tpl, _HaveAttcked, _NeedBuff, _NeedBuff, _Finsh);
+            InsOneAnim(_Tpl, _HaveAttcked, _NeedShader, _NeedBuff, _Finsh);
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace JiangHu
         /// <param name="_Tpl">Tpl.</param>
         public QSpinePeopleCtr GetPeopleAnimObj(TplHero _Tpl, bool _HaveAttcked = false, bool _NeedShader = false, bool _NeedBuff = false)
         {
-            var anim = InsOneAnim(_Tpl, _HaveAttcked, _NeedBuff, _NeedBuff);
+            var anim = InsOneAnim(_Tpl, _HaveAttcked, _NeedShader, _NeedBuff);
             return anim;
         }
 
