@@ -64,7 +64,8 @@ namespace JiangHu
                         MonoSingleton<DreamMapMng>.Instance.FinshMapEvent();
 
                         string infoStr = QExtend.ChangeStrColor(cardsCanStudy[index].GetName(), "#E83654FF") + "获得效果:";
-                        infoStr += DealCardPowerFactroy.GetDeal(powerId).GetEffectName();
+                        DealCardPower deal = DealCardPowerFactroy.GetDeal(powerId);
+                        infoStr += deal != null ? deal.GetEffectName() : QExtend.ChangeStrColor("共鸣", "#E83654FF");
                         MonoSingleton<QMoveInfoMng>.Instance.ShowInfo(infoStr);
                           
                         break;
