@@ -75,7 +75,18 @@ namespace JiangHu
         private void SelectHero()
         {
             var fGamePlayerHeroInfo = Singleton<GamePlayerMng>.Instance.GetHeros();
-            AllHeroUICtr.ShowInfoOne(fGamePlayerHeroInfo, delegate(int hero) { delAdd.Invoke(this, hero); }, false, false,true,ShiBeiStudyUICtr.GetStudyingHero());
+            AllHeroUICtr.ShowInfoOne(fGamePlayerHeroInfo, delegate(int hero)
+            {
+                int oldHero = this.heroId;
+                if (oldHero != 0)
+                {
+                    this.delRemove.Invoke(oldHero);
+                }
+                if (!delAdd.Invoke(this, hero) && oldHero != 0)
+                {
+                    delAdd.Invoke(this, oldHero);
+                }
+            }, false, false,true,ShiBeiStudyUICtr.GetStudyingHero());
         }
     }
 }
