@@ -44,6 +44,7 @@ namespace JiangHu
         public override void AddHandCard(CardModel _Card)
         {
             _Card.OpBattlingSpeicalEffect(eCardSpeicalType.IsAllType, false);
+            ids.Add(_Card);
 
             DealBuffUI();
         }
