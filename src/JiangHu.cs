@@ -107,7 +107,7 @@ namespace JiangHu
             }
             else if(_TimeType == eTimingType.GetDamage && timingType == eTimingType.DamgeMore && !timingDamageMore)
             {
-                int tInt = timingValue * GetActor().Model.MaxHp;
+                int tInt = timingValue * GetActor().Model.MaxHp / 100;
                 if(tInt <= GetActor().Model.curRoundGetDamage)
                 {
                     timingDamageMore = true;

@@ -66,7 +66,7 @@ namespace JiangHu
             }
             else if (((_TimeType == eTimingType.GetDamage) && (this.timingType == eTimingType.DamgeMore)) && !this.timingDamageMore)
             {
-                int num2 = this.GetActor().Model.MaxHp * this.timingValue;
+                int num2 = this.GetActor().Model.MaxHp * this.timingValue / 100;
                 if (num2 <= this.GetActor().Model.curRoundGetDamage)
                 {
                     this.DealEffect();
