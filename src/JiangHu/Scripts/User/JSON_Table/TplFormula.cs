@@ -203,7 +203,7 @@ namespace JiangHu
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (GetMaterialInfo(i)[0] == _Id)
+                    if (GetMaterialInfo(i) != null && GetMaterialInfo(i)[0] == _Id)
                     {
                         num = i;
                         break;
