@@ -245,6 +245,7 @@ namespace JiangHu
                 old = temp;
             }
             old.UpdateInfo(temp);
+            model = old;
             UpdateInfo(old);
             if (isUpgrade)
                 BtnUpgradeClick();
