@@ -208,7 +208,7 @@ namespace JiangHu
                     }
                     else
                     {
-                        if(_Model.GetId() == _Temp.GetId())
+                        if(_Model.GetId() == _Temp.GetId() || _Info.IndexOf(_Info[i]) < i)
                         {
                             _Fail = eArmyFailType.SameHero;
                         }
