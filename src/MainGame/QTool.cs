@@ -271,7 +271,7 @@ namespace JiangHu
                 i++;
                 if (100 < i)
                 {
-                    for (int j = tmp.Count; j < _NeedCount; j++)
+                    for (int j = 0; j < _NeedCount; j++)
                     {
                         if (null == _Random)
                         {
