@@ -41,7 +41,19 @@ namespace JiangHu
         {
             userInfo = _Info;
             serverInfo = _Server;
-            var addressList = Dns.GetHostAddresses(_Server.DoMain);
+            IPAddress[] addressList = null;
+            if (QApp.GetGameType() != eGameType.Local)
+            {
+                try
+                {
+                    addressList = Dns.GetHostAddresses(_Server.DoMain);
+                }
+                catch (Exception)
+                {
+                    ConnectCallBack(false);
+                    return;
+                }
+            }
             if (QApp.GetGameType() == eGameType.Release)
             {
                 MonoSingleton<QNetMng>.Instance.ConnectInfo(addressList[0].AddressFamily, addressList, _Server.GetPort(), ConnectCallBack);
