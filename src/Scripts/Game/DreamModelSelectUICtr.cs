@@ -219,7 +219,7 @@ namespace JiangHu
             for (int i = 0; i < eventLength; i++)
             {
                 GetTexInfo(i).text = string.Empty;
-                GetImgInfo(i).enabled = false;
+                GetImgInfo(i).enabled = _Value;
             }
         }
 
