@@ -30,8 +30,11 @@ namespace JiangHu
         {
             this.hp = _Model.hp;
             this.atk = _Model.atk;
-            this.ap = _Model.GetAp();
+            this.ap = _Model.ap;
             this.def = _Model.def;
+            this.level = _Model.level;
+            this.pos = _Model.pos;
+            this.suit = _Model.suit;
         }
 
         /// <summary>
@@ -80,7 +83,7 @@ namespace JiangHu
 
             var prop = GetEquipProp();
 
-            var randValue = UnityEngine.Random.Range(0, 1);
+            var randValue = UnityEngine.Random.Range(0f, 1f);
             if (randValue < prop.atk)
             {
                 this.atk++;
@@ -138,6 +141,10 @@ namespace JiangHu
         public string GetSuitDesc()
         {
             var tpl = GetSuit();
+            if (tpl == null)
+            {
+                return string.Empty;
+            }
             return tpl.effect;
         }
 
