@@ -163,7 +163,8 @@ namespace JiangHu
             {
                 string infoColor = var.ToString();
                 int len = infoColor.Length;
-                string strNoColor = infoColor.Substring(17, len - 25);
+                int start = infoColor.IndexOf('>') + 1;
+                string strNoColor = infoColor.Substring(start, len - start - 8);
                 str = str.Replace(infoColor, strNoColor);
             }
             return str;
