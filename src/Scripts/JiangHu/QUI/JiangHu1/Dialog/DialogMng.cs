@@ -64,9 +64,9 @@ namespace JiangHu
 
             if (info == null)
             {
-                info = _Info;
-                if (info != null && 0 < info.Count)
+                if (_Info != null && 0 < _Info.Count)
                 {
+                    info = _Info;
                     curIndex = 0;
                     length = info.Count;
                     dialogui.Show(info[curIndex]);
@@ -90,8 +90,9 @@ namespace JiangHu
             if (length < curIndex + 1) //结束可以发送下一步指引了
             {
                 dialogui.Hide();
-                if (delFinsh != null) { delFinsh(); }
+                Action finish = delFinsh;
                 ResetInfo();
+                if (finish != null) { finish(); }
             }
             else
             {
