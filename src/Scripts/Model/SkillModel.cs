@@ -123,6 +123,7 @@ namespace JiangHu
         public void ExitBattling()
         {
             use = false;
+            dealCount = 0;
         }
 
         /// <summary>技能名称</summary>
