@@ -786,7 +786,10 @@ namespace JiangHu
         private void animPlayFinsh(QSpineNormalCtr _Ctr, TrackEntry _TrackEntry)
         {
             eAnimState state = getFinshState(_TrackEntry.animation.Name);
-            animPlayFinsh(state);
+            if (state != eAnimState.SkillNext || otherCtr == null)
+            {
+                animPlayFinsh(state);
+            }
 
             if (PlayingAnim(_TrackEntry))
             {
