@@ -52,7 +52,7 @@ namespace JiangHu
         {
             se = DOTween.Sequence();
             se.AppendInterval(0.1f);
-            tarPos = transform.localPosition.y + GetTarPos(type);
+            tarPos += GetTarPos(type);
             DG.Tweening.Tweener move = transform.DOLocalMoveY(tarPos, 1.5f, false).SetEase(Ease.InCirc).OnComplete(AnimFinsh);
             se.Append(move);
             DG.Tweening.Tweener wait = QTool.WaitTime(1f, () =>
