@@ -201,7 +201,7 @@ namespace JiangHu
             }
             if (heroIdes.Count < DreamPlayerMng.MaxCount)
             {
-                for (int i = 0; i < DreamPlayerMng.MaxCount - heroIdes.Count; i++)
+                for (int i = 0, need = DreamPlayerMng.MaxCount - heroIdes.Count; i < need; i++)
                 {
                     heroIdes.Add(DreamPlayerMng.huobanId[i]);
                 }
