@@ -172,7 +172,6 @@ namespace JiangHu
             {
                 //大版本有更新
                 MonoSingleton<QCommonViewMng>.Instance.ShowInfo("游戏版本有更新，请下载最新的版本");
-                DownFinsh();
                 yield break;
             }
             else if (sus && localInfo.SmallVersion < realInfo.SmallVersion && localInfo.BigVersion <= realInfo.BigVersion)
