@@ -178,6 +178,8 @@ namespace JiangHu.Tests
                 g.Click("btnExpedition");
                 g.Click("btnLeftInfo");
                 Assert.Equal(12, s.Player("Expedition.Enemy").Count());
+                g.Click("enemy2");
+                Assert.DoesNotContain("TexInfo: 请先挑战当前的对手", g.Passing);
                 foreach (string enemy in new[] { "enemy1", "enemy2", "enemy3" })
                 {
                     g.Click(enemy);

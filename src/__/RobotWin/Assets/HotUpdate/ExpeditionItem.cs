@@ -73,7 +73,8 @@ namespace JiangHu
                 mat = MaterialTool.GetMaterial(eCustomMaterial.Mat_NoColor);
             }
             btnInfo.image.material = mat;
-            states = _NoColor ? 0 : 1;
+            if (!isFighting || _NoColor)
+                states = _NoColor ? 0 : 1;
         }
         void BtnInfoClick()
         {
