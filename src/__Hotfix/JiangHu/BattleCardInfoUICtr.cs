@@ -548,6 +548,7 @@ namespace JiangHu
 				if (this.wantId == num)
 				{
 					this.card.SetStar(num2);
+					this.nextCard = this.GetNextCard(this.card);
 					bool flag;
 					flag = Singleton<GamePlayerMng>.Instance.IsHaveCard(num);
 					if (!flag)
