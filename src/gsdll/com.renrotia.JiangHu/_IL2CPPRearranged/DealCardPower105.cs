@@ -14,7 +14,7 @@ namespace JiangHu
             int handCount;
             base.Deal(_Actor, _Type);
             handCount = _Actor.GetListHandCount();
-            if (1 < handCount)
+            if (0 < handCount)
             {
                 _Actor.GiveUpCard(false, handCount);
             }
