@@ -86,7 +86,7 @@ namespace JiangHu
         private void BtnGetAchieve(AchieveGetItemUICtr _Info)
         {
             item = _Info;
-            var _Json = new hk<int>(_Info.tpl.id);
+            var _Json = new { Id = _Info.tpl.id };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchAchieveAwardReq, _Json);
         }
 

@@ -304,7 +304,7 @@ namespace JiangHu
 
                 if (ints[1] <= ints[0])//升级星级
                 {
-                    hl<int> request = new hl<int>(_ModelId);
+                    var request = new { HeroId = _ModelId };
                     MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.UpgradeHeroStarReq, request);
                 }
             }

@@ -176,7 +176,7 @@ namespace JiangHu
 
         private void RequreUnquipWeapon()
         {
-            hl<int> _Info = new hl<int>(heroId);
+            var _Info = new { HeroId = heroId };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.UnequipWeaponReq, _Info);
         }
 

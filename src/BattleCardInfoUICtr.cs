@@ -451,8 +451,7 @@ namespace JiangHu
 				if (this.maxCount <= this.nowCount)
 				{
 					this.wantId = this.card.GetTid();
-					hb<int> pra;
-					pra = new hb<int>(this.wantId);
+					var pra = new { CardId = this.wantId };
 					MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.UpgradeCardSraeReq, pra);
 				}
 				else

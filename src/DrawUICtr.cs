@@ -341,7 +341,7 @@ namespace JiangHu
                 listBtn[_Info].enabled = false;
                 listAllPos[_Info].ShowOrHide(false);
                 index = _Info;
-                var _Json = new hn<int, int, int>(1, 2, _Info);
+                var _Json = new { Type = 1, CostType = 2, Index = _Info };
                 QNetMng.Instance.RequreInfo(QNetName.Requre.DrawReq, _Json);
             }
             else

@@ -125,7 +125,7 @@ namespace JiangHu
         private void BtnRewardClick(EventGetItemUICtr _UICtr)
         {
             this.itemUICtr = _UICtr;
-            hk<int> get = new hk<int>(_UICtr.reward.id);
+            var get = new { Id = _UICtr.reward.id };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchDreamlandAwardReq, get);
         }
 

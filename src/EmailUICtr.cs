@@ -107,7 +107,7 @@ namespace JiangHu
 
         private void BtnGetClcik()
         {
-            hq<int> _info = new hq<int>(datas.IndexOf(curMail));
+            var _info = new { MailIndex = datas.IndexOf(curMail) };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchMailReq, _info);
             Singleton<QWaitSerUIMng>.Instance.Show();
         }

@@ -62,13 +62,13 @@ namespace JiangHu
         public void ExpeditionBattleReq(int _Index)
         {
             MonoSingleton<RobotBattlingMng>.Instance.SetSysData(eRobotSys.Expedition);
-            io<int> im = new io<int>(_Index);
+            var im = new { Index = _Index };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.ExpeditionBattleReq, im);
         }
         //发送领奖
         public void GetExpeditionAwardReq(int _Index)
         {
-            io<int> im = new io<int>(_Index);
+            var im = new { Index = _Index };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.GetExpeditionAwardReq, im);
         }
         private void GetExpeditionAwardRes(JToken _Token)

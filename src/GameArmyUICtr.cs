@@ -175,7 +175,7 @@ namespace JiangHu
                 {
                     _Info[i].SetInfo(i, _HerosList[i]);
                 }
-                hm<List<JsonTeamModel>> _Model = new hm<List<JsonTeamModel>>(_Info);
+                var _Model = new { Teams = _Info };
                 MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.SetTeamReq, _Model);
                 Singleton<QWaitSerUIMng>.Instance.Show();
             }

@@ -359,7 +359,7 @@ namespace JiangHu
 
 		private void RequreUnquipWeapon()
 		{
-			hl<int> _Requre = new hl<int>(heroId);
+			var _Requre = new { HeroId = heroId };
 			MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.UnequipWeaponReq, _Requre);
 		}
 

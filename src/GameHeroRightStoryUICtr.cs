@@ -46,8 +46,8 @@ namespace JiangHu
         public void GetHeroStroyReq(StroyItemUICtr _Item, int _StoryId)
         {
             requre = _Item;
-            hs<int> hs = new hs<int>(_StoryId);
-            MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchStoryAwardReq, hs);
+            var request = new { StoryId = _StoryId };
+            MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchStoryAwardReq, request);
         }
 
         void FetchStoryAwardRes(Newtonsoft.Json.Linq.JToken _Token)

@@ -360,7 +360,7 @@ namespace JiangHu
 
         private void BtnUseClick()
         {
-            var req = new hr<int>(item.Tid);
+            var req = new { Tid = item.Tid };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.UseItemReq, req);
         }
 

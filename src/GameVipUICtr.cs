@@ -212,7 +212,7 @@ namespace JiangHu
 
         private void BtnGetClick()
         {
-            ik<int> request = new ik<int>(this.curSeeLevel);
+            var request = new { Level = this.curSeeLevel };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchVipGiftReq, request);
         }
 

@@ -211,7 +211,7 @@ namespace JiangHu
 
         private void BtnSureClick()
         {
-            il<int> temp = new il<int>(model.GetId());
+            var temp = new { WeaponId = model.GetId() };
             string name = string.Empty;
             if (isUpgrade)
             {

@@ -46,7 +46,7 @@ namespace JiangHu
 			{
 				if (nex <= now)
 				{
-					hl<int> _Req = new hl<int>(heroId);
+					var _Req = new { HeroId = heroId };
 					MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.UpgradeHeroStarReq, _Req);
 					CloseSelf();
 				}

@@ -121,15 +121,13 @@ namespace JiangHu
 
         public void ConnectServer()
         {
-            ht<string, string> logininfo;
-
             Singleton<QGameSetupSingleton>.Instance.SetPreUserName(strUserName, strPwd, getMaxNew());
 
 
             if (0 < dicAllServer.Count)
             {
                 curServer = dicAllServer[getMaxNew()];
-                logininfo = new ht<string, string>(strUserName, strPwd);
+                var logininfo = new { User = strUserName, Pwd = strPwd };
                 MonoSingleton<LoginMng>.Instance.StartLogin(logininfo, curServer);
             }
         }
@@ -146,7 +144,7 @@ namespace JiangHu
             {
                 if (QTool.NameIsSuitable(strName))
                 {
-                    hu<string, int, string> logininfo = new hu<string, int, string>(strName, GetFullLevel(strName), strPwd);
+                    var logininfo = new { Name = strName, FullLevel = GetFullLevel(strName), Pwd = strPwd };
                     MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.CreatePlayReq, logininfo);
                 }
                 else

@@ -153,7 +153,7 @@ namespace JiangHu
 
         void FinshHeTong()
         {
-            hi<int, int> pdic = new hi<int, int>(cardId, equipId);
+            var pdic = new { CardId = cardId, EquipId = equipId };
             QNetMng.Instance.RequreInfo(QNetName.Requre.FinishHeTong, pdic);
         }
     }

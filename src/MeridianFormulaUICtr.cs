@@ -250,7 +250,7 @@ namespace JiangHu {
                 addGood[i][0] = cur.Tid;
                 addGood[i][1] = curFormula.GetMaterialNum(i) * wangNum;
             }
-            hv<int, int[][], int[]> formula = new hv<int, int[][], int[]>(curFormula.id, addGood, new int[0]);
+            var formula = new { FormulaId = curFormula.id, Material1 = addGood, Material2 = new int[0] };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.TransmuteReq, formula);
         }
 

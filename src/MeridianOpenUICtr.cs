@@ -64,7 +64,7 @@ namespace JiangHu {
                 case eHeroMaiType.Du: { index = this.index + 10; break; }
                 case eHeroMaiType.Lase: { index = 20; break; }
             }
-            hw<int, int> heroInfo = new hw<int, int>(heroId, index);
+            var heroInfo = new { HeroId = heroId, Index = index };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.ActiveMeridianReq, heroInfo);
         }
 

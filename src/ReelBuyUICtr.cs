@@ -93,7 +93,7 @@ namespace JiangHu
             if (Singleton<GamePlayerMng>.Instance.HaveDammon(price[_Index]))
             {
                 Singleton<QWaitSerUIMng>.Instance.Show();
-                ho<int, int> _info = new ho<int, int>(2, _Index == 0 ? 1 : 2);
+                var _info = new { Type = 2, Index = _Index == 0 ? 1 : 2 };
                 MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.BuyReelReq, _info);
             }
             else

@@ -140,7 +140,7 @@ namespace JiangHu
 
         void BtnCancleClick()
         {
-            it<int, int> _PDic = new it<int, int>(gundamId, position);
+            var _PDic = new { GundamId = gundamId, Position = position };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.GundamEquipTakeOffReq, _PDic);
 
             CloseSelf();
@@ -153,7 +153,7 @@ namespace JiangHu
 
         void SelectEnd(int _SlotId)
         {
-            iq<int, int, int> _PDic = new iq<int, int, int>(gundamId, _SlotId, position);
+            var _PDic = new { GundamId = gundamId, SlotId = _SlotId, Position = position };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.GundamEquipTakeOnReq, _PDic);
 
             CloseSelf();
@@ -161,7 +161,7 @@ namespace JiangHu
 
         void BtnUpgradeClick()
         {
-            it<int, int> _PDic = new it<int, int>(gundamId, position);
+            var _PDic = new { GundamId = gundamId, Position = position };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.EquipLevelUpgradeReq, _PDic);
         }
 
@@ -186,7 +186,7 @@ namespace JiangHu
 
         void BtnChangeInfoPriceClick()
         {
-            iu<int, int, int> _PDic = new iu<int, int, int>(2, position, gundamId);
+            var _PDic = new { Type = 2, Index = position, GundamId = gundamId };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.RefreshEquipReq, _PDic);
         }
 

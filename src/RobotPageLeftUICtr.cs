@@ -67,8 +67,8 @@ namespace JiangHu
             str += QExtend.ChangeStrColor(model.GetGoodName(), "" + "#59E800FF" + "") + "吗?";
             CommonSureUICtr.ShowInfo(str, "确定", () =>
             {
-                iv<int, int> iv1 = new iv<int, int>(1, slotId);
-                MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.EquipDecomposeReq, iv1);
+                var request = new { Type = 1, SlotId = slotId };
+                MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.EquipDecomposeReq, request);
             }, true, "取消", null, true);
         }
 
@@ -78,8 +78,8 @@ namespace JiangHu
             str += QExtend.ChangeStrColor(model.GetGoodName(), "" + "#59E800FF" + "") + "吗?";
             CommonSureUICtr.ShowInfo(str, "确定", () =>
             {
-                iu<int, int, int> iv1 = new iu<int, int, int>(1, slotId, 0);
-                MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.RefreshEquipReq, iv1);
+                var request = new { Type = 1, Index = slotId, GundamId = 0 };
+                MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.RefreshEquipReq, request);
             }, true, "取消", null, true);
         }
 

@@ -51,8 +51,8 @@ namespace JiangHu
                     break;
             }
 
-            iw<int> iw1 = new iw<int>(_Id);
-            MonoSingleton<QNetMng>.Instance.RequreInfo(requeStr, iw1);
+            var request = new { Id = _Id };
+            MonoSingleton<QNetMng>.Instance.RequreInfo(requeStr, request);
         }
 
         private void InitSomeInfo()

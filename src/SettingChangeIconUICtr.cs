@@ -97,7 +97,7 @@ namespace JiangHu
             if (Singleton<GamePlayerMng>.Instance.model.HeadId != _HeroId)
             {
                 wantId = _HeroId;
-                hx<int> info = new hx<int>(_HeroId);
+                var info = new { HeadId = _HeroId };
                 MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.SetHeadIdReq, info);
                 Singleton<QWaitSerUIMng>.Instance.Show();
             }

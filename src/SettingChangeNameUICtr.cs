@@ -50,7 +50,7 @@ namespace JiangHu
                 bool isok = QTool.NameIsSuitable(reName);
                 if (isok)
                 {
-                    hy<string> msg = new hy<string>(reName);
+                    var msg = new { Name = reName };
                     MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.SetNameReq, msg);
                 }
                 else

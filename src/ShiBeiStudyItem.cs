@@ -351,8 +351,8 @@ namespace JiangHu
             {
                 if (this.localState == 1)
                 {
-                    hz<int> fHZ = new hz<int>(this.index);
-                    MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.RefreshSteleReq, fHZ);
+                    var request = new { Index = this.index };
+                    MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.RefreshSteleReq, request);
                 }
                 else
                 {

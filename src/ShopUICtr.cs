@@ -314,8 +314,8 @@ namespace JiangHu
             }
 
 
-            ih<eShopType, int, int> pii = new ih<eShopType, int, int>(shopType, a, b);
-            MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.ShopBuyReq, pii);
+            var request = new { ShopType = shopType, Id = a, Num = b };
+            MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.ShopBuyReq, request);
         }
 
         /// <summary>

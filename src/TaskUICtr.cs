@@ -101,7 +101,7 @@ namespace JiangHu
         /// </summary>
         void BtnFetchTask(TaskItemUICtr _Task)
         {
-            ii<int> tid = new ii<int>(_Task.Model().TaskId);
+            var tid = new { TaskId = _Task.Model().TaskId };
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.FetchTaskReq, tid);
         }
 

@@ -50,13 +50,13 @@ namespace JiangHu
 
         private void BtnBuyClick()
         {
-            ij<string, string, string, int> request = new ij<string, string, string, int>
-            (
-                Singleton<GamePlayerMng>.Instance.model.Id,
-                "android",
-                "001",
-                data.id
-            );
+            var request = new
+            {
+                PlayerId = Singleton<GamePlayerMng>.Instance.model.Id,
+                Platform = "android",
+                Channel = "001",
+                TopupId = data.id
+            };
             root.StartPayMoney(this.data);
             MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.AppChargeReq, request);
         }

@@ -90,8 +90,8 @@ namespace JiangHu
             if (curProgress < index + 1)
             {
                 //发送一个事件推进进化
-                hj<int> hj_0 = new hj<int>(tutor.dreamland);
-                MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.TeachingEndReq, hj_0);
+                var request = new { Dreamland = tutor.dreamland };
+                MonoSingleton<QNetMng>.Instance.RequreInfo(QNetName.Requre.TeachingEndReq, request);
             }
             else
             {
