@@ -160,7 +160,7 @@ namespace JiangHu
         private void SelectWeapon()
         {
             Dictionary<int, JsonWeaponModel> _Equips = Singleton<GamePlayerMng>.Instance.GetAllCanEquipWeapon();
-            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal((eABType)10, QUIName_Game.ItemSelectUICtr.ToString(), eItemSelectType.Weapon, _Equips, new Action<object>(RequreEquipWeapon));
+            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal(eABType.GameUIPrefab, QUIName_Game.ItemSelectUICtr.ToString(), eItemSelectType.Weapon, _Equips, new Action<object>(RequreEquipWeapon));
         }
 
         private void RequreEquipWeapon(object _Info)

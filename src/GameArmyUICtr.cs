@@ -227,7 +227,7 @@ namespace JiangHu
         #region 静态方法
         public static void ShowGameArmyUI()
         {
-            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal((eABType)10, QUIName_Game.GameArmyUICtr.ToString());
+            MonoSingleton<QUISingleton>.Instance.OpenPopupNormal(eABType.GameUIPrefab, QUIName_Game.GameArmyUICtr.ToString());
         }
         #endregion
     }

@@ -138,7 +138,7 @@ namespace JiangHu
         private void RealEnter(ISceneData _Data)
         {
             Init();
-            loginCtr = (LoginUICtr)MonoSingleton<QUISingleton>.Instance.OpenWindow((eABType)1, QUIName_Login.LoginUICtr.ToString());
+            loginCtr = (LoginUICtr)MonoSingleton<QUISingleton>.Instance.OpenWindow(eABType.LoginPrefab, QUIName_Login.LoginUICtr.ToString());
             MonoSingleton<QAudioSingleton>.Instance.PlayMusicAudio(QAudioName.game_bgSound, 0.5f);
         }
     }
