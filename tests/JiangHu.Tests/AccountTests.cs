@@ -6,7 +6,7 @@ using Xunit;
 
 namespace JiangHu.Tests
 {
-    /// <summary>Mail, achievements, settings, VIP, top-up and buying AP (J16-J21), from the main menu of a player past the guide.</summary>
+    /// <summary>Mail, achievements, settings, VIP, top-up and buying AP, from the main menu of a player past the guide.</summary>
     public class AccountTests
     {
         /// <summary>Closes the announcement that greets a player past the guide; ends on the main menu.</summary>

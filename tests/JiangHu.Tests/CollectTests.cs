@@ -4,7 +4,7 @@ using Xunit;
 
 namespace JiangHu.Tests
 {
-    /// <summary>The draw scene, the shop, the stele and the daily tasks (J11-J15), each from the main menu's left half.</summary>
+    /// <summary>The draw scene, the shop, the stele and the daily tasks, each from the main menu's left half.</summary>
     public class CollectTests
     {
         /// <summary>A session whose player has passed the guide (every system open), changed as the test needs, on the left menu.</summary>

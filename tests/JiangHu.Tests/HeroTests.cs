@@ -4,11 +4,11 @@ using Xunit;
 
 namespace JiangHu.Tests
 {
-    /// <summary>Heroes, meridians, stories, team, weapons and the bag (J04-J10), each from the main menu of a player past the guide.</summary>
+    /// <summary>Heroes, meridians, stories, team, weapons and the bag, each from the main menu of a player past the guide.</summary>
     public class HeroTests
     {
         [Fact]
-        public void J04HeroListOpensTheDetailOfTwoHeroesWithInfoAndCards()
+        public void HeroListOpensTheDetailOfTwoHeroesWithInfoAndCards()
         {
             using (Session s = Session.OnMainMenu())
             {
@@ -31,7 +31,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J05StarUpgradeSpendsShardsThenTheClientRefusesWhenShort()
+        public void StarUpgradeSpendsShardsThenTheClientRefusesWhenShort()
         {
             using (Session s = Session.OnMainMenu())
             {
@@ -53,7 +53,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J06MeridianMaterialIsCraftedThenTheNodeOpens()
+        public void MeridianMaterialIsCraftedThenTheNodeOpens()
         {
             using (Session s = Session.OnMainMenu())
             {
@@ -80,7 +80,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J07FinishedStoryGivesItsRewardOnce()
+        public void FinishedStoryGivesItsRewardOnce()
         {
             using (Session s = Session.OnMainMenu())
             {
@@ -98,7 +98,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J08TeamSwapsAHeroAndItsWeapon()
+        public void TeamSwapsAHeroAndItsWeapon()
         {
             using (Session s = Session.OnMainMenu())
             {
@@ -124,7 +124,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J09WeaponIsUpgradedRepairedAndEquippedOnAHero()
+        public void WeaponIsUpgradedRepairedAndEquippedOnAHero()
         {
             using (Session s = Session.OnMainMenu(p => p["Weapons"]["1"]["Durability"] = 4))
             {
@@ -158,7 +158,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J10BagTabsShowTheGoodsAndUsingAnItemGivesItsEffect()
+        public void BagTabsShowTheGoodsAndUsingAnItemGivesItsEffect()
         {
             using (Session s = Session.OnMainMenu())
             {

@@ -33,7 +33,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J30_RobotModeShowsTheGundamAndItsEnergyThenLeaves()
+        public void RobotModeShowsTheGundamAndItsEnergyThenLeaves()
         {
             // the 黑火 spent long ago has come back by the login
             using (Session s = Robot(p => p["Energy"]["Num"] = 0))
@@ -64,7 +64,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J31_GundamShowsItsPropsSeatsAPilotAndTakesOnAnEquip()
+        public void GundamShowsItsPropsSeatsAPilotAndTakesOnAnEquip()
         {
             using (Session s = Robot(p => p["Equips"]["SlotList"]["0"] = Equip(3)))
             {
@@ -95,7 +95,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J32_EquipIsLevelledRefinedTakenOffAndDecomposed()
+        public void EquipIsLevelledRefinedTakenOffAndDecomposed()
         {
             using (Session s = Robot(p =>
             {
@@ -135,7 +135,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J33_ExploreFindsAGundamToTakeThenAFightPlayedBackToItsAwards()
+        public void ExploreFindsAGundamToTakeThenAFightPlayedBackToItsAwards()
         {
             // A refine may lift the min attack over the max: the fight draws between the two.
             using (Session s = Robot(p => { p["Energy"]["RecoveryTime"] = 0; Props(p, true); p["Gundam"][0]["Prop"][3] = 90; }))
@@ -165,7 +165,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J34_ExpeditionFightsOpensABoxResetsAndTheShopsSell()
+        public void ExpeditionFightsOpensABoxResetsAndTheShopsSell()
         {
             using (Session s = Robot(p =>
             {
@@ -212,7 +212,7 @@ namespace JiangHu.Tests
         }
 
         [Fact]
-        public void J35_ArenaListsOpponentsAWinTakesTheRankAndIsRecorded()
+        public void ArenaListsOpponentsAWinTakesTheRankAndIsRecorded()
         {
             using (Session s = Robot(p => Props(p, true)))
             {
