@@ -248,10 +248,10 @@ namespace JiangHu
         {
             if (selectType == eSelectCardType.None)
             {
-                selectType = _Type;
                 int cou = root.leftCtr.GetListHandCount();
                 if (0 < cou)
                 {
+                    selectType = _Type;
                     select.ShowInfo(_Type, ClickSelectCard);
                     for (int i = 0; i < listNow.Count; i++)
                     {

@@ -596,6 +596,7 @@ namespace JiangHu
         /// <summary>
         /// 储存密码
         /// </summary>
+        [JsonIgnore]
         public string prePwd;
         /// <summary>
         /// 储存服务器id

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace JiangHu.Tests
@@ -12,7 +13,7 @@ namespace JiangHu.Tests
                 Game g = s.Game;
                 g.Idle();
                 g.Type("InputUserName", "u1");
-                g.Type("Inputpwd", "1");
+                g.Type("Inputpwd", "pw9");
                 g.Click("BtnLogin");
                 g.Click("BtnCreat");
                 Assert.Contains("TexInfo: 请输入名字", g.Passing);
@@ -29,6 +30,10 @@ namespace JiangHu.Tests
                 Assert.Equal("X" + (int)s.Player("Ap.Num"), menu["TexPower"]);
                 Assert.Equal(((int)s.Player("Diamond")).ToString(), menu["TexDammon"]);
                 Assert.StartsWith("VIP", menu["texVip"]);
+                // the login is remembered for the next start, without its password
+                string saved = File.ReadAllText(Path.Combine(g.PersistentPath, "customInfo.txt"));
+                Assert.Contains("\"preUserName\":\"u1\"", saved);
+                Assert.DoesNotContain("pw9", saved);
                 Assert.Empty(g.Errors);
             }
         }
